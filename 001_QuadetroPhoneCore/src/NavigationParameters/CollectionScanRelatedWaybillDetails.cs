@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using Quadetro.Phone.Model;
+using MvvmCross.ViewModels;
+
+namespace Quadetro.Phone.Core.NavigationParameters
+{
+    public class CollectionScanRelatedWaybillDetails : CourierTaskParameter
+    {
+        public CollectionScanRelatedWaybillDetails() { }
+
+        /// <summary>
+        /// courtierTask must not be null. The list is stored by reference, so later changes by the
+        /// caller show through.
+        /// </summary>
+        public CollectionScanRelatedWaybillDetails(CourierTask courtierTask, string addedwaybil, List<string> dummyWaybill)
+        {
+            this.AddedWaybill = addedwaybil;
+            this.Task = courtierTask.Guid;
+            DummyWaybill = dummyWaybill;
+        }
+
+        public string AddedWaybill { get; set; }
+        public List<string> DummyWaybill { get; set; }
+    }
+}

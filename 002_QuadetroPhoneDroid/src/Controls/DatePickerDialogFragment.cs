@@ -1,0 +1,31 @@
+using System;
+using Android.App;
+using Android.Content;
+using Android.OS;
+
+namespace Quadetro.Phone.Droid.Controls
+{
+    class DatePickerDialogFragment : AndroidX.Fragment.App.DialogFragment
+    {
+        private readonly Context _context;
+        private DateTime _date;
+        private readonly EventHandler<DatePickerDialog.DateSetEventArgs> _callback;
+
+        public DatePickerDialogFragment(Context context, DateTime date, EventHandler<DatePickerDialog.DateSetEventArgs> callback)
+        {
+            _context = context;
+            _date = date;
+            _callback = callback;
+        }
+
+        public override Dialog OnCreateDialog(Bundle savedInstanceState)
+        {
+            // DatePickerDialog months start at 0, so the Month value is reduced by one.
+            var dialog = new DatePickerDialog(_context, _callback, _date.Year, _date.Month - 1, _date.Day);
+            // Minimum date is the current moment in milliseconds since the Unix epoch, so past
+            // dates cannot be picked; DateTime.Now is local time, not UTC.
+            dialog.DatePicker.MinDate = (long) (DateTime.Now - new DateTime(1970, 1, 1)).TotalMilliseconds;
+            return dialog;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Quadetro.Phone.Model
+{
+    /// <summary>
+    /// Zero is Unknown, so an unset field reads as Unknown.
+    /// </summary>
+    public enum CourierTaskStatus
+    {
+        Unknown = 0,
+        Open = 1,
+        Closed = 2,
+        Cancelled = 3
+    }
+}

@@ -1,0 +1,18 @@
+namespace Quadetro.Phone.Model
+{
+    /// <summary>
+    /// The base update document plus collected charges, the payment record and the receipt details.
+    /// </summary>
+    public sealed class TaskDeliveryUpdateDocument : TaskUpdateDocument
+    {
+        public TaskCollectCharges[] CollectCharges { get; set; }
+
+        public CourierTaskDeliveryReceiptType ReceiptType { get; set; }
+
+        public TaskDeliveryPaymentPush Payment { get; set; }
+
+        public string ReceiptNo { get; set; }
+
+        public TaskKycDetail[] KYCDetails { get; set; }
+    }
+}
