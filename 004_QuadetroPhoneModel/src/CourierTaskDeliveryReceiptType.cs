@@ -7,6 +7,8 @@ namespace Quadetro.Phone.Model
     {
         NoReceipt = 0,
         PaperReceipt = 1,
-        EReceipt = 2
+        EReceipt = 2,
+        None = NoReceipt,
+        Paper = PaperReceipt
     }
 }

@@ -14,6 +14,9 @@ namespace Quadetro.Phone.Model
         /// </summary>
         Skeleton = 0x1,
         COD = 0x2,
-        CC = 0x4
+        CC = 0x4,
+        DRTS = 0x8,
+        Scheduled = DRTS,
+        ASAP = None
     }
 }

@@ -8,6 +8,11 @@ namespace Quadetro.Phone.Model
         Unknown = 0,
         Open = 1,
         Closed = 2,
-        Cancelled = 3
+        Cancelled = 3,
+        NotCompleted = 4,
+        EnteredInError = 5,
+        Canceled = Cancelled,
+        Completed = Closed,
+        Collected = Closed
     }
 }

@@ -8,6 +8,17 @@ namespace Quadetro.Phone.Model
         New,
         Opened,
         Closed,
-        Synced
+        Synced,
+        SyncFailed = 4,
+        SyncedWithError = 5,
+        ImagesSyncFailed = 6,
+        None = New,
+        Pending = New,
+        Open = Opened,
+        Active = Opened,
+        InProcessToSync = Opened,
+        NotSynced = Closed,
+        Deleted = Synced,
+        ImagesPending = Synced
     }
 }

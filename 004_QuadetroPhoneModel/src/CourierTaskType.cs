@@ -8,6 +8,14 @@ namespace Quadetro.Phone.Model
         Unknown = 0,
         Collection = 1,
         Delivery = 2,
-        Message = 3
+        Message = 3,
+        Collect = Collection,
+        COLLECTION = Collection,
+        Pickup = Collection,
+        CollectionByAppointment = Collection,
+        DeliveryOrder = Collection,
+        Deliver = Delivery,
+        Dropoff = Delivery,
+        SortingInOffice = Delivery
     }
 }

@@ -17,6 +17,14 @@ namespace Quadetro.Phone.Model
         public DateTime Timestamp { get; set; }
 
         /// <summary>
+        /// Same as the overload below, timestamped now.
+        /// </summary>
+        public static Notification CreateNew(NotificationType notificationType, int count)
+        {
+            return CreateNew(notificationType, count, DateTime.Now);
+        }
+
+        /// <summary>
         /// New notifications always start with IsNew set and Data left null.
         /// </summary>
         public static Notification CreateNew(NotificationType notificationType, int count, DateTime time)

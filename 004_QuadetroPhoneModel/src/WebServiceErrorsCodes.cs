@@ -13,6 +13,9 @@ namespace Quadetro.Phone.Model
         /// Taskid provided fails to get a task object from the database
         /// </summary>
         TripDoesNotExist = 2,
-        TripAlreadyClosed = 3
+        TripAlreadyClosed = 3,
+        TRIP_CANNOT_CLOSE = 4,
+        TRIP_ALREADY_CLOSED = TripAlreadyClosed,
+        NotDefined = Unknown
     }
 }

@@ -1,0 +1,6 @@
+namespace Quadetro.Phone.Model.Profile
+{
+    public class RatingCollection
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Quadetro.Phone.Model.Settings
+{
+    public class UndeliveredStatus
+    {
+    }
+}
