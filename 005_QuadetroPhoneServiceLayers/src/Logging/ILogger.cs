@@ -20,13 +20,15 @@ namespace Quadetro.Phone.ServiceLayers.Logging
     }
 
     /// <summary>
-    /// Ordered by severity, from Debug lowest to Critical highest.
+    /// Ordered by severity, from Debug lowest to Critical highest; Warn follows them so the others
+    /// keep their numbers.
     /// </summary>
     public enum LogLevel
     {
         Debug,
         Message,
         Error,
-        Critical
+        Critical,
+        Warn
     }
 }

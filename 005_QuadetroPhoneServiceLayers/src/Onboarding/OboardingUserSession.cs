@@ -3,6 +3,7 @@ using Quadetro.Phone.Model;
 using Quadetro.Phone.Model.Onboarding;
 using Quadetro.Phone.Model.Settings;
 using Quadetro.Phone.ServiceLayers.UserSession;
+using Vehicle = Quadetro.Phone.Model.Settings.Vehicle;
 
 namespace Quadetro.Phone.ServiceLayers.Onboarding
 {

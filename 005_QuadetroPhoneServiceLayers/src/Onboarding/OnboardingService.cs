@@ -4,7 +4,6 @@ using System.IO;
 using System.Threading.Tasks;
 using Quadetro.Phone.ServiceLayers.Logging;
 using Quadetro.Phone.Model.Onboarding;
-using Quadetro.Phone.ServiceLayers.Platform.Utils;
 using MvvmCross.Plugin.File;
 using Newtonsoft.Json;
 using Quadetro.Phone.ServiceLayers.WebService;

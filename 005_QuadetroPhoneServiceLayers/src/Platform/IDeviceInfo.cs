@@ -39,7 +39,8 @@ namespace Quadetro.Phone.ServiceLayers.Platform
     {
         iOS,
         WindowsPhone,
-        Android
+        Android,
+        SimulatorIos
     }
 
 

@@ -1,7 +1,6 @@
 using System;
 using Quadetro.Phone.ServiceLayers.Logging;
 using Quadetro.Phone.ServiceLayers.Platform;
-using Quadetro.Phone.ServiceLayers.Platform.Utils;
 using Quadetro.Phone.ServiceLayers.Settings;
 using Quadetro.Phone.ServiceLayers.UserSession;
 using Quadetro.Phone.ServiceLayers.WebService;

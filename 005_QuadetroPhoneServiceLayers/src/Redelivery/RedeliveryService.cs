@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Quadetro.Phone.ServiceLayers.Logging;
-using Quadetro.Phone.ServiceLayers.Platform.Utils;
 using Quadetro.Phone.ServiceLayers.Settings;
 using Quadetro.Phone.ServiceLayers.Sync;
 using Quadetro.Phone.ServiceLayers.TaskData;
@@ -131,7 +130,7 @@ namespace Quadetro.Phone.ServiceLayers.Redelivery
     {
       while (_autoSync.IsSyncing)
         await Task.Delay(200);
-            await _autoSync.Sync(force : true, syncJobsBackground : false);
+            await _autoSync.Sync(true, false);
 
       foreach (var t in tasks)
       {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.Model.Profile;
-using Quadetro.Phone.Model.PushNotifications;
 using Quadetro.Phone.Model.Settings;
 
 namespace Quadetro.Phone.ServiceLayers.Settings

@@ -27,7 +27,7 @@ namespace Quadetro.Phone.ServiceLayers.Sync
         /// manualSync sets whether ManualSyncFinish or the auto sync events apply; forceImageSync
         /// also sends photos.
         /// </summary>
-        Task Sync(bool manualSync, bool forceImageSync);
+        Task Sync(bool manualSync, bool forceImageSync = false);
 
         void ForceAutoSync();
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Quadetro.Phone.Model;
-using Quadetro.Phone.ServiceLayers.Localization;
 using Quadetro.Phone.ServiceLayers.Logging;
 using Quadetro.Phone.ServiceLayers.LocationTracking;
 using Quadetro.Phone.ServiceLayers.Mappers;

@@ -6,7 +6,6 @@ using Quadetro.Phone.ServiceLayers.Platform;
 using Quadetro.Phone.ServiceLayers.Settings;
 using MvvmCross;
 using Newtonsoft.Json;
-using Plugin.Settings;
 
 namespace Quadetro.Phone.ServiceLayers.Translation
 {

@@ -6,7 +6,6 @@ using Quadetro.Phone.Model;
 using Quadetro.Phone.Model.History;
 using Quadetro.Phone.Model.Onboarding;
 using Quadetro.Phone.Model.Payment;
-using Quadetro.Phone.Model.PushNotifications;
 using Quadetro.Phone.Model.Settings;
 using Quadetro.Phone.Model.Smart;
 using Quadetro.Phone.Model.Profile;

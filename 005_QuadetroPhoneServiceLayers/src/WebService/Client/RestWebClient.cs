@@ -1,5 +1,4 @@
 using Quadetro.Phone.Model;
-using Quadetro.Phone.ServiceLayers.Model;
 using Quadetro.Phone.ServiceLayers.Validator;
 using Quadetro.Phone.ServiceLayers.WebService.Model;
 using Newtonsoft.Json;
@@ -29,6 +28,10 @@ namespace Quadetro.Phone.ServiceLayers.WebService.Client
         private string _errorResponseContent;
 
         protected Uri Uri { get; private set; }
+
+        public RestWebClient(Uri uri) : this(uri, null)
+        {
+        }
 
         public RestWebClient(Uri uri, IServerDateValidation serverDateValidation)
         {

@@ -1,4 +1,3 @@
-using Quadetro.Phone.ServiceLayers.Model;
 
 namespace Quadetro.Phone.ServiceLayers.WebService.Model
 {
