@@ -1,0 +1,202 @@
+// Stand-in of the smaller Android namespaces (Android host not available here): Net, Provider, Telephony, Locations, Preferences, Animation, Icu.
+using System;
+using System.IO;
+using Android.Content;
+
+namespace Android.Net
+{
+    public sealed class Uri : Java.Lang.Object
+    {
+        readonly string _value;
+
+        Uri(string value)
+        {
+            _value = value;
+        }
+
+        public static Uri Parse(string uriString) => new Uri(uriString);
+        public override string ToString() => _value;
+    }
+
+    public enum ConnectivityType
+    {
+        Mobile = 0,
+        Wifi = 1
+    }
+
+    public class NetworkInfo : Java.Lang.Object
+    {
+        public ConnectivityType Type => ConnectivityType.Wifi;
+        public bool IsConnected => true;
+    }
+
+    /// <summary>The host's network, reported as Wi-Fi.</summary>
+    public class ConnectivityManager : Java.Lang.Object
+    {
+        public NetworkInfo ActiveNetworkInfo => new NetworkInfo();
+    }
+}
+
+namespace Android.Provider
+{
+    public static class Settings
+    {
+        public static class Secure
+        {
+            public const string AndroidId = "android_id";
+
+            /// <summary>The Android id is made once per data folder and kept in it.</summary>
+            public static string GetString(ContentResolver resolver, string name)
+            {
+                if (name != AndroidId)
+                {
+                    return null;
+                }
+                var path = Path.Combine(Android.App.StandInHost.DataFolder, "android_id");
+                lock (typeof(Secure))
+                {
+                    if (!File.Exists(path))
+                    {
+                        Directory.CreateDirectory(Android.App.StandInHost.DataFolder);
+                        File.WriteAllText(path, Guid.NewGuid().ToString("N").Substring(0, 16));
+                    }
+                    return File.ReadAllText(path).Trim();
+                }
+            }
+        }
+    }
+}
+
+namespace Android.Telephony
+{
+    /// <summary>No modem here.</summary>
+    public class TelephonyManager : Java.Lang.Object
+    {
+        public string Imei => null;
+    }
+}
+
+namespace Android.Locations
+{
+    /// <summary>Location providers count as enabled; fixes come from the host through the location plugin.</summary>
+    public class LocationManager : Java.Lang.Object
+    {
+        public const string GpsProvider = "gps";
+        public const string NetworkProvider = "network";
+
+        public bool IsProviderEnabled(string provider) => true;
+    }
+}
+
+namespace Android.Preferences
+{
+    public static class PreferenceManager
+    {
+        public static ISharedPreferences GetDefaultSharedPreferences(Context context) => context.GetSharedPreferences(context.PackageName + "_preferences", FileCreationMode.Private);
+    }
+}
+
+namespace Android.Animation
+{
+    public partial interface ITimeInterpolator : Android.Runtime.IJavaObject
+    {
+    }
+
+    public interface ITypeEvaluator : Android.Runtime.IJavaObject
+    {
+        Java.Lang.Object Evaluate(float fraction, Java.Lang.Object startValue, Java.Lang.Object endValue);
+    }
+
+    /// <summary>No frames here: an animation has no visible effect.</summary>
+    public class Animator : Java.Lang.Object
+    {
+        public Java.Lang.Object Target { get; private set; }
+        public bool IsRunning { get; private set; }
+        public void SetTarget(Java.Lang.Object target) => Target = target;
+        public virtual void Start() => IsRunning = true;
+        public virtual void End() => IsRunning = false;
+        public void Cancel() => End();
+    }
+
+    public static class AnimatorInflater
+    {
+        public static Animator LoadAnimator(Context context, int id) => new Animator();
+    }
+
+    public enum ValueAnimatorRepeatMode
+    {
+        Restart = 1,
+        Reverse = 2
+    }
+
+    /// <summary>Start gives the first value and End the last one, each through Update; nothing in between.</summary>
+    public class ValueAnimator : Animator
+    {
+        Java.Lang.Object[] _values;
+
+        public Java.Lang.Object AnimatedValue { get; private set; }
+        public int RepeatCount { get; set; }
+        public ValueAnimatorRepeatMode RepeatMode { get; set; }
+
+        public event EventHandler<AnimatorUpdateEventArgs> Update;
+
+        public static ValueAnimator OfObject(ITypeEvaluator evaluator, params Java.Lang.Object[] values) => new ValueAnimator { _values = values };
+
+        public ValueAnimator SetDuration(long duration) => this;
+
+        public override void Start()
+        {
+            base.Start();
+            Step(_values[0]);
+        }
+
+        public override void End()
+        {
+            base.End();
+            Step(_values[_values.Length - 1]);
+        }
+
+        void Step(Java.Lang.Object value)
+        {
+            AnimatedValue = value;
+            Update?.Invoke(this, new AnimatorUpdateEventArgs(this));
+        }
+
+        public class AnimatorUpdateEventArgs : EventArgs
+        {
+            public AnimatorUpdateEventArgs(ValueAnimator animation)
+            {
+                Animation = animation;
+            }
+
+            public ValueAnimator Animation { get; }
+        }
+    }
+
+    public class ArgbEvaluator : Java.Lang.Object, ITypeEvaluator
+    {
+        public Java.Lang.Object Evaluate(float fraction, Java.Lang.Object startValue, Java.Lang.Object endValue)
+        {
+            var a = (int)startValue;
+            var b = (int)endValue;
+            int Mix(int shift) => (int)(((a >> shift) & 0xff) + fraction * (((b >> shift) & 0xff) - ((a >> shift) & 0xff))) << shift;
+            return Mix(24) | Mix(16) | Mix(8) | Mix(0);
+        }
+    }
+}
+
+namespace Android.Icu.Util
+{
+    // Imported by the app; no type of it is used.
+    internal static class NamespaceAnchor
+    {
+    }
+}
+
+namespace Android.Icu.Lang
+{
+    // Imported by the app; no type of it is used.
+    internal static class NamespaceAnchor
+    {
+    }
+}
