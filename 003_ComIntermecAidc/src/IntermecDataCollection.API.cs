@@ -5,7 +5,6 @@ using Java.Interop;
 namespace Com.Intermec.Aidc
 {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']"
-	[global::Android.Runtime.Register ("com/intermec/aidc/Symbology", DoNotGenerateAcw=true)]
 	public partial class Symbology : global::Java.Lang.Object {
 		// Metadata.xml XPath class reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Gs1Composite']"
 		public partial class Gs1Composite : global::Java.Lang.Object {

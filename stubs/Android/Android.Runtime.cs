@@ -13,8 +13,7 @@ namespace Android.Runtime
         TransferGlobalRef = 2
     }
 
-    // AllowMultiple: the binding fragments repeat the same [Register] on several partial parts.
-    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Field | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property, AllowMultiple = true)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Field | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property, AllowMultiple = false)]
     public sealed class RegisterAttribute : Attribute
     {
         public RegisterAttribute(string name)

@@ -85,9 +85,6 @@ namespace Java.Lang
         public void Dispose()
         {
         }
-
-        // A binding casts a Throwable to Java.Lang.Object (an error against the real API); this lets it compile.
-        public static explicit operator Object(Throwable value) => null;
     }
 
     public partial class Exception : Throwable

@@ -1,0 +1,26 @@
+using System;
+using Android.Runtime;
+
+namespace Com.Melvemex.Dgpaycpplugin.Models {
+	// Metadata.xml XPath class reference: path="/api/package[@name='com.melvemex.dgpaycpplugin.models']/class[@name='DGOptions']"
+	[global::Android.Runtime.Register ("com/melvemex/dgpaycpplugin/models/DGOptions", DoNotGenerateAcw=true)]
+	public partial class DGOptions : global::Java.Lang.Object {
+
+		internal static IntPtr java_class_handle;
+		internal static IntPtr class_ref {
+			get {
+				return JNIEnv.FindClass ("com/melvemex/dgpaycpplugin/models/DGOptions", ref java_class_handle);
+			}
+		}
+
+		protected override IntPtr ThresholdClass {
+			get { return class_ref; }
+		}
+
+		protected override global::System.Type ThresholdType {
+			get { return typeof (DGOptions); }
+		}
+
+		protected DGOptions (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
+	}
+}
