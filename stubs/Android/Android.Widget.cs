@@ -717,6 +717,13 @@ namespace Android.Widget
         protected Spinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
+
+        // As on a device, a spinner whose adapter has items shows the first one selected.
+        internal override void RequestItems()
+        {
+            if (SelectedItemPosition < 0 && Count > 0)
+                SetSelection(0);
+        }
     }
 
     public enum ToastLength
