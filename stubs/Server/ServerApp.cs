@@ -851,7 +851,7 @@ namespace Quadetro.Phone.Server
         {
             api.MapGet("/couriers/GetCourierRatingSummary", (string courierId, HttpContext http) =>
             {
-                return string.Equals(courierId, Me(http).UserName, StringComparison.OrdinalIgnoreCase) ? Json(new RatingCollection()) : Error("Unknown courier " + courierId + ".");
+                return string.Equals(courierId, Me(http).UserName, StringComparison.OrdinalIgnoreCase) ? Json(new RatingCollection { OverallRating = Me(http).Rating }) : Error("Unknown courier " + courierId + ".");
             });
 
             api.MapGet("/CourierDashboard/Get", (string courierId, string statusId, HttpContext http) =>

@@ -22,6 +22,7 @@ namespace Quadetro.Phone.Server
         public string Entity { get; set; }
         public int BranchId { get; set; }
         public string Group { get; set; }
+        public decimal Rating { get; set; }
     }
 
     public class SpotSeed

@@ -12,7 +12,7 @@ namespace Quadetro.Phone.Core.NavigationParameters
         /// courtierTask must not be null. The list is stored by reference, so later changes by the
         /// caller show through.
         /// </summary>
-        public CollectionScanRelatedWaybillDetails(CourierTask courtierTask, string addedwaybil, List<string> dummyWaybill)
+        public CollectionScanRelatedWaybillDetails(CourierTask courtierTask, string addedwaybil, List<string> dummyWaybill = null)
         {
             this.AddedWaybill = addedwaybil;
             this.Task = courtierTask.Guid;

@@ -1,5 +1,4 @@
 using Quadetro.Phone.Core.ViewModels.Runsheet;
-using Quadetro.Phone.Core.ViewModels.Security;
 using Quadetro.Phone.Core.ViewModelsCore;
 using Quadetro.Phone.Model.Settings;
 using Quadetro.Phone.ServiceLayers.UserSession;

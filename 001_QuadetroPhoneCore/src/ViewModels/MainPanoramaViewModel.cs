@@ -1,17 +1,12 @@
 #region using
 using Quadetro.Phone.Core.NavigationParameters;
 using Quadetro.Phone.Core.ViewModels.Collection;
-using Quadetro.Phone.Core.ViewModels.Forms;
-using Quadetro.Phone.Core.ViewModels.Login;
 using Quadetro.Phone.Core.ViewModels.MyRoute;
-using Quadetro.Phone.Core.ViewModels.Profile;
 using Quadetro.Phone.Core.ViewModels.Runsheet;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.Model.History;
 using Quadetro.Phone.Model.Profile;
-using Quadetro.Phone.Model.Serialization;
 using Quadetro.Phone.Model.Settings;
-using Quadetro.Phone.ServiceLayers.Common;
 using Quadetro.Phone.ServiceLayers.LocationTracking;
 using Quadetro.Phone.ServiceLayers.Logging;
 using Quadetro.Phone.ServiceLayers.Messaging;
@@ -26,7 +21,6 @@ using Quadetro.Phone.ServiceLayers.TaskData;
 using Quadetro.Phone.ServiceLayers.Translation;
 using Quadetro.Phone.ServiceLayers.UserSession;
 using Quadetro.Phone.ServiceLayers.WebService;
-using Quadetro.Phone.ServiceLayers.WebService.Backup;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 using Newtonsoft.Json;

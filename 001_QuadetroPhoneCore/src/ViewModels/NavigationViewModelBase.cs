@@ -19,7 +19,6 @@ using Quadetro.Phone.ServiceLayers.Sync;
 using Quadetro.Phone.ServiceLayers.TaskData;
 using Quadetro.Phone.ServiceLayers.UserSession;
 using Quadetro.Phone.ServiceLayers.WebService;
-using Quadetro.Phone.ViewModels.Sorting;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;

@@ -33,7 +33,7 @@ namespace Quadetro.Phone.ServiceLayers.MyRoute
         /// </summary>
         IEnumerable<CourierTask[]> StartedTasks { get; }
 
-        Task<bool> StartTasks(CourierTask[] tasks);
+        Task<bool> StartTasks(params CourierTask[] tasks);
         Task<bool> RequiredStartTasks(CourierTask[] tasks);
         bool AnyTaskCannotBeCompleted(params CourierTask[] tasks);
         bool RefreshTasksClosingSoon();

@@ -11,6 +11,17 @@ namespace Quadetro.Phone.ServiceLayers.Platform
     public enum BeepTypes
     {
         Regular,
-        High
+        High,
+        // The high tone is the error beep.
+        Error = High,
+        Success,
+        Single,
+        Vibrate,
+        New,
+        Exist,
+        Confirmation,
+        ScannerSuccess,
+        ScannerDuplicate,
+        BeepType1
     }
 }

@@ -40,7 +40,25 @@ namespace Quadetro.Phone.ServiceLayers.Platform
         iOS,
         WindowsPhone,
         Android,
-        SimulatorIos
+        SimulatorIos,
+        Phone,
+        // Other versions' names for a phone-sized device: the same value as Phone.
+        Handheld = Phone,
+        Mobile = Phone,
+        Tablet,
+        Desktop,
+        Results,
+        Bavigator,
+        Moovit
+    }
+
+    /// <summary>
+    /// Request codes passed to IDeviceInfo.RequestEnableGps.
+    /// </summary>
+    public static class RequestType
+    {
+        public const int EnableGpsSync = 1;
+        public const int EnableGpsOpen = 2;
     }
 
 

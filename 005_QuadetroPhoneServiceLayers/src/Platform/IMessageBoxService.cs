@@ -68,6 +68,18 @@ namespace Quadetro.Phone.ServiceLayers.Platform
         Button1,
         Button2,
         Button3,
-        Button4
+        Button4,
+        // Other versions' names for the buttons, in the order the labels are passed.
+        Ok = Button1,
+        Yes = Button1,
+        Action1 = Button1,
+        Cancel = Button2,
+        Positive = Button2,
+        YesCancel = Button2,
+        Action2 = Button2,
+        Neutral = Button3,
+        Action3 = Button3,
+        CustomButton1 = Button4,
+        Action4 = Button4
     }
 }

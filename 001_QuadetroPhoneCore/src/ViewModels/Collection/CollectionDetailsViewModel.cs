@@ -4,7 +4,6 @@ using System.Globalization;
 using System.Linq;
 using Quadetro.Phone.Core.ViewModelsCore;
 using Quadetro.Phone.Model;
-using Quadetro.Phone.Panels.ViewModels;
 using Quadetro.Phone.ServiceLayers;
 using Quadetro.Phone.ServiceLayers.MyRoute;
 using Quadetro.Phone.ServiceLayers.Notifications;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using Quadetro.Phone.Core.ViewModelsCore;
-using Quadetro.Phone.Localization;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.Model.Dashboard;
 using Quadetro.Phone.ServiceLayers.AddressSearch;

@@ -1,7 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using Quadetro.Phone.Core.Logistics;
-using Quadetro.Phone.Localization;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.Model.Dashboard;
 using Quadetro.Phone.Model.Profile;

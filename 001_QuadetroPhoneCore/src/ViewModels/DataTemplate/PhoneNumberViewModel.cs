@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using Quadetro.Phone.Core.Common;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.ServiceLayers.Platform;
 using Quadetro.Phone.ServiceLayers.Settings;
@@ -24,6 +23,7 @@ namespace Quadetro.Phone.Core.ViewModels.DataTemplate
         {
             Sms,
             Phone,
+            Undefined
         }
 
         private readonly IPhoneServices _phoneServices;

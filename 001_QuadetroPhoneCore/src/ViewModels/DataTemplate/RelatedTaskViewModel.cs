@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Input;
-using Quadetro.Phone.Core.Common;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.ServiceLayers.Translation;
 using MvvmCross;

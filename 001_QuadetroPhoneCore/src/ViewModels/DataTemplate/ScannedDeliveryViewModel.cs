@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Input;
-using Quadetro.Phone.Core.Common;
 using Quadetro.Phone.Core.ViewModels.MyRoute;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.ServiceLayers.Platform;

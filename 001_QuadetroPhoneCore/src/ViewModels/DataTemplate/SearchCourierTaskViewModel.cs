@@ -3,9 +3,7 @@ using Quadetro.Phone.Model;
 using Quadetro.Phone.ServiceLayers.TaskData;
 using Quadetro.Phone.Core.ViewModels.DataTemplate;
 using Quadetro.Phone.ViewModels.DataTemplate;
-using Quadetro.Phone.Core.Messages;
 using System.Timers;
-using Quadetro.Phone.Messages;
 using MvvmCross.Navigation;
 
 namespace Quadetro.Phone.Core.ViewModels.DataTemplate

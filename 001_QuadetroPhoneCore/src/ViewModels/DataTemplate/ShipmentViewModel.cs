@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using Quadetro.Phone.Localization;
 using Quadetro.Phone.Model;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;

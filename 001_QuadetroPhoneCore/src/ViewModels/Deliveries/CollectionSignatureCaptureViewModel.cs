@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Input;
 using Quadetro.Phone.Core.ViewModelsCore;
-using Quadetro.Phone.Localization;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.ServiceLayers.Platform;
 using Quadetro.Phone.ServiceLayers.TaskData;

@@ -1,5 +1,4 @@
 using Quadetro.Phone.Core.NavigationParameters;
-using Quadetro.Phone.Core.ViewModels.Penality;
 using Quadetro.Phone.Core.ViewModelsCore;
 using Quadetro.Phone.ViewModels.DataTemplate;
 

@@ -10,16 +10,11 @@ using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using Quadetro.Phone.Core.NavigationParameters;
-using Quadetro.Phone.Core.ViewModels.Settings;
 using Quadetro.Phone.Core.ViewModelsCore;
-using Quadetro.Phone.Localisation;
 using Quadetro.Phone.Model;
-using Quadetro.Phone.ServiceLayers.ConnectivityHelper;
-using Quadetro.Phone.ServiceLayers.Exceptions;
 using Quadetro.Phone.ServiceLayers.Notifications;
 using Quadetro.Phone.ServiceLayers.Platform;
 using Quadetro.Phone.ServiceLayers.Settings;
-using Quadetro.Phone.ServiceLayers.Settings.Messages;
 using Quadetro.Phone.ServiceLayers.TaskData;
 using Quadetro.Phone.ServiceLayers.Translation;
 using Quadetro.Phone.ServiceLayers.UserSession;
@@ -157,7 +152,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                      spotModel.DispatchedLocationLatitude != 0)
                 {
                     Mvx.IoCProvider.Resolve<IPhoneServices>().StartNavigation(spotModel.DispatchedLocationLongitude.ToString(),
-                                                                                    spotModel.DispatchedLocationLatitude.ToString());
+                                                                                    spotModel.DispatchedLocationLatitude.ToString(), null);
                 }
             }
 

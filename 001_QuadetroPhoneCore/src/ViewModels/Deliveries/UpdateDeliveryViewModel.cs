@@ -7,7 +7,6 @@ using Quadetro.Phone.Core.ViewModels.DataTemplate;
 using Quadetro.Phone.Core.ViewModels.Runsheet;
 using Quadetro.Phone.Core.ViewModelsCore;
 using Quadetro.Phone.Model;
-using Quadetro.Phone.Model.MyRouteOrder;
 using Quadetro.Phone.Model.Settings;
 using Quadetro.Phone.ServiceLayers.LocationTracking;
 using Quadetro.Phone.ServiceLayers.Platform;
@@ -849,7 +848,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                 }
                 else
                 {
-                    if (await _messageBoxService.ShowQuestion(_translationService.Format("PhotoRequiredTitle"), _translationService.Format("RequiredPhotoMessage"), _translationService.Format("Cancel"), _translationService.Format("TakePhoto")) == MessageBoxButtons.Ok)
+                    if (await _messageBoxService.ShowQuestion(_translationService.Format("PhotoRequiredTitle"), _translationService.Format("RequiredPhotoMessage"), _translationService.Format("Cancel"), _translationService.Format("TakePhoto")) == MessageBoxButtons.Button2)
                     {
                         DisplayCapturePhoto();
                     }

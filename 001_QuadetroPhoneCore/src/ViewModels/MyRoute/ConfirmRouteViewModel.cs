@@ -390,7 +390,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                 }
                 if (waybills.Count > 0)
                 {
-                    var dialogResult = await _messageBoxService.ShowTimeSlots(TimeSlots, waybills);
+                    var dialogResult = await _messageBoxService.ShowTimeSlots(TimeSlots, waybills, false);
                     if (dialogResult.isOk)
                     {
                         TasksWithNewTimeSlot taskWithNewTimeSlot = new TasksWithNewTimeSlot();
@@ -540,7 +540,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
         #endregion
         public async void ShowRunsheets()
         {
-            await _navigationService.Navigate<RunsheetViewModel>();
+            await _navigationService.Navigate<RunsheetsViewModel>();
         }
 
         public async void ShowNewCollection()

@@ -19,18 +19,13 @@ using Quadetro.Phone.Core.NavigationParameters;
 using Quadetro.Phone.Core.ViewModels.Collection;
 using Quadetro.Phone.Core.ViewModels.DataTemplate;
 using Quadetro.Phone.Core.ViewModels.Deliveries;
-using Quadetro.Phone.Core.ViewModels.History;
-using Quadetro.Phone.Core.ViewModels.ItemsActions;
 using Quadetro.Phone.Core.ViewModels.Runsheet;
 using Quadetro.Phone.Core.ViewModelsCore;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.Model.History;
 using Quadetro.Phone.Model.Settings;
-using Quadetro.Phone.Core.ViewModels.Manager;
 using Quadetro.Phone.ServiceLayers.Redelivery;
-using Quadetro.Phone.Core.ViewModels.Bundle;
 using Quadetro.Phone.ServiceLayers.Translation;
-using Quadetro.Phone.Model.Events;
 using Quadetro.Phone.ServiceLayers.WebService.Model;
 using Quadetro.Phone.ServiceLayers.UserSession;
 using Quadetro.Phone.ServiceLayers.LocationTracking;
@@ -311,7 +306,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
 
         public async void ShowRunsheets()
         {
-            await _navigationService.Navigate<RunsheetViewModel>();
+            await _navigationService.Navigate<RunsheetsViewModel>();
         }
 
         public async void ShowNewCollection()
@@ -401,7 +396,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             // The lookup runs only when a task is selected, never when one is cleared. It is
             // silent and shows no dialog when nothing matches.
             if (task.IsSelected && !DisableAutomaticRelatedTaskLookup)
-                RelatedTasks.LookupForSameTimeSlotTask(task.Model, manual: false, showDialogIfNoConfirmedTask: false, silent: true);
+                RelatedTasks.LookupForSameTimeSlotTask(task.Model, false);
         }
 
         public async void ConfirmTaskShipments()

@@ -1,6 +1,5 @@
 using Quadetro.Phone.Core.ViewModels.DataTemplate;
 using Quadetro.Phone.Model;
-using Quadetro.Phone.ServiceLayers.Extentions;
 using Quadetro.Phone.ServiceLayers.Logging;
 using Quadetro.Phone.ServiceLayers.LocationTracking;
 using Quadetro.Phone.ServiceLayers.MyRoute;

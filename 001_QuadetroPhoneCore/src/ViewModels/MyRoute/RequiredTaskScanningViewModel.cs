@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Input;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using Quadetro.Phone.Core.Resources;
 using Quadetro.Phone.Core.ViewModels.DataTemplate;
 using Quadetro.Phone.Core.ViewModels.Runsheet;
 using Quadetro.Phone.Core.ViewModelsCore;
@@ -16,7 +15,6 @@ using Quadetro.Phone.ServiceLayers.Settings;
 using Quadetro.Phone.ServiceLayers.TaskData;
 using Quadetro.Phone.ServiceLayers.Translation;
 using Quadetro.Phone.Model;
-using Quadetro.Phone.ServiceLayers.Jobs.Worker;
 
 namespace Quadetro.Phone.Core.ViewModels.MyRoute
 {

@@ -19,6 +19,7 @@ using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using System.Collections.ObjectModel;
 using Quadetro.Phone.Core.ViewModels.DataTemplate;
+using Quadetro.Phone.Core.ViewModels.OtherShipments;
 
 namespace Quadetro.Phone.Core.ViewModels.MyRoute
 {

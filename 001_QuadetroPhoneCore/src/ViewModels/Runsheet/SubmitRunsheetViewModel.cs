@@ -146,7 +146,7 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
                 _taskDataProvider.DeleteUnsubmittedRunsheet();
 
                 _notificationService.Notify(Notification.CreateNew(NotificationType.RunsheetSubmittedSuccess, 1,
-                    _model.Reference));
+                    _model.Reference, DateTime.Now));
 
                 _notificationService.DisplayInAppNotification(_translationService.Format("Runsheet_Created"));
 

@@ -1,5 +1,4 @@
 using Quadetro.Phone.Core.NavigationParameters;
-using Quadetro.Phone.Core.ViewModels.Barcode;
 using Quadetro.Phone.Core.ViewModels.MyRoute;
 using Quadetro.Phone.Core.ViewModelsCore;
 using Quadetro.Phone.Model;

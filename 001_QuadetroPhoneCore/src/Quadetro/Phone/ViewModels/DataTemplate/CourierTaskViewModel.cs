@@ -6,7 +6,6 @@ using Quadetro.Phone.Core.NavigationParameters;
 using Quadetro.Phone.Core.ViewModels.Collection;
 using Quadetro.Phone.Core.ViewModels.Deliveries;
 using Quadetro.Phone.Core.ViewModels.MyRoute;
-using Quadetro.Phone.Core.ViewModels.Scanning;
 using Quadetro.Phone.Model;
 using MvvmCross;
 using MvvmCross.Commands;
