@@ -5,7 +5,6 @@ using Android.Runtime;
 using Android.Widget;
 using Android.Graphics;
 using AndroidX.CardView.Widget;
-using Quadetro.Phone.Core.Helpers;
 using Quadetro.Phone.Droid.Bindings;
 using Quadetro.Phone.Droid.Controls;
 using Quadetro.Phone.Droid.Platform;
@@ -38,6 +37,7 @@ namespace Quadetro.Phone.Droid
             // RegisterType gives a new instance on every resolve.
             Mvx.IoCProvider.RegisterType<IMessageBoxService, MessageBoxService>();
             Mvx.IoCProvider.RegisterType<IDeviceInfo, DeviceInfo>();
+            Mvx.IoCProvider.RegisterType<ILocalDeviceDateTime, LocalDeviceDateTime>();
             Mvx.IoCProvider.RegisterType<ITaskPhotoResizer, TaskPhotoResizer>();
             Mvx.IoCProvider.RegisterType<IDevicePushNotifications, DevicePushNotifications>();
             // Constructed right away rather than lazily, so the Resolve below returns this

@@ -38,6 +38,12 @@ namespace Android.App
         public Type ParentActivity { get; set; }
     }
 
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ServiceAttribute : Attribute
+    {
+        public bool Exported { get; set; }
+    }
+
     enum ActivityState
     {
         Creating,
@@ -102,6 +108,30 @@ namespace Android.App
         public T FindViewById<T>(int id) where T : View => _decor.FindViewById<T>(id);
         public View FindViewById(int id) => _decor.FindViewById(id);
         public void RunOnUiThread(Action action) => action();
+
+        /// <summary>The focused view of the window, if any.</summary>
+        public View CurrentFocus => Focused(_decor);
+
+        /// <summary>Delivers a key to the focused view.</summary>
+        public virtual bool DispatchKeyEvent(KeyEvent e) => CurrentFocus?.DispatchKeyEvent(e) ?? false;
+
+        static View Focused(View view)
+        {
+            if (view.IsFocused)
+            {
+                return view;
+            }
+            var group = view as ViewGroup;
+            for (var i = 0; group != null && i < group.ChildCount; i++)
+            {
+                var focused = Focused(group.GetChildAt(i));
+                if (focused != null)
+                {
+                    return focused;
+                }
+            }
+            return null;
+        }
         public virtual void Finish() => StandInHost.Finish(this);
         public void StartActivityForResult(Intent intent, int requestCode) => StandInHost.StartActivity(this, intent, requestCode);
         public void SetResult(Result resultCode) => SetResult(resultCode, null);

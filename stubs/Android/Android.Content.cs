@@ -20,6 +20,7 @@ namespace Android.Content
     {
         public const string ActivityService = "activity";
         public const string AudioService = "audio";
+        public const string CameraService = "camera";
         public const string ConnectivityService = "connectivity";
         public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
@@ -62,6 +63,7 @@ namespace Android.Content
                 case LayoutInflaterService: return _inflater ??= new LayoutInflater(this);
                 case ActivityService: return new ActivityManager();
                 case AudioService: return new Android.Media.AudioManager();
+                case CameraService: return new Android.Hardware.Camera2.CameraManager();
                 case ConnectivityService: return new Android.Net.ConnectivityManager();
                 case TelephonyService: return new Android.Telephony.TelephonyManager();
                 case LocationService: return new Android.Locations.LocationManager();
@@ -164,6 +166,10 @@ namespace Android.Content
         public Intent()
         {
         }
+
+        public const string ActionCall = "android.intent.action.CALL";
+        public const string ActionDial = "android.intent.action.DIAL";
+        public const string ActionSendto = "android.intent.action.SENDTO";
 
         public Intent(string action)
         {
@@ -279,6 +285,27 @@ namespace Android.Content
 
     public class ContentResolver : Java.Lang.Object
     {
+        /// <summary>No content provider holds rows here (no call log, no messages): a query gives a cursor over the asked columns with no row.</summary>
+        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => new Cursor(projection);
+
+        sealed class Cursor : Java.Lang.Object, Android.Database.ICursor
+        {
+            readonly string[] _columns;
+
+            public Cursor(string[] columns)
+            {
+                _columns = columns ?? new string[0];
+            }
+
+            public int Count => 0;
+            public bool MoveToNext() => false;
+            public int GetColumnIndex(string columnName) => Array.IndexOf(_columns, columnName);
+            public string GetString(int columnIndex) => throw new Java.Lang.IllegalStateException("No row");
+
+            public void Close()
+            {
+            }
+        }
     }
 
     public interface ISharedPreferences : Android.Runtime.IJavaObject

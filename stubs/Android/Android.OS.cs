@@ -97,6 +97,22 @@ namespace Android.OS
         public static Looper MyLooper() => MainLooper;
     }
 
+    /// <summary>Its handlers post to the host's queue like the main thread's (one thread of work here).</summary>
+    public class HandlerThread : Java.Lang.Object
+    {
+        public HandlerThread(string name)
+        {
+        }
+
+        public Looper Looper { get; private set; }
+        public void Start() => Looper = new Looper();
+        public bool QuitSafely() => Looper != null;
+
+        public void Join()
+        {
+        }
+    }
+
     /// <summary>Posts to the host's queue of pending work (see <see cref="StandInHost.RunPending"/>).</summary>
     public class Handler : Java.Lang.Object
     {

@@ -825,6 +825,9 @@ namespace Android.Views
 
         public KeyEventActions Action { get; }
         public Keycode KeyCode { get; }
+
+        /// <summary>The character of a digit key (codes 7-16) or a letter key (29-54, lower case: no meta state here), else 0.</summary>
+        public int UnicodeChar => KeyCode >= (Keycode)7 && KeyCode <= (Keycode)16 ? '0' + (int)KeyCode - 7 : KeyCode >= (Keycode)29 && KeyCode <= (Keycode)54 ? 'a' + (int)KeyCode - 29 : 0;
     }
 
     public interface IMenuItem : IJavaObject
@@ -884,6 +887,13 @@ namespace Android.Views
 
     public class Surface : Java.Lang.Object
     {
+        public Surface()
+        {
+        }
+
+        public Surface(SurfaceTexture surfaceTexture)
+        {
+        }
     }
 
     public interface ISurfaceHolder : IJavaObject
@@ -919,6 +929,7 @@ namespace Android.Views
         }
     }
 
+    /// <summary>Its surface texture becomes available when it is attached to a window, and goes when it is detached.</summary>
     public class TextureView : View
     {
         public TextureView(Context context) : base(context)
@@ -927,6 +938,31 @@ namespace Android.Views
 
         public TextureView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
+        }
+
+        public SurfaceTexture SurfaceTexture { get; private set; }
+        public bool IsAvailable => SurfaceTexture != null;
+        public ISurfaceTextureListener SurfaceTextureListener { get; set; }
+
+        internal override void DispatchAttached(bool attached)
+        {
+            base.DispatchAttached(attached);
+            if (attached && SurfaceTexture == null)
+            {
+                SurfaceTexture = new SurfaceTexture();
+                SurfaceTextureListener?.OnSurfaceTextureAvailable(SurfaceTexture, Width, Height);
+            }
+            else if (!attached && SurfaceTexture != null)
+            {
+                SurfaceTextureListener?.OnSurfaceTextureDestroyed(SurfaceTexture);
+                SurfaceTexture = null;
+            }
+        }
+
+        public interface ISurfaceTextureListener : IJavaObject
+        {
+            void OnSurfaceTextureAvailable(SurfaceTexture surface, int width, int height);
+            bool OnSurfaceTextureDestroyed(SurfaceTexture surface);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in of the smaller Android namespaces (Android host not available here): Net, Provider, Telephony, Locations, Preferences, Animation, Icu.
+// Stand-in of the smaller Android namespaces (Android host not available here): Net, Provider, Database, Bluetooth, Telephony, Locations, Preferences, Animation, Icu.
 using System;
 using System.IO;
 using Android.Content;
@@ -15,6 +15,19 @@ namespace Android.Net
         }
 
         public static Uri Parse(string uriString) => new Uri(uriString);
+
+        /// <summary>Percent-encodes (UTF-8) all but letters, digits and _-!.~'()*.</summary>
+        public static string Encode(string s)
+        {
+            var encoded = new System.Text.StringBuilder();
+            foreach (var b in System.Text.Encoding.UTF8.GetBytes(s ?? ""))
+            {
+                var c = (char)b;
+                encoded.Append(char.IsAsciiLetterOrDigit(c) || "_-!.~'()*".IndexOf(c) >= 0 ? c.ToString() : "%" + b.ToString("X2"));
+            }
+            return encoded.ToString();
+        }
+
         public override string ToString() => _value;
     }
 
@@ -41,6 +54,8 @@ namespace Android.Provider
 {
     public static class Settings
     {
+        public const string ActionDateSettings = "android.settings.DATE_SETTINGS";
+
         public static class Secure
         {
             public const string AndroidId = "android_id";
@@ -63,6 +78,91 @@ namespace Android.Provider
                     return File.ReadAllText(path).Trim();
                 }
             }
+        }
+    }
+}
+
+namespace Android.Provider
+{
+    public static class CallLog
+    {
+        public static class Calls
+        {
+            public const string Number = "number";
+            public const string Duration = "duration";
+            public const string Date = "date";
+            public static Android.Net.Uri ContentUri { get; } = Android.Net.Uri.Parse("content://call_log/calls");
+        }
+    }
+
+    public static class Telephony
+    {
+        public static class Sms
+        {
+            public static Android.Net.Uri ContentUri { get; } = Android.Net.Uri.Parse("content://sms");
+        }
+    }
+}
+
+namespace Android.Database
+{
+    public interface ICursor : Android.Runtime.IJavaObject
+    {
+        int Count { get; }
+        bool MoveToNext();
+        int GetColumnIndex(string columnName);
+        string GetString(int columnIndex);
+        void Close();
+    }
+}
+
+namespace Android.Bluetooth
+{
+    /// <summary>The host's Bluetooth: nothing is paired with it.</summary>
+    public sealed class BluetoothAdapter : Java.Lang.Object
+    {
+        public static BluetoothAdapter DefaultAdapter { get; } = new BluetoothAdapter();
+        public System.Collections.Generic.ICollection<BluetoothDevice> BondedDevices => new System.Collections.Generic.List<BluetoothDevice>();
+    }
+
+    public enum MajorDeviceClass
+    {
+        Imaging = 0x600
+    }
+
+    public sealed class BluetoothClass : Java.Lang.Object
+    {
+        internal BluetoothClass(MajorDeviceClass majorDeviceClass)
+        {
+            MajorDeviceClass = majorDeviceClass;
+        }
+
+        public MajorDeviceClass MajorDeviceClass { get; }
+    }
+
+    public sealed class BluetoothDevice : Java.Lang.Object
+    {
+        internal BluetoothDevice(BluetoothClass bluetoothClass)
+        {
+            BluetoothClass = bluetoothClass;
+        }
+
+        public BluetoothClass BluetoothClass { get; }
+        public BluetoothSocket CreateRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket();
+    }
+
+    /// <summary>No radio here: connecting fails.</summary>
+    public sealed class BluetoothSocket : Java.Lang.Object
+    {
+        internal BluetoothSocket()
+        {
+        }
+
+        public Stream OutputStream => throw new Java.IO.IOException("socket not connected");
+        public void Connect() => throw new Java.IO.IOException("read failed, socket might closed or timeout");
+
+        public void Close()
+        {
         }
     }
 }

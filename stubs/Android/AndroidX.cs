@@ -917,9 +917,11 @@ namespace AndroidX.SwipeRefreshLayout.Widget
 
         public event EventHandler Refresh;
 
-        /// <summary>Pulls to refresh, as a swipe would.</summary>
+        /// <summary>Pulls to refresh, as a swipe would (none while disabled).</summary>
         public void PerformRefresh()
         {
+            if (!Enabled)
+                return;
             Refreshing = true;
             Refresh?.Invoke(this, EventArgs.Empty);
         }

@@ -149,9 +149,13 @@ namespace Android
             return ParseColor(FindValue("color", name, null)?.Value.Trim() ?? LoadFile("color", name)?.Elements().LastOrDefault()?.Attribute(XName.Get("color", XmlAttributeSet.AndroidNs))?.Value, name);
         }
 
-        /// <summary>A layer list, clip or bitmap drawable from the drawable files; a plain drawable when the file is not there.</summary>
+        /// <summary>A layer list, clip or bitmap drawable from the drawable files, a color drawable for a color; a plain drawable when the file is not there.</summary>
         public static Drawable GetDrawable(int id)
         {
+            if (NameOf("color", id) != null)
+            {
+                return new ColorDrawable(GetColor(id));
+            }
             var name = NameOf("drawable", id) ?? NameOf("mipmap", id) ?? throw new Resources.NotFoundException("Drawable resource ID #0x" + id.ToString("x"));
             var file = FindFile("drawable", name) ?? FindFile("mipmap", name);
             if (file == null)
@@ -344,6 +348,7 @@ namespace Android
         public static class Permission
         {
             public const string Camera = "android.permission.CAMERA";
+            public const string CallPhone = "android.permission.CALL_PHONE";
         }
     }
 }

@@ -28,6 +28,10 @@ namespace Firebase.Messaging
     {
         public static FirebaseMessaging Instance { get; } = new FirebaseMessaging();
 
+        public void SubscribeToTopic(string topic)
+        {
+        }
+
         public void UnsubscribeFromTopic(string topic)
         {
         }

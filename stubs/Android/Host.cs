@@ -20,7 +20,7 @@ namespace Android.App
     /// one), <see cref="Press"/> presses a button of the top dialog (or a view of the top screen) by its text or
     /// id name, <see cref="Pick"/> picks an item of the top dialog or open popup menu, <see cref="Back"/> is the
     /// back key. <see cref="TakeToasts"/> and <see cref="TakeNotifications"/> return what was shown since the last
-    /// call. Work the app posts (View.Post, Handler.Post, delayed posts once due) runs in <see cref="RunPending"/>,
+    /// call; <see cref="TakeIntents"/> the intents handed to other apps (dialler, messages, settings). Work the app posts (View.Post, Handler.Post, delayed posts once due) runs in <see cref="RunPending"/>,
     /// which every call here runs at its end. One app per process: tests using it must not run in parallel.
     /// </summary>
     public static class StandInHost
@@ -30,6 +30,7 @@ namespace Android.App
         static readonly List<Dialog> _dialogs = new List<Dialog>();
         static readonly List<string> _toasts = new List<string>();
         static readonly List<PostedNotification> _notifications = new List<PostedNotification>();
+        static readonly List<Intent> _intents = new List<Intent>();
         static readonly ConcurrentQueue<Action> _pending = new ConcurrentQueue<Action>();
         static readonly Dictionary<Type, Service> _services = new Dictionary<Type, Service>();
         static (IMenu Menu, Action<IMenuItem> Click)? _menu;
@@ -101,6 +102,7 @@ namespace Android.App
                 _dialogs.Clear();
                 _toasts.Clear();
                 _notifications.Clear();
+                _intents.Clear();
                 _menu = null;
                 while (_pending.TryDequeue(out _))
                 {
@@ -232,6 +234,17 @@ namespace Android.App
             }
         }
 
+        /// <summary>Intents with an action and no class of the app (a call, a message, a settings page) started since the last call.</summary>
+        public static IList<Intent> TakeIntents()
+        {
+            lock (_sync)
+            {
+                var intents = _intents.ToList();
+                _intents.Clear();
+                return intents;
+            }
+        }
+
         /// <summary>Runs the work posted so far (and delayed work that is due), including what it posts in turn.</summary>
         public static void RunPending()
         {
@@ -270,6 +283,11 @@ namespace Android.App
 
         static void Launch(Context from, Intent intent, int requestCode)
         {
+            if (intent.ComponentType == null && intent.Action != null)
+            {
+                _intents.Add(intent);
+                return;
+            }
             var type = intent.ComponentType ?? throw new ActivityNotFoundException("No activity class in the intent (action " + intent.Action + ")");
             if (intent.Flags.HasFlag(ActivityFlags.NewTask) && intent.Flags.HasFlag(ActivityFlags.ClearTask))
             {

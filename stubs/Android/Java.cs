@@ -305,6 +305,19 @@ namespace Java.IO
 
 namespace Java.Util
 {
+    public sealed class UUID : Java.Lang.Object
+    {
+        readonly Guid _value;
+
+        UUID(Guid value)
+        {
+            _value = value;
+        }
+
+        public static UUID FromString(string name) => new UUID(Guid.Parse(name));
+        public override string ToString() => _value.ToString();
+    }
+
     public partial class Properties : Java.Lang.Object
     {
     }

@@ -77,7 +77,19 @@ namespace MvvmCross.Base
 
 namespace MvvmCross.Logging
 {
+    public enum MvxLogLevel
+    {
+        Trace,
+        Debug,
+        Info,
+        Warn,
+        Error,
+        Fatal
+    }
+
     public interface IMvxLog
     {
+        bool Log(MvxLogLevel logLevel, Func<string> messageFunc, Exception exception = null, params object[] formatParameters);
+        bool IsLogLevelEnabled(MvxLogLevel logLevel);
     }
 }

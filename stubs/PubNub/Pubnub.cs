@@ -1,5 +1,6 @@
-// Stand-in for the PubNub messaging client (not served here): no network, keeps its keys and no device registrations.
+// Stand-in for the PubNub messaging client (not served here): no network, keeps its keys and the device tokens registered for push.
 using System;
+using System.Collections.Generic;
 
 namespace PubNubMessaging.Core
 {
@@ -23,9 +24,28 @@ namespace PubNubMessaging.Core
         public string PublishKey { get; }
         public string SubscribeKey { get; }
 
-        /// <summary>No device is ever registered here, so there is nothing to remove and no callback runs.</summary>
+        // The device tokens registered for push, by channel.
+        private readonly Dictionary<string, HashSet<string>> _pushRegistrations = new Dictionary<string, HashSet<string>>();
+
+        /// <summary>Keeps the token for the channel; no callback runs.</summary>
+        public void RegisterDeviceForPush(string channel, PushTypeService pushType, string pushToken, Action<string> userCallback, Action<PubnubClientError> errorCallback)
+        {
+            lock (_pushRegistrations)
+            {
+                if (!_pushRegistrations.TryGetValue(channel, out var tokens))
+                    _pushRegistrations[channel] = tokens = new HashSet<string>();
+                tokens.Add(pushToken);
+            }
+        }
+
+        /// <summary>Removes the token from every channel; no callback runs.</summary>
         public void UnregisterDeviceForPush(PushTypeService pushType, string pushToken, Action<string> userCallback, Action<PubnubClientError> errorCallback)
         {
+            lock (_pushRegistrations)
+            {
+                foreach (var tokens in _pushRegistrations.Values)
+                    tokens.Remove(pushToken);
+            }
         }
     }
 }

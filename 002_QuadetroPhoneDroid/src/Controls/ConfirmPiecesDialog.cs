@@ -91,13 +91,13 @@ namespace Quadetro.Phone.Droid.Controls
 
         private void HandleLaterButton(object sender, DialogClickEventArgs dialogClickEventArgs)
         {
-            _vm.CancelConfirmPiecesCommand.Execute();
+            _vm.CancelConfirmPiecesCommand.Execute(null);
             Dialog.Cancel();
         }
 
         private void HandleAddButton(object sender, DialogClickEventArgs dialogClickEventArgs)
         {
-            _vm.ConfirmPiecesCommand.Execute();
+            _vm.ConfirmPiecesCommand.Execute(null);
             Dialog.Cancel();
         }
     }

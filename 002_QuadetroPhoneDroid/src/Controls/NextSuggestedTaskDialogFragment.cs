@@ -126,11 +126,11 @@ namespace Quadetro.Phone.Droid.Controls
             // they are part of the same start.
             if (_vm.ConfirmedRouteViewModel.RelatedTasks.HasRelatedTasks)
             {
-                _vm.ConfirmedRouteViewModel.RelatedTasks.AcceptRelatedTasks.Execute();
+                _vm.ConfirmedRouteViewModel.RelatedTasks.AcceptRelatedTasks.Execute(null);
             }
 
             _vm.ConfirmedRouteViewModel.SuggestedTask.IsSelected = true;
-            _vm.ConfirmedRouteViewModel.StartSelectedTasksCommand.Execute();
+            _vm.ConfirmedRouteViewModel.StartSelectedTasksCommand.Execute(null);
             Dialog.Cancel();
         }
     }

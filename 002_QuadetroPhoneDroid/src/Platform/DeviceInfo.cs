@@ -17,6 +17,7 @@ using MvvmCross.Platforms.Android;
 using Build = Android.OS.Build;
 using Environment = System.Environment;
 using Settings = Android.Provider.Settings;
+using Activity = Android.App.Activity;
 using System.Diagnostics;
 using Google.Android.Material.TextField;
 using Android.Widget;

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using AndroidX.RecyclerView.Widget;
-using Quadetro.Phone.Droid.Fragments;
-using Quadetro.Phone.Droid.Services;
 using Quadetro.Phone.Model;
-using Quadetro.Phone.Model.Battery;
 using Quadetro.Phone.Model.Settings;
 using Quadetro.Phone.ServiceLayers.Platform;
 using Quadetro.Phone.ServiceLayers.Settings;
@@ -22,7 +19,6 @@ using Android.Text;
 using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
-using Quadetro.Phone.Droid.Utils;
 
 
 namespace Quadetro.Phone.Droid.Platform

@@ -2,7 +2,7 @@ using Android.App;
 using Android.Content.PM;
 using Android.OS;
 using AndroidX.AppCompat.Widget;
-using Quadetro.Phone.Core.ViewModels.MyRoute;
+using Quadetro.Phone.Core.ViewModels.OtherShipments;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views;
 

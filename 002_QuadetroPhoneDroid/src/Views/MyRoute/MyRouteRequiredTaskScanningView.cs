@@ -15,16 +15,14 @@ using Quadetro.Phone.Droid.Controls.BarcodeScanner;
 using Quadetro.Phone.Droid.Platform;
 using Quadetro.Phone.Droid.Scanheads;
 using Quadetro.Phone.Droid.Views.MyRoute;
-using Quadetro.Phone.ServiceLayers.Orientation;
 using Firebase.Analytics;
 using ZXing;
 using MvvmCross;
 using Quadetro.Phone.ServiceLayers.Platform;
-using Quadetro.Phone.ServiceLayers.RunsheetLogic;
 using Quadetro.Phone.ServiceLayers.Translation;
 using MvvmCross.DroidX.RecyclerView;
 using MvvmCross.Platforms.Android.Binding.Views;
-
+using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.ViewModels;
 using MvvmCross.Commands;
 using AndroidX.RecyclerView.Widget;
@@ -58,7 +56,7 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
         /// </summary>
         protected override void OnViewModelSet()
         {
-            if (Scanheads.HasScanhead)
+            if (Scanheads.Scanheads.HasScanhead)
             {
                 SetContentView(Resource.Layout.ViewMyRouteRequiredTaskScanning);
                 _scanheadBarcodeScanner = FindViewById<ScanheadBarcodeScanner>(Resource.Id.scanhead_barcode_scanner);
@@ -142,7 +140,7 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
                 };
 
                 DialogResult dialogResult = await Mvx.IoCProvider.Resolve<ServiceLayers.Platform.IMessageBoxService>()
-                .ShowGeneralQuestion(title: trns.Format("Task_Type"), message: null, extraOptions: availableOptions, negative: trns.Format("Cancel"), positive: trns.Format("Ok"));
+                .ShowGeneralQuestion(title: trns.Format("Task_Type"), message: null, options: availableOptions, button1: trns.Format("Cancel"), button2: trns.Format("Ok"));
 
                 if (dialogResult.isOk)
                 {

@@ -13,7 +13,6 @@ using Quadetro.Phone.Droid.Controls.BarcodeScanner;
 using Quadetro.Phone.Droid.Platform;
 using Quadetro.Phone.Droid.Scanheads;
 using Quadetro.Phone.Droid.Views.MyRoute;
-using Quadetro.Phone.ServiceLayers.Orientation;
 using Firebase.Analytics;
 using ZXing;
 
@@ -37,7 +36,7 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
         /// </summary>
         protected override void OnViewModelSet()
         {
-            if (Scanheads.HasScanhead)
+            if (Scanheads.Scanheads.HasScanhead)
             {
                 SetContentView(Resource.Layout.ViewMyRouteTaskScanningNew);
                 _scanheadBarcodeScanner = FindViewById<ScanheadBarcodeScanner>(Resource.Id.scanhead_barcode_scanner);

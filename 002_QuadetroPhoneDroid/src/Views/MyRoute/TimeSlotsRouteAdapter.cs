@@ -8,18 +8,12 @@ using AndroidX.RecyclerView.Widget;
 using AndroidX.SwipeRefreshLayout.Widget;
 using Quadetro.Phone.Core.ViewModels.MyRoute;
 using Quadetro.Phone.Droid.Support;
-using Quadetro.Phone.Droid.Views.PickupRequest;
-using Quadetro.Phone.Droid.Views.ScanningBulk.TaskScanning;
 using Firebase.Analytics;
 using AndroidAppCompat = AndroidX.AppCompat.App.AlertDialog;
 using AView = Android.Views.View;
-using Quadetro.Phone.Droid.Views.Common.Dialogues;
-using Quadetro.Phone.Droid.Resources;
 using Quadetro.Phone.Model;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using Quadetro.Phone.Core.ViewModels.DataTemplate;
-using Quadetro.Phone.Droid.Views.DataTemplate;
-using Quadetro.Phone.Droid.Views.RoutineTask;
 
 namespace Quadetro.Phone.Droid.Views.MyRoute
 {
