@@ -778,6 +778,16 @@ namespace AndroidX.RecyclerView.Widget
         {
         }
 
+        public override ViewStates Visibility
+        {
+            get => base.Visibility;
+            set
+            {
+                base.Visibility = value;
+                RequestItems();
+            }
+        }
+
         internal void RequestItems()
         {
             if (_layoutPosted)
@@ -789,7 +799,8 @@ namespace AndroidX.RecyclerView.Widget
             {
                 _layoutPosted = false;
                 RemoveAllViews();
-                for (var i = 0; _adapter != null && i < _adapter.ItemCount; i++)
+                // As on a device, a list that is not shown is not laid out.
+                for (var i = 0; _adapter != null && Visibility == ViewStates.Visible && i < _adapter.ItemCount; i++)
                 {
                     var holder = _adapter.OnCreateViewHolder(this, _adapter.GetItemViewType(i));
                     holder.AdapterPosition = i;

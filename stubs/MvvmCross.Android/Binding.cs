@@ -25,12 +25,13 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
     /// Layouts inflated here have their MvxBind clauses ("Target Path; Target Path") applied from
     /// the data context, again on each of its PropertyChanged: a registered custom target binding
     /// or a writable view property of that name gets the value (strings get its text); "Click"
-    /// runs the command at the path. Nothing flows back from the views.
+    /// runs the command at the path; "Visibility Visibility(Path)" shows the view for a true or non-null value. Nothing flows back from the views.
     /// </summary>
     public class MvxAndroidBindingContext : IMvxAndroidBindingContext
     {
         private readonly List<(View View, string Target, string Path, IMvxTargetBinding Custom)> _bindings = new List<(View, string, string, IMvxTargetBinding)>();
         private object _dataContext;
+        private readonly HashSet<INotifyPropertyChanged> _watched = new HashSet<INotifyPropertyChanged>();
 
         public MvxAndroidBindingContext(Context context, IMvxLayoutInflaterHolder layoutInflaterHolder, object source = null)
         {
@@ -89,6 +90,13 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
             return view;
         }
 
+        /// <summary>Objects met along a longer path are followed too, as MvvmCross does.</summary>
+        private void Watch(object step)
+        {
+            if (step != _dataContext && step is INotifyPropertyChanged source && _watched.Add(source))
+                source.PropertyChanged += OnSourcePropertyChanged;
+        }
+
         private void OnSourcePropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             Apply(_bindings);
@@ -98,7 +106,13 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
         {
             foreach (var (view, target, path, custom) in bindings.ToList())
             {
-                var value = Evaluate(_dataContext, path);
+                var value = Evaluate(_dataContext, path.StartsWith("Visibility(") ? path.Substring(11).TrimEnd(')') : path, Watch);
+                if (target == "Visibility")
+                {
+                    // MvvmCross's Visibility converter: shown for true or any other non-null value.
+                    view.Visibility = value == null || value is false ? ViewStates.Gone : ViewStates.Visible;
+                    continue;
+                }
                 if (custom != null)
                 {
                     custom.SetValue(value);
@@ -115,10 +129,11 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
         }
 
         /// <summary>The value at a dotted property path, or null where a step is missing or null.</summary>
-        private static object Evaluate(object source, string path)
+        private static object Evaluate(object source, string path, Action<object> step = null)
         {
             foreach (var name in path.Split('.'))
             {
+                step?.Invoke(source);
                 var property = source?.GetType().GetProperties().FirstOrDefault(p => p.Name == name && p.GetIndexParameters().Length == 0);
                 source = property?.GetValue(source);
             }

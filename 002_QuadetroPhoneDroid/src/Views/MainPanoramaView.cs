@@ -135,9 +135,12 @@ namespace Quadetro.Phone.Droid.Views
             ShowSuggestedTaskWhenDue();
         }
 
+        /// <summary>
+        /// Not while another screen is on top; the next resume shows it.
+        /// </summary>
         private void ShowSuggestedTaskWhenDue()
         {
-            if (ViewModel.MyRouteViewModel.ShouldShowSuggestedTaskPopup && !ViewModel.IsHaveNextTasksInCache())
+            if (!ViewModel.isPaused && ViewModel.MyRouteViewModel.ShouldShowSuggestedTaskPopup && !ViewModel.IsHaveNextTasksInCache())
             {
                 ShowNextTaskDialog();
             }
@@ -145,6 +148,13 @@ namespace Quadetro.Phone.Droid.Views
 
         private void MyRouteViewModel_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            var confirmedRoute = ViewModel.MyRouteViewModel.ConfirmedRouteViewModel;
+            if (e.PropertyName == nameof(MyRouteViewModel.ConfirmedRouteViewModel) && confirmedRoute != null)
+            {
+                // A new route loads its tasks in the background; the suggestion waits for them.
+                confirmedRoute.TasksLoaded += (s, args) => _swipeRefreshLayout.Post(ShowSuggestedTaskWhenDue);
+            }
+
             if (e.PropertyName == nameof(MyRouteViewModel.ShouldShowSuggestedTaskPopup) ||
                 e.PropertyName == nameof(MyRouteViewModel.ConfirmedRouteViewModel))
             {
