@@ -76,6 +76,18 @@ namespace Quadetro.Phone.ServiceLayers.Mappers
             else if (from.Type == CourierTaskType.Collection)
             {
                 push.CollectionUpdateDocument = Fill(new TaskCollectionUpdateDocument(), from);
+                // The waybills the courier collected go as the shipments, with their substitute waybills.
+                push.CollectionUpdateDocument.Shipments = from.CollectionDetails?.ScannedCollections?.Select(c => new Shipment
+                {
+                    Hawb = c.Hawb,
+                    ProductGroup = c.ProductGroup,
+                    ProductType = c.ProductType,
+                    Pieces = c.Pieces,
+                    CashAmount = c.Charges,
+                    DummyAWBs = c.DummyWaybill,
+                    LabelPrinted = c.LabelPrinted,
+                    CustomerPrintedLabel = c.CustomerPrintedLabel
+                }).ToArray() ?? from.Shipments;
             }
             else if (from.Type == CourierTaskType.Message && from.MessageDetails != null)
             {
