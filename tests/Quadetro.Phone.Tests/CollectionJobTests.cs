@@ -1,0 +1,260 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Views;
+using IxvoRia.Phone.SignatureCapture.Droid;
+using Newtonsoft.Json;
+using Quadetro.Phone.AndroidHost;
+using Quadetro.Phone.Core;
+using Quadetro.Phone.Core.ViewModels;
+using Quadetro.Phone.Core.ViewModels.Collection;
+using Quadetro.Phone.Core.ViewModels.Deliveries;
+using Quadetro.Phone.Model;
+using Quadetro.Phone.Server;
+using Xunit;
+
+namespace Quadetro.Phone.Tests
+{
+    /// <summary>
+    /// Collections as courier1 works them: open the trip (the sign-on route is the default one, so
+    /// the app asks for a route first), then the collections list and screens; a seeded collection
+    /// is started from its details on the confirmed route and updated from the started task.
+    /// </summary>
+    [Collection("Mvx")]
+    public class CollectionJobTests
+    {
+        private static void NoError(string output) => Assert.DoesNotContain("error:", output);
+
+        /// <summary>Runs the lines one by one; none may report an error.</summary>
+        private static async Task Run(AppHarness app, params string[] lines)
+        {
+            foreach (var line in lines)
+            {
+                NoError(await app.Run(line));
+            }
+        }
+
+        /// <summary>Runs "screen" until the condition holds (the app's own waits outlast one settle).</summary>
+        private static async Task Until(AppHarness app, Func<bool> done)
+        {
+            var output = "";
+            for (var i = 0; i < 50 && !done(); i++)
+            {
+                output = await app.Run("screen");
+            }
+            Assert.True(done(), output);
+        }
+
+        private static async Task<AppHarness> OnTripAsync()
+        {
+            var app = await AppHarness.SignedOnAsync();
+            await Run(app, "do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute");
+            await Until(app, () => app.Vm<MainPanoramaViewModel>()?.CanSync == true && StandInHost.Dialogs.Count > 0);
+            await Run(app, "press OK");
+            return app;
+        }
+
+        private static async Task ShowCollectionAsync(AppHarness app, string reference)
+        {
+            await Run(app, "do GoToCollections");
+            var index = app.Vm<CollectionsViewModel>().TasksSource.ToList().FindIndex(t => t.Reference == reference);
+            await Run(app, "call ShowTask " + index);
+        }
+
+        /// <summary>Confirms the route, starts the collection from its details and picks the update action.</summary>
+        private static async Task UpdateStartedCollectionAsync(AppHarness app, string reference, string action)
+        {
+            app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
+            await Run(app, "press Later");
+            await ShowCollectionAsync(app, reference);
+            await Run(app, "call StartTask", "press Start");
+            await Until(app, () => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel.ConfirmedRouteViewModel?.StartedTasks.Count == 1);
+            app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].UpdateCommand.Execute(null);
+            await Run(app, "screen");
+            await Run(app, "press " + action);
+        }
+
+        /// <summary>Signs on the pad as a finger would; the pad renders the image the screen stores.</summary>
+        private static async Task SignAsync(AppHarness app)
+        {
+            var pad = new SignatureCapture(HostShell.TopActivity);
+            pad.Layout(0, 0, 400, 200);
+            var points = new[] { (10f, 100f), (60f, 50f), (110f, 120f), (160f, 60f), (210f, 100f) };
+            for (var i = 0; i < points.Length; i++)
+            {
+                var action = i == 0 ? MotionEventActions.Down : i == points.Length - 1 ? MotionEventActions.Up : MotionEventActions.Move;
+                pad.DispatchTouchEvent(MotionEvent.Obtain(0, 0, action, points[i].Item1, points[i].Item2, 0));
+            }
+            app.Vm<CollectionSignatureCaptureViewModel>().Accept(JsonConvert.SerializeObject(pad.StrokesList), pad.SignatureAsJpegBase64);
+            await Run(app, "call Update");
+        }
+
+        private static async Task<PushCourierTask> PushedAsync(AppHarness app, Func<TaskRecord, bool> which)
+        {
+            PushCourierTask push = null;
+            await Until(app, () =>
+            {
+                lock (app.State.Gate)
+                {
+                    push = app.State.Tasks.FirstOrDefault(which)?.Updates.LastOrDefault();
+                }
+                return push != null;
+            });
+            return push;
+        }
+
+        [Fact]
+        public async Task Collections_list_shows_the_couriers_collections()
+        {
+            await using var app = await OnTripAsync();
+            await Run(app, "do GoToCollections");
+
+            var tasks = app.Vm<CollectionsViewModel>().Tasks;
+            Assert.Equal(new[] { "C-70001", "C-70002" }, tasks.Select(t => t.Model.Reference).OrderBy(r => r));
+        }
+
+        [Fact]
+        public async Task Collection_details_show_the_collection_picked_from_the_list()
+        {
+            await using var app = await OnTripAsync();
+            await ShowCollectionAsync(app, "C-70001");
+
+            var details = app.Vm<CollectionDetailsViewModel>();
+            Assert.Equal("Blue Harbor Trading", details.Customer);
+            Assert.Equal("85.00 AED", details.CashSummary);
+            Assert.Equal(new[] { "DOM", "EXP" }, details.CollectionSummary.Select(s => s.ProductGroup));
+            Assert.Equal(3, details.Pieces);
+        }
+
+        [Fact]
+        public async Task New_collection_is_collected_and_reaches_the_server_on_sync()
+        {
+            await using var app = await OnTripAsync();
+            await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done");
+            await Run(app, "set SelectedGroup DOM", "do AddWaybillNumbers", "call HandleWaybill 30000000999", "do Accept", "do DisplayCaptureSignature");
+            await SignAsync(app);
+            await Run(app, "call Confirm");
+
+            var push = await PushedAsync(app, r => r.Task.Customer == "Acme Test");
+            Assert.Equal(CourierTaskType.Collection, push.Type);
+            Assert.Equal(CourierTaskStatus.Collected, push.Status);
+            Assert.Equal("SH012", push.CollectionUpdateDocument.PINumber);
+            Assert.Equal("30000000999", Assert.Single(push.CollectionUpdateDocument.Shipments).Hawb);
+        }
+
+        [Fact]
+        public async Task Started_collection_is_collected_with_waybills_kyc_signature_and_rating()
+        {
+            await using var app = await OnTripAsync();
+            await UpdateStartedCollectionAsync(app, "C-70002", "Collect");
+            var collect = app.Vm<CollectViewModel>();
+            await Run(app, "call ShowKYCView");
+            collect.KycList.Single().Value = "784-1990-1234567-1";
+
+            await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901");
+            app.Vm<CollectionAddWaybillViewModel>().ScannedCollections[0].EditCommand.Execute(null);
+            await Run(app, "call HandleWaybill 30000000902", "do Accept", "do Accept", "do DisplayCaptureSignature");
+            await SignAsync(app);
+            Assert.True(collect.CanConfirm);
+            await Run(app, "call Confirm", "do Collected", "do CompleteDeliveryNegativeRating");
+            app.Vm<CollectRateCustomerViewModel>().RatingOptions[0].IsChecked = true;
+            await Run(app, "do Complete");
+
+            var push = await PushedAsync(app, r => r.Task.Reference == "C-70002");
+            Assert.Equal(CourierTaskStatus.Collected, push.Status);
+            Assert.NotEmpty(push.Signature);
+            var shipment = Assert.Single(push.CollectionUpdateDocument.Shipments);
+            Assert.Equal("30000000901", shipment.Hawb);
+            Assert.Equal(new[] { "30000000902" }, shipment.DummyAWBs);
+            Assert.Equal("784-1990-1234567-1", Assert.Single(push.CollectionUpdateDocument.KYCDetails).PropertyValue);
+            await Until(app, () =>
+            {
+                lock (app.State.Gate)
+                {
+                    return app.State.Surveys.Any(s => s.Session.ExternalId == "c1000000-0000-0000-0000-000000000202" && s.Answers.Count == 1);
+                }
+            });
+        }
+
+        [Fact]
+        public async Task Cancelled_collection_is_pushed_with_the_uncollected_reason()
+        {
+            await using var app = await OnTripAsync();
+            await UpdateStartedCollectionAsync(app, "C-70001", "Not collected");
+            await Run(app, "set SelectedUncollectedReason 0", "set Comment Shipper cancelled by phone");
+            await Run(app, "do Complete");
+
+            var push = await PushedAsync(app, r => r.Task.Reference == "C-70001");
+            Assert.Equal("SH013", push.CollectionUpdateDocument.PINumber);
+            Assert.Equal("CA", push.ReasonCode);
+        }
+
+        [Fact]
+        public async Task Rescheduled_collection_moves_to_the_new_day_on_the_server()
+        {
+            await using var app = await OnTripAsync();
+            await UpdateStartedCollectionAsync(app, "C-70001", "Reschedule collection");
+            var day = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd");
+            await Run(app, "set SelectedUncollectedReason 0", "set PickupDate " + day, "set ReadyTime " + day + " 10:00", "set LatestTime " + day + " 14:00", "set Comment Shipper not ready");
+            await Run(app, "call Complete");
+
+            var task = app.State.Tasks.First(r => r.Task.Reference == "C-70001").Task;
+            Assert.Equal(DateTime.Today.AddDays(1), task.ActionDate);
+            Assert.Equal("NR", task.ReasonCode);
+            Assert.IsType<MainPanoramaViewModel>(HostShell.TopViewModel);
+        }
+
+        [Fact]
+        public async Task Reassigned_collection_moves_to_the_chosen_courier_on_the_server()
+        {
+            await using var app = await OnTripAsync();
+            await UpdateStartedCollectionAsync(app, "C-70001", "Reassign collection");
+            var reassign = app.Vm<ReAssignViewModel>();
+            Assert.Equal(new[] { "Lina Haddad" }, reassign.Couriers.Select(c => c.Name));
+            await Run(app, "set SelectedRoute 1");
+            Assert.Equal(1002, reassign.SelectedCourier.Id);
+            await Run(app, "call ConfirmAsync");
+
+            Assert.Equal("courier2", app.State.Tasks.First(r => r.Task.Reference == "C-70001").Courier);
+        }
+
+        [Theory]
+        [InlineData("100003", "This customer is blocked. A new collection cannot be created.")]
+        [InlineData("999999", "No customer was found with this account number.")]
+        public async Task New_collection_for_a_blocked_or_unknown_customer_stays_with_the_reason(string customer, string message)
+        {
+            await using var app = await OnTripAsync();
+            await Run(app, "do NewCollection", "set CustomerName Someone", "set CustomerNumber " + customer, "call Done");
+
+            Assert.Equal(message, StandInHost.Describe(StandInHost.Dialogs.Last()).Message);
+            Assert.True(app.Vm<NewCollectionViewModel>().CanDone);
+        }
+
+        [Theory]
+        [InlineData("40000000901")]
+        [InlineData("3000000090")]
+        public async Task Waybill_outside_the_seeded_shipment_scheme_is_refused(string waybill)
+        {
+            await using var app = await OnTripAsync();
+            await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done", "set SelectedGroup DOM", "do AddWaybillNumbers", "call HandleWaybill " + waybill);
+
+            Assert.Equal("Waybill " + waybill + " is not valid.", StandInHost.Describe(StandInHost.Dialogs.Last()).Message);
+            Assert.Empty(app.Vm<CollectionAddWaybillViewModel>().ScannedCollections);
+        }
+
+        [Fact]
+        public async Task Collect_with_less_cash_than_the_collection_charges_is_refused()
+        {
+            await using var app = await OnTripAsync();
+            await UpdateStartedCollectionAsync(app, "C-70001", "Collect");
+            await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901", "do Accept", "do DisplayCaptureSignature");
+            await SignAsync(app);
+            await Run(app, "call Confirm");
+
+            Assert.Equal("Insufficient cash", StandInHost.Describe(StandInHost.Dialogs.Last()).Title);
+            Assert.False(app.Vm<CollectViewModel>().ConfirmVisible);
+            Assert.Equal(CourierTaskStatus.Open, app.Vm<CollectViewModel>().CourierTask.Status);
+        }
+    }
+}
