@@ -318,7 +318,7 @@ namespace Quadetro.Phone.AndroidHost
             }
             var stem = name.StartsWith("Selected") ? name.Substring("Selected".Length) : name;
             var list = vm.GetType().GetProperties(Instance).Where(p => p.GetIndexParameters().Length == 0 && p.GetMethod != null && p.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(p.PropertyType))
-                .Select(p => (p.Name, Items: (p.GetValue(vm) as IEnumerable)?.Cast<object>().ToList()))
+                .Select(p => (p.Name, Items: (ValueOrNull(p, vm) as IEnumerable)?.Cast<object>().ToList()))
                 .Where(l => l.Items != null && l.Items.Count > 0 && l.Items.All(type.IsInstanceOfType))
                 .OrderBy(l => l.Name.StartsWith(stem, StringComparison.OrdinalIgnoreCase) ? 0 : 1).FirstOrDefault();
             if (list.Items == null)
@@ -327,6 +327,19 @@ namespace Quadetro.Phone.AndroidHost
             }
             var index = int.TryParse(text, out var number) ? number : list.Items.FindIndex(item => string.Equals(Show(item, false), text, StringComparison.OrdinalIgnoreCase));
             return index >= 0 && index < list.Items.Count ? list.Items[index] : throw new ArgumentException(list.Name + " has no item " + text);
+        }
+
+        /// <summary>A list whose getter throws in the view model's present state (as a binding would meet it) offers nothing to pick.</summary>
+        static object ValueOrNull(PropertyInfo property, object vm)
+        {
+            try
+            {
+                return property.GetValue(vm);
+            }
+            catch (TargetInvocationException)
+            {
+                return null;
+            }
         }
 
         static void Run(Action action) => Run(() =>
