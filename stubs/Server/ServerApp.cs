@@ -775,13 +775,14 @@ namespace Quadetro.Phone.Server
                     var result = new List<object>();
                     foreach (var awb in body.Id ?? new string[0])
                     {
-                        var task = state.FindByHawb(awb)?.Task;
+                        // The app names its deliveries by their external id here.
+                        var task = (state.FindByHawb(awb) ?? state.Tasks.FirstOrDefault(r => r.Task.ExternalId == awb))?.Task;
                         if (task == null)
                         {
                             continue;
                         }
                         var types = (task.DeliveryDetails?.Charges ?? new CourierTaskCollectCharges[0]).Select(c => c.CollectionType?.ToUpperInvariant()).ToList();
-                        bool paid = state.Seed.PaidAwbs.Contains(awb);
+                        bool paid = ServerState.Hawbs(task).Any(state.Seed.PaidAwbs.Contains);
                         result.Add(new
                         {
                             AwbNumber = awb,
