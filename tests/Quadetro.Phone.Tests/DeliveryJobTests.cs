@@ -1,0 +1,386 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.Views;
+using IxvoRia.Phone.SignatureCapture.Droid;
+using Newtonsoft.Json;
+using Quadetro.Phone.AndroidHost;
+using Quadetro.Phone.Core.ViewModels;
+using Quadetro.Phone.Core.ViewModels.Deliveries;
+using Quadetro.Phone.Core.ViewModels.Deliveries.PaymentMethods;
+using Quadetro.Phone.Model;
+using Quadetro.Phone.Server;
+using Xunit;
+
+namespace Quadetro.Phone.Tests
+{
+    /// <summary>
+    /// Deliveries as courier1 does them: open the trip (the sign-on route is the default one, so the
+    /// app asks for a route first), then the deliveries list, details and the update screens.
+    /// </summary>
+    [Collection("Mvx")]
+    public class DeliveryJobTests
+    {
+        private static async Task<AppHarness> OnTripAsync(Action<ServerState> serverChange = null)
+        {
+            var app = await AppHarness.SignedOnAsync();
+            serverChange?.Invoke(app.State);
+            await app.Run("do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute");
+            return app;
+        }
+
+        private static async Task OpenDeliveryAsync(AppHarness app, string waybill)
+        {
+            await app.Run("do GoToDeliveries");
+            var index = app.Vm<DeliveriesViewModel>().TasksSource.ToList().FindIndex(t => t.Reference == waybill);
+            NoError(await app.Run("call ShowTask " + index));
+        }
+
+        private static async Task<UpdateDeliveryViewModel> UpdateDeliveryAsync(AppHarness app, string waybill)
+        {
+            await OpenDeliveryAsync(app, waybill);
+            NoError(await app.Run("do UpdateDelivery"));
+            return app.Vm<UpdateDeliveryViewModel>();
+        }
+
+        private static void NoError(string output) => Assert.DoesNotContain("error:", output);
+
+        /// <summary>Signs on the pad as a finger would; the smoother keeps the points and the pad renders the image.</summary>
+        private static async Task SignAsync(AppHarness app)
+        {
+            var pad = new SignatureCapture(HostShell.TopActivity);
+            pad.Layout(0, 0, 400, 200);
+            var points = new[] { (10f, 100f), (40f, 60f), (80f, 120f), (120f, 70f), (160f, 110f), (200f, 80f), (240f, 100f) };
+            for (var i = 0; i < points.Length; i++)
+            {
+                var action = i == 0 ? MotionEventActions.Down : i == points.Length - 1 ? MotionEventActions.Up : MotionEventActions.Move;
+                pad.DispatchTouchEvent(MotionEvent.Obtain(0, 0, action, points[i].Item1, points[i].Item2, 0));
+            }
+            app.Vm<SignatureCaptureViewModel>().Accept(JsonConvert.SerializeObject(pad.StrokesList), pad.SignatureAsJpegBase64);
+            NoError(await app.Run("screen"));
+        }
+
+        /// <summary>30000000101 delivered: cash collected, recipient named, signed, then Complete.</summary>
+        private static async Task DeliverWithCashAsync(AppHarness app)
+        {
+            await UpdateDeliveryAsync(app, "30000000101");
+            NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Cash", "do Accept", "call Update", "set To Mariam Saleh", "do DisplayCaptureSignature"));
+            await SignAsync(app);
+            NoError(await app.Run("call Complete"));
+        }
+
+        /// <summary>A camera picture: a 640x480 image as the camera hands it over.</summary>
+        private static byte[] Picture()
+        {
+            using var stream = new System.IO.MemoryStream();
+            Android.Graphics.Bitmap.CreateBitmap(640, 480, Android.Graphics.Bitmap.Config.Argb8888).Compress(Android.Graphics.Bitmap.CompressFormat.Png, 100, stream);
+            return stream.ToArray();
+        }
+
+        /// <summary>What the server holds once the app's sync has reached it (read under the server's lock).</summary>
+        private static async Task<T> ServerHoldsAsync<T>(AppHarness app, Func<ServerState, T> read) where T : class
+        {
+            for (var i = 0; i < 100; i++, await Task.Delay(100))
+            {
+                lock (app.State.Gate)
+                {
+                    var value = read(app.State);
+                    if (value != null)
+                    {
+                        return value;
+                    }
+                }
+            }
+            throw new TimeoutException("the server never got it");
+        }
+
+        private static Task<PushCourierTask> PushedAsync(AppHarness app, string waybill) =>
+            ServerHoldsAsync(app, state => state.Tasks.First(r => r.Task.Reference == waybill).Updates.LastOrDefault());
+
+        [Fact]
+        public async Task Deliveries_list_shows_the_couriers_deliveries_and_filters_them_by_group()
+        {
+            await using var app = await OnTripAsync();
+            NoError(await app.Run("do GoToDeliveries"));
+            var deliveries = app.Vm<DeliveriesViewModel>();
+            Assert.Equal(new[] { "30000000101", "30000000102", "30000000103", "30000000104" }, deliveries.Tasks.Select(t => t.WaybillNumber));
+
+            await app.Run("set SelectedGroupFilter EXP");
+            Assert.Equal("30000000104", Assert.Single(deliveries.Tasks).WaybillNumber);
+        }
+
+        [Fact]
+        public async Task Delivery_details_show_the_delivery_picked_from_the_list()
+        {
+            await using var app = await OnTripAsync();
+            await OpenDeliveryAsync(app, "30000000101");
+
+            var details = app.Vm<DeliveryDetailsViewModel>();
+            Assert.Equal("30000000101", details.Waybill);
+            Assert.Equal("Mariam Saleh", details.Customer);
+            Assert.Equal("150.0 AED", details.CashSummary);
+            Assert.True(details.CanUpdateDelivery);
+        }
+
+        [Fact]
+        public async Task Delivered_with_cash_and_signature_closes_the_task_and_pushes_the_delivered_status()
+        {
+            await using var app = await OnTripAsync();
+            await DeliverWithCashAsync(app);
+            Assert.True(app.Vm<UpdateDeliveryViewModel>().CustomerRatingDialogVisible);
+            NoError(await app.Run("do CompleteDeliveryPositiveRating"));
+
+            var push = await PushedAsync(app, "30000000101");
+            Assert.Equal("SH005", push.DeliveryUpdateDocument.PINumber);
+            var cod = Assert.Single(push.DeliveryUpdateDocument.CollectCharges);
+            Assert.Equal(("Cash", 150m), (cod.PaymentMethod, cod.CollectedAmount));
+            Assert.NotEmpty(push.Signature);
+            Assert.IsType<MainPanoramaViewModel>(HostShell.TopViewModel);
+        }
+
+        [Fact]
+        public async Task Not_delivered_with_problem_code_sub_code_and_comment_pushes_the_reason()
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000104");
+            NoError(await app.Run("set Status Not delivered", "set ProblemCode 1", "set SubProblemCode 1"));
+            Assert.Equal("A02", update.ProblemCode.Code);
+            Assert.False(update.CanComplete);
+
+            NoError(await app.Run("set Comment Customer gave a new address", "call Complete"));
+
+            var push = await PushedAsync(app, "30000000104");
+            Assert.Equal(("SH033", "Wrong area"), (push.DeliveryUpdateDocument.PINumber, push.ReasonCode));
+            Assert.Equal("Customer gave a new address", push.Comments);
+        }
+
+        [Fact]
+        public async Task Typed_comment_is_extended_by_text_scanned_on_the_update_screen()
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000104");
+            NoError(await app.Run("set Comment Left with the guard", "call ExtendComment GATE-7"));
+
+            Assert.Equal("Left with the guard | GATE-7", update.CourierTasks.Single().Comments1);
+        }
+
+        [Fact]
+        public async Task Comment_scanner_appends_the_scanned_comment_to_the_delivery()
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000104");
+            NoError(await app.Run("set Comment Parcel checked", "do DisplayCommentScanner", "set ScannedComment SEAL-0042", "do Complete"));
+
+            Assert.Same(update, HostShell.TopViewModel);
+            Assert.Equal("Parcel checked | SEAL-0042", update.Comment);
+        }
+
+        [Fact]
+        public async Task Photo_the_problem_code_requires_is_stored_on_the_task_and_uploaded_on_sync()
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000104");
+            NoError(await app.Run("set Status Refused by consignee", "set ProblemCode 1", "set Comment Box crushed"));
+            Assert.False(update.CanComplete);
+
+            NoError(await app.Run("do DisplayCapturePhoto"));
+            var stored = app.Vm<PhotoCaptureViewModel>().StorePhoto(Picture());
+            NoError(await app.Run("pick 1", "press Ok"));
+            Assert.True(await stored);
+            NoError(await app.Run("do Cancel", "call Update"));
+            Assert.True(update.HasPhotographs);
+            Assert.True(update.CanComplete);
+
+            NoError(await app.Run("call Complete"));
+            Assert.Equal("R02", (await PushedAsync(app, "30000000104")).ReasonCode);
+            Assert.Single(await ServerHoldsAsync(app, state => state.Photos.GetValueOrDefault(update.CourierTasks.Single().Guid)));
+        }
+
+        [Fact]
+        public async Task Card_payment_is_resolved_from_the_scanned_QR_code_through_the_server()
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000103");
+            NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Visa"));
+            var charges = app.Vm<CollectChargesViewModel>();
+            charges.SelectedCreditCardViewModel.OpenScannerCommand.Execute(null);
+            NoError(await app.Run("call QrCodeScanned PAYQR-30000000103", "call OnNavigatedTo"));
+            charges.SelectedCreditCardViewModel.ResolvePaymentCodeCommand.Execute(null);
+            NoError(await app.Run("set SelectedReceiptMethod e-Receipt"));
+            Assert.True(charges.CanAccept);
+
+            NoError(await app.Run("do Accept", "call Update"));
+            Assert.True(update.ChargesAreCollected);
+            var payment = update.CourierTasks.Single().DeliveryDetails.Payment;
+            Assert.Equal(("A48213", "RRN000451203", 320m), (payment.AuthorizationNumber, payment.ReferenceNumber, payment.Amount));
+        }
+
+        [Fact]
+        public async Task Customs_already_paid_online_are_confirmed_by_the_server()
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000104");
+            NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Already paid"));
+            var charges = app.Vm<CollectChargesViewModel>();
+            Assert.False(charges.CanAccept);
+
+            NoError(await app.Run("do Refresh"));
+            Assert.True(charges.CanAccept);
+            NoError(await app.Run("do Accept", "call Update"));
+            Assert.True(update.ChargesAreCollected);
+            Assert.Equal("Already paid", update.CourierTasks.Single().DeliveryDetails.PaymentType);
+        }
+
+        [Fact]
+        public async Task Door_step_delivery_is_validated_by_scanning_the_shipment()
+        {
+            var guid = Guid.Parse("a1000000-0000-0000-0000-000000000104");
+            await using var app = await OnTripAsync(state => state.Update(guid, r =>
+            {
+                r.Task.DeliveryDetails.DeliveryModeId = "2";
+                r.Task.DeliveryDetails.Charges = new CourierTaskCollectCharges[0];
+            }));
+            var update = await UpdateDeliveryAsync(app, "30000000104");
+            NoError(await app.Run("set Status Left at the door step", "do DisplayCapturePhoto"));
+            var stored = app.Vm<PhotoCaptureViewModel>().StorePhoto(Picture());
+            await app.Run("pick 1", "press Ok");
+            await stored;
+            NoError(await app.Run("do Cancel", "call Update"));
+            Assert.True(update.IsDoorStepShipment);
+            Assert.True(update.CanComplete);
+
+            NoError(await app.Run("call Complete"));
+            Assert.IsType<Quadetro.Phone.Core.ViewModels.Runsheet.ValidateDeliveryViewModel>(HostShell.TopViewModel);
+            NoError(await app.Run("call WaybillAvailable 30000000104"));
+
+            Assert.Equal("SH597", (await PushedAsync(app, "30000000104")).DeliveryUpdateDocument.PINumber);
+        }
+
+        [Fact]
+        public async Task Bad_customer_rating_sends_the_reasons_picked()
+        {
+            await using var app = await OnTripAsync();
+            await DeliverWithCashAsync(app);
+            NoError(await app.Run("do CompleteDeliveryNegativeRating"));
+            var rating = app.Vm<UpdateDeliveryRateCustomerViewModel>();
+            rating.RatingOptions.Single(o => o.Message == "Customer was late").ToggleIsCheckedCommand.Execute(null);
+            NoError(await app.Run("do Complete"));
+
+            await PushedAsync(app, "30000000101");
+            var answer = await ServerHoldsAsync(app, state => state.Surveys.Single(s => s.Session.ExternalId == "D-30000000101").Answers.FirstOrDefault());
+            Assert.Equal(2, (int)answer["RatingQuestion"]["SelectedValue"]);
+            Assert.Equal(3, (int)answer["MultiOptionsQuestion"].Single()["SelectedOption"]);
+        }
+
+        [Fact]
+        public async Task Smart_shipment_PIN_sent_by_the_server_is_validated_and_kept_on_the_task()
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000102");
+            var otp = Assert.Single(update.SmartPins);
+            otp.ResendCommand.Execute(null);
+            NoError(await app.Run("press OK"));
+            string pin;
+            lock (app.State.Gate)
+            {
+                pin = app.State.SmartPins["30000000102"];
+            }
+
+            otp.Pin = pin;
+            otp.ValidateCommand.Execute(null);
+            NoError(await app.Run("screen"));
+            Assert.True(otp.IsComplete);
+            Assert.Equal(int.Parse(pin), update.CourierTasks.Single().PIN);
+        }
+
+        [Fact]
+        public async Task Doorknob_card_scanned_for_no_one_at_home_is_kept_on_the_delivery()
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000104");
+            NoError(await app.Run("set Status Not delivered", "set ProblemCode 0"));
+            Assert.True(update.RequiresDoorknob);
+
+            NoError(await app.Run("do ScanDoorknob", "call WaybillAvailable 90000012345", "call Update"));
+            Assert.Same(update, HostShell.TopViewModel);
+            Assert.Equal("90000012345", update.DoorknobReference);
+        }
+
+        [Fact]
+        public async Task Spot_delivery_lists_the_shipments_the_server_dispatched_to_the_spot()
+        {
+            await using var app = await OnTripAsync();
+            NoError(await app.Run("do SpotDelivery"));
+            var output = await app.Run("call LoadBranch");
+
+            Assert.Contains("returned \"Al Quoz pickup point\"", output);
+            Assert.Equal(new[] { "30000000401", "30000000402" }, app.Vm<SpotDeliveryViewModel>().RunsheetItems.Select(i => i.Model.ShipmentNumber));
+        }
+
+        [Fact]
+        public async Task Unknown_payment_QR_code_shows_the_servers_message_and_the_card_cannot_be_accepted()
+        {
+            await using var app = await OnTripAsync();
+            await UpdateDeliveryAsync(app, "30000000103");
+            NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Visa", "set SelectedReceiptMethod e-Receipt"));
+            var charges = app.Vm<CollectChargesViewModel>();
+            charges.SelectedCreditCardViewModel.QrCodeScanned("PAYQR-99999999999");
+            charges.SelectedCreditCardViewModel.ResolvePaymentCodeCommand.Execute(null);
+
+            Assert.Contains("No payment was found for this code.", await app.Run("screen"));
+            Assert.False(charges.CanAccept);
+        }
+
+        [Fact]
+        public async Task Wrong_smart_PIN_is_refused_and_not_kept()
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000102");
+            var otp = update.SmartPins.Single();
+            otp.ResendCommand.Execute(null);
+            await app.Run("press OK");
+
+            otp.Pin = "0000";
+            otp.ValidateCommand.Execute(null);
+            Assert.Contains("Invalid Pin", await app.Run("screen"));
+            Assert.False(otp.IsComplete);
+            Assert.Equal(0, update.CourierTasks.Single().PIN);
+        }
+
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public async Task Delivery_needing_verification_is_verified_only_while_the_server_holds_it_open(bool open)
+        {
+            await using var app = await OnTripAsync();
+            var update = await UpdateDeliveryAsync(app, "30000000103");
+            Assert.True(update.IsVerificationRequired);
+            if (!open)
+            {
+                app.State.Update(update.CourierTasks.Single().Guid, r => r.Task.Status = CourierTaskStatus.Cancelled);
+            }
+
+            var output = await app.Run("do CheckDeliveryVerification");
+            NoError(output);
+            Assert.Equal(open, update.IsVerified);
+            Assert.Equal(open, !output.Contains("Delivery D-30000000103 is not an open delivery of this courier."));
+        }
+
+        [Theory]
+        [InlineData(null, "Please select a reason for the negative rating.")]
+        [InlineData("Other", "Please enter a comment for the selected option.")]
+        public async Task Bad_rating_without_a_complete_reason_is_refused(string checkedOption, string message)
+        {
+            await using var app = await OnTripAsync();
+            await DeliverWithCashAsync(app);
+            NoError(await app.Run("do CompleteDeliveryNegativeRating"));
+            var rating = app.Vm<UpdateDeliveryRateCustomerViewModel>();
+            rating.RatingOptions.SingleOrDefault(o => o.Message == checkedOption)?.ToggleIsCheckedCommand.Execute(null);
+
+            Assert.Contains(message, await app.Run("do Complete"));
+            Assert.Same(rating, HostShell.TopViewModel);
+            Assert.Empty(app.State.Tasks.First(r => r.Task.Reference == "30000000101").Updates);
+        }
+    }
+}
