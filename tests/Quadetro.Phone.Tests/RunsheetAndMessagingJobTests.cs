@@ -1,0 +1,286 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Widget;
+using MvvmCross;
+using MvvmCross.Platforms.Android.Binding.Views;
+using Quadetro.Phone.Core.ViewModels;
+using Quadetro.Phone.Core.ViewModels.Messaging;
+using Quadetro.Phone.Core.ViewModels.Runsheet;
+using Quadetro.Phone.Model;
+using Quadetro.Phone.ServiceLayers.PushNotifications;
+using Quadetro.Phone.ServiceLayers.TaskData;
+using Quadetro.Phone.ServiceLayers.UserSession;
+using Quadetro.Phone.ViewModels.DataTemplate;
+using Xunit;
+
+namespace Quadetro.Phone.Tests
+{
+    [Collection("Mvx")]
+    public class RunsheetAndMessagingJobTests
+    {
+        /// <summary>Open Trip on the default route leads to Change Route; picking a route there opens the trip.</summary>
+        private static async Task<string> OpenTripAsync(AppHarness app, int route = 0)
+        {
+            var output = await app.Run("do OpenTrip", "call LoadRoutes", "set SelectedRoute " + route, "call ChangeRoute");
+            await Until(app, () => StandInHost.Dialogs.Count > 0);
+            await app.Run("press OK"); // the spot-delivery notice the trip brings up
+            Assert.True(app.Vm<MainPanoramaViewModel>().HasTrip);
+            return output;
+        }
+
+        /// <summary>Runs what a view would on a list item or in the background, then lets the app settle.</summary>
+        private static Task<string> Act(AppHarness app, Action action)
+        {
+            action();
+            return app.Run("screen");
+        }
+
+        /// <summary>Lets background work the screen does not show (a sync, a delayed navigation) finish.</summary>
+        private static async Task Until(AppHarness app, Func<bool> done)
+        {
+            for (var i = 0; i < 10 && !done(); i++)
+            {
+                await app.Run("screen");
+            }
+        }
+
+        /// <summary>From the main panorama: Runsheets, a new delivery run sheet, the first open time slot, then the scans.</summary>
+        private static async Task<CreateRunsheetViewModel> CreateRunsheetAsync(AppHarness app, params string[] waybills)
+        {
+            await app.Run("do GoToRunsheets");
+            await Act(app, () => app.Vm<RunsheetsViewModel>().RunsheetTypes[0].NewRunsheetCommand2.Execute(null));
+            await app.Run("do OpenTimeSlot 0");
+            var create = app.Vm<CreateRunsheetViewModel>();
+            foreach (var waybill in waybills)
+            {
+                await Act(app, () => _ = create.WaybillAvailableAsync(waybill));
+            }
+            return create;
+        }
+
+        private static async Task<SubmitRunsheetViewModel> CompleteRunsheetAsync(AppHarness app, params string[] waybills)
+        {
+            await CreateRunsheetAsync(app, waybills);
+            await app.Run("do Complete"); // back on the timeline with the slot's scans
+            await app.Run("do Complete");
+            return app.Vm<SubmitRunsheetViewModel>();
+        }
+
+        /// <summary>The notification badge of the screen: its popup's list.</summary>
+        private static async Task<NotificationViewModel[]> OpenNotificationsAsync(AppHarness app)
+        {
+            await app.Run("press txtAssignedNotificationBadge");
+            var list = (MvxListView)StandInHost.Describe(StandInHost.Dialogs.Last()).View;
+            return list.ItemsSource.Cast<NotificationViewModel>().ToArray();
+        }
+
+        [Fact]
+        public async Task Runsheets_on_the_default_route_go_through_change_route_first()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+
+            await app.Run("do GoToRunsheets");
+            Assert.NotNull(app.Vm<ChangeRouteViewModel>());
+            await app.Run("call LoadRoutes", "set SelectedRoute 1", "call ChangeRoute");
+
+            var runsheets = app.Vm<RunsheetsViewModel>();
+            Assert.Equal(new[] { "Create Delivery run sheet", "Create Return run sheet" }, runsheets.RunsheetTypes.Select(t => t.DescriptionText));
+            Assert.False(runsheets.HasRunsheetItems);
+            Assert.Equal("Jumeirah|R02", Mvx.IoCProvider.Resolve<IUserSession>().Route.Name);
+        }
+
+        [Fact]
+        public async Task Create_runsheet_takes_profiled_shipments_and_refuses_a_customs_hold()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            var create = await CreateRunsheetAsync(app, "30000000301");
+            Assert.Contains("Do you want to proceed with this shipment?", await Act(app, () => _ = create.WaybillAvailableAsync("30000000302")));
+            await app.Run("press Yes");
+            var output = await Act(app, () => _ = create.WaybillAvailableAsync("30000000303"));
+
+            Assert.Contains("Held for customs clearance", output);
+            Assert.Equal(new[] { "30000000301", "30000000302" }, create.ScannedItems.Select(i => i.Waybill));
+            Assert.Equal(new[] { 1, 1 }, create.ScannedItems.Select(i => i.Pieces));
+        }
+
+        [Fact]
+        public async Task Runsheet_timeline_counts_the_scans_of_the_chosen_slot()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            await CreateRunsheetAsync(app, "30000000301", "30000000301");
+            await app.Run("do Complete");
+
+            var timeline = app.Vm<RunsheetTimelineViewModel>();
+            var slot = timeline.TimeSlots[0];
+            Assert.Equal(1, slot.ShipmentCount);
+            Assert.True(timeline.CanComplete);
+            Assert.Equal(slot.Id, timeline._model.Shipments.Single().TimeSlotId);
+            Assert.Equal(2, timeline._model.Shipments.Single().Pieces);
+        }
+
+        [Fact]
+        public async Task Time_slot_runsheet_moves_scanned_route_tasks_to_the_chosen_slot_on_the_server()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app, route: 1); // Jumeirah's slots hold none of the courier's tasks yet
+            await Act(app, () => app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ScanTimeSlotTasksCommand.Execute(null));
+            var timeSlots = app.Vm<TimeSlotRunsheetViewModel>();
+            await Act(app, () => timeSlots.WaybillAvailable("30000000102"));
+            await app.Run("do Complete", "pick Evening", "press OK");
+            ((EditText)StandInHost.Describe(StandInHost.Dialogs.Last()).View.FindViewById(Quadetro.Phone.Droid.Resource.Id.message)).Text = "Your parcel comes this evening";
+            await app.Run("press notifyBtn", "press OK");
+
+            Assert.Equal(202, app.State.FindByHawb("30000000102").Task.TimeSlotId);
+            await Until(app, () => app.Vm<MainPanoramaViewModel>() != null); // it waits half a second before going back
+            Assert.NotNull(app.Vm<MainPanoramaViewModel>());
+        }
+
+        [Fact]
+        public async Task Submitted_runsheet_is_notified_and_its_warehouse_shipments_arrive_on_the_next_pull()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            await CreateRunsheetAsync(app, "30000000301", "30000000302");
+            await app.Run("press Yes", "do Complete"); // proceed with 302's instruction; back on the timeline
+            var output = await app.Run("do Complete"); // the submit screen pushes the runsheet on its own
+
+            var runsheet = app.State.Runsheets.Single();
+            Assert.Equal(new[] { "30000000301", "30000000302" }, runsheet.Shipments.Select(s => s.ShipmentNumber));
+            Assert.Contains("| Runsheet created", output);
+            var main = app.Vm<MainPanoramaViewModel>();
+            Assert.Equal(runsheet.Reference, main.RunsheetItems.Single().Reference);
+
+            await app.Run("do Sync");
+            var tasks = Mvx.IoCProvider.Resolve<ITaskDataProvider>();
+            Assert.NotNull(tasks.GetTask(Guid.Parse("b1000000-0000-0000-0000-000000000301")));
+            Assert.NotNull(tasks.GetTask(Guid.Parse("b1000000-0000-0000-0000-000000000302")));
+            Assert.Equal(6, app.Vm<MainPanoramaViewModel>().DeliveriesCount);
+        }
+
+        [Fact]
+        public async Task Unknown_shipment_comes_back_as_an_error_item_and_the_rest_submits_once_it_is_deleted()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            var submit = await CompleteRunsheetAsync(app, "30000000301", "39999999999");
+
+            Assert.Contains("Some items need your attention.", await app.Run("screen"));
+            var error = submit.ItemsWithError.Single();
+            Assert.Equal(("39999999999", "Shipment not found."), (error.Waybill, error.Error));
+            Assert.Empty(app.State.Runsheets);
+
+            await app.Run("press OK");
+            await Act(app, () => error.DeleteCommand.Execute(null));
+            await app.Run("do SubmitRunsheet");
+            Assert.Equal("30000000301", app.State.Runsheets.Single().Shipments.Single().ShipmentNumber);
+        }
+
+        [Fact]
+        public async Task View_runsheet_opens_from_the_list_with_its_shipments()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            await CompleteRunsheetAsync(app, "30000000301");
+            await app.Run("do GoToRunsheets");
+
+            await Act(app, () => app.Vm<RunsheetsViewModel>().RunsheetItems.Single().OpenCommand.Execute(null));
+
+            var view = app.Vm<ViewRunsheetViewModel>();
+            Assert.Equal("30000000301", view.RunsheetItems.Single().Waybill);
+            Assert.False(Mvx.IoCProvider.Resolve<Quadetro.Phone.ServiceLayers.Notifications.INotificationService>().History.Single(n => n.Type == NotificationType.Runsheet).IsNew);
+        }
+
+        [Fact]
+        public async Task Runsheet_notification_opens_the_submitted_runsheet()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            await CompleteRunsheetAsync(app, "30000000301");
+            await Until(app, () => StandInHost.Dialogs.Count > 0);
+            await app.Run("press OK"); // the notice again, as the main panorama comes back
+            var notification = (await OpenNotificationsAsync(app)).Single(n => n.Notification.Type == NotificationType.Runsheet);
+            Assert.Equal("Runsheet sent", notification.Type);
+
+            await Act(app, () => notification.OpenNotificationCommand.Execute(null));
+
+            Assert.Equal("30000000301", app.Vm<ViewRunsheetViewModel>().RunsheetItems.Single().Waybill);
+            Assert.False(notification.IsNew);
+        }
+
+        [Fact]
+        public async Task Operation_message_is_read_and_the_reply_is_pushed_to_the_server()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            Assert.Equal(2, app.Vm<MainPanoramaViewModel>().UnreadMessagesCount);
+
+            await app.Run("do GoToMessaging");
+            var operations = app.Vm<MessagingViewModel>().OperationMessages;
+            var message = operations.Messages.Single();
+            Assert.Equal(("Dispatch", "Good morning! Please load the van at bay 3 before 09:00."), (message.ReceivedFrom, message.ReceivedText));
+            Assert.True(message.Model.MessageDetails.IsRead);
+
+            message.ReplyCommand.Execute(null);
+            operations.MessageText = "Loaded at bay 3";
+            var output = await Act(app, operations.SendMessage);
+            await Until(app, () => operations.Messages.Single().HasSent);
+
+            Assert.Contains("| 1 message sent", output);
+            Assert.Equal("Loaded at bay 3", app.State.Tasks.Single(t => t.Task.Reference == "Loading").Task.MessageDetails.CourierReply);
+            Assert.True(operations.Messages.Single().HasSent);
+        }
+
+        [Fact]
+        public async Task Marketing_messages_are_listed_apart_and_a_sent_one_reaches_the_server()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            await app.Run("do GoToMessaging");
+            var messaging = app.Vm<MessagingViewModel>();
+
+            Assert.Equal("Same-day delivery is now offered in Al Barsha. Tell your customers!", messaging.MarketingMessages.Messages.Single().ReceivedText);
+            Assert.DoesNotContain(messaging.OperationMessages.Messages, m => m.Model.MessageDetails.IsMarketing);
+
+            messaging.MarketingMessages.MessageText = "Two shops on my route want the flyer";
+            await Act(app, messaging.MarketingMessages.SendMessage);
+            await Until(app, () => messaging.MarketingMessages.Messages.Last().HasSent);
+
+            Assert.Contains(app.State.Tasks, t => t.Courier == "courier1" && t.Task.MessageDetails?.Body == "Two shops on my route want the flyer");
+            Assert.Equal(2, messaging.MarketingMessages.Messages.Count);
+        }
+
+        [Fact]
+        public async Task Notifications_badge_shows_the_history_of_the_sync_and_android_notifications_are_posted()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            var output = await OpenTripAsync(app);
+            Assert.Contains("| 4 deliveries received", output);
+
+            var shown = (await OpenNotificationsAsync(app)).Select(n => (n.Type, n.Count, n.IsNew)).OrderBy(n => n.Type);
+            Assert.Equal(new[] { ("Collections received", 2, true), ("Deliveries received", 4, true), ("Messages received", 2, true) }, shown);
+        }
+
+        [Fact]
+        public async Task Push_for_a_task_the_server_changed_syncs_it_and_flags_it()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            var guid = Guid.Parse("a1000000-0000-0000-0000-000000000101");
+            app.State.Update(guid, r => r.Task.Address = "Villa 99, Street 7");
+
+            var output = await Act(app, () => Mvx.IoCProvider.Resolve<IPushNotificationsService>().OnNotifcationReceived("Quadetro", "Delivery address changed",
+                "{\"Identifier\":1,\"Guid\":\"" + guid + "\",\"ActionId\":3,\"Type\":2,\"UpdateDescription\":\"Address changed\"}"));
+            Assert.Contains("Delivery address changed | buttons: [Confirm]", output);
+            await app.Run("press Confirm");
+
+            var task = Mvx.IoCProvider.Resolve<ITaskDataProvider>().GetTask(guid);
+            Assert.Equal("Villa 99, Street 7", task.Address);
+            Assert.True(task.HasNotificationFlag);
+            Assert.Equal("Address changed", task.NotificationFlag);
+        }
+    }
+}
