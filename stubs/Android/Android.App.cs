@@ -44,6 +44,14 @@ namespace Android.App
         public bool Exported { get; set; }
     }
 
+    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
+    public sealed class IntentFilterAttribute : Attribute
+    {
+        public IntentFilterAttribute(string[] actions)
+        {
+        }
+    }
+
     enum ActivityState
     {
         Creating,

@@ -36,6 +36,32 @@ namespace Firebase.Messaging
         {
         }
     }
+
+    /// <summary>The app's receiver of Firebase messages; <see cref="Deliver"/> plays Google Play services handing one in.</summary>
+    public abstract class FirebaseMessagingService : Android.App.Service
+    {
+        public override IBinder OnBind(Intent intent) => null;
+
+        public virtual void OnMessageReceived(RemoteMessage message)
+        {
+        }
+
+        public static void Deliver(RemoteMessage message)
+        {
+            var type = System.Linq.Enumerable.First(Android.App.Application.AppAssembly.GetTypes(), t => typeof(FirebaseMessagingService).IsAssignableFrom(t) && !t.IsAbstract);
+            ((FirebaseMessagingService)Android.App.StandInHost.ServiceOf(type)).OnMessageReceived(message);
+        }
+    }
+
+    public sealed class RemoteMessage : Java.Lang.Object
+    {
+        public RemoteMessage(System.Collections.Generic.IDictionary<string, string> data)
+        {
+            Data = data;
+        }
+
+        public System.Collections.Generic.IDictionary<string, string> Data { get; }
+    }
 }
 
 namespace Firebase.Crashlytics

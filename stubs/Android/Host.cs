@@ -422,23 +422,27 @@ namespace Android.App
 
         internal static ComponentName StartService(Context from, Intent intent)
         {
-            Service service;
+            if (intent.ComponentType == null)
+            {
+                return null;
+            }
+            ServiceOf(intent.ComponentType).OnStartCommand(intent, StartCommandFlags.None, 1);
+            return intent.Component;
+        }
+
+        /// <summary>The running service of that class, created (OnCreate) on first use.</summary>
+        public static Service ServiceOf(Type type)
+        {
             lock (_sync)
             {
-                var type = intent.ComponentType;
-                if (type == null)
-                {
-                    return null;
-                }
-                if (!_services.TryGetValue(type, out service))
+                if (!_services.TryGetValue(type, out var service))
                 {
                     _services[type] = service = (Service)Activator.CreateInstance(type);
                     service.AttachBase(Application.Context);
                     service.OnCreate();
                 }
+                return service;
             }
-            service.OnStartCommand(intent, StartCommandFlags.None, 1);
-            return intent.Component;
         }
 
         internal static bool StopService(Intent intent)

@@ -1,15 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Widget;
+using Firebase.Messaging;
 using MvvmCross;
 using MvvmCross.Platforms.Android.Binding.Views;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.Messaging;
 using Quadetro.Phone.Core.ViewModels.Runsheet;
 using Quadetro.Phone.Model;
-using Quadetro.Phone.ServiceLayers.PushNotifications;
 using Quadetro.Phone.ServiceLayers.TaskData;
 using Quadetro.Phone.ServiceLayers.UserSession;
 using Quadetro.Phone.ViewModels.DataTemplate;
@@ -272,8 +273,12 @@ namespace Quadetro.Phone.Tests
             var guid = Guid.Parse("a1000000-0000-0000-0000-000000000101");
             app.State.Update(guid, r => r.Task.Address = "Villa 99, Street 7");
 
-            var output = await Act(app, () => Mvx.IoCProvider.Resolve<IPushNotificationsService>().OnNotifcationReceived("Quadetro", "Delivery address changed",
-                "{\"Identifier\":1,\"Guid\":\"" + guid + "\",\"ActionId\":3,\"Type\":2,\"UpdateDescription\":\"Address changed\"}"));
+            var output = await Act(app, () => FirebaseMessagingService.Deliver(new RemoteMessage(new Dictionary<string, string>
+            {
+                ["title"] = "Quadetro",
+                ["message"] = "Delivery address changed",
+                ["payload"] = "{\"Identifier\":1,\"Guid\":\"" + guid + "\",\"ActionId\":3,\"Type\":2,\"UpdateDescription\":\"Address changed\"}",
+            })));
             Assert.Contains("Delivery address changed | buttons: [Confirm]", output);
             await app.Run("press Confirm");
 
