@@ -1,10 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.Extensions.DependencyInjection;
 using Quadetro.Phone.AndroidHost;
+using Quadetro.Phone.Core.ViewModels;
+using Quadetro.Phone.Core.ViewModels.Deliveries;
+using Quadetro.Phone.Core.ViewModelsCore;
+using Quadetro.Phone.Droid;
 using Quadetro.Phone.Server;
 using Xunit;
 
@@ -35,6 +40,14 @@ namespace Quadetro.Phone.Tests
             harness._server = ServerApp.Build(new[] { "--urls", "http://127.0.0.1:0" });
             await harness._server.StartAsync();
             harness.State = harness._server.Services.GetRequiredService<ServerState>();
+            // Each launch is a new process on a device: the app's static state starts afresh.
+            foreach (var type in new[] { typeof(Presenter), typeof(ViewModelBase), typeof(MainPanoramaViewModel), typeof(CollectChargesViewModel) })
+            {
+                foreach (var field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsInitOnly && !f.IsLiteral))
+                {
+                    field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+                }
+            }
             harness.Shell = await HostShell.StartAsync(harness.DataFolder);
             await harness.Run("call OpenSettings", "set WebServiceBaseUrl " + harness._server.Urls.First(), "call Save");
             return harness;
