@@ -143,7 +143,7 @@ namespace Quadetro.Phone.ServiceLayers.Onboarding
       if (!_fileStore.Exists(photoPath))
         return null;
 
-      return photoPath;
+      return _fileStore.NativePath(photoPath);
     }
 
     public byte[] GetPhotographData(string key)
