@@ -170,6 +170,7 @@ namespace Android.Content
         public const string ActionCall = "android.intent.action.CALL";
         public const string ActionDial = "android.intent.action.DIAL";
         public const string ActionSendto = "android.intent.action.SENDTO";
+        public const string ActionView = "android.intent.action.VIEW";
 
         public Intent(string action)
         {

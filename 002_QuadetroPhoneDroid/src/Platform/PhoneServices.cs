@@ -11,6 +11,7 @@ using Android.Provider;
 using Android.Widget;
 using AndroidX.Core.Content;
 using Java.Util;
+using Quadetro.Phone.Model;
 using Quadetro.Phone.Model.Profile;
 using Quadetro.Phone.ServiceLayers;
 using Quadetro.Phone.ServiceLayers.TaskData;
@@ -53,6 +54,16 @@ namespace Quadetro.Phone.Droid.Platform
                 Toast.MakeText(activity, displayName + " " + displayPhone, ToastLength.Long).Show();
             }
             activity.StartActivity(new Intent(action, Uri.Parse("tel:" + Uri.Encode(phoneNumber))));
+        }
+
+        /// <summary>
+        /// Opens the device's map app at the point (a geo: intent), after the base records that
+        /// navigation started.
+        /// </summary>
+        public override void StartNavigation(string longitude, string latitude, CourierTask courierTask)
+        {
+            base.StartNavigation(longitude, latitude, courierTask);
+            TopActivity.StartActivity(new Intent(Intent.ActionView, Uri.Parse("geo:0,0?q=" + latitude + "," + longitude)));
         }
 
         public override void SendSms(string phoneNumber)
