@@ -286,22 +286,35 @@ namespace Android.Content
 
     public class ContentResolver : Java.Lang.Object
     {
-        /// <summary>No content provider holds rows here (no call log, no messages): a query gives a cursor over the asked columns with no row.</summary>
-        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder) => new Cursor(projection);
+        /// <summary>
+        /// The call log holds the calls the host logged (StandInHost.LogCall; a selection "number = ?" picks one
+        /// number's, newest first); no other provider holds rows (no messages): a cursor over the asked columns.
+        /// </summary>
+        public Android.Database.ICursor Query(Android.Net.Uri uri, string[] projection, string selection, string[] selectionArgs, string sortOrder)
+        {
+            var rows = uri?.ToString() == Android.Provider.CallLog.Calls.ContentUri.ToString()
+                ? Android.App.StandInHost.CallLog.Where(r => selectionArgs == null || selectionArgs.Length == 0 || r[0] == selectionArgs[0]).ToList()
+                : new List<string[]>();
+            return new Cursor(projection, rows);
+        }
 
         sealed class Cursor : Java.Lang.Object, Android.Database.ICursor
         {
+            static readonly string[] CallColumns = { Android.Provider.CallLog.Calls.Number, Android.Provider.CallLog.Calls.Duration, Android.Provider.CallLog.Calls.Date };
             readonly string[] _columns;
+            readonly List<string[]> _rows;
+            int _position = -1;
 
-            public Cursor(string[] columns)
+            public Cursor(string[] columns, List<string[]> rows)
             {
                 _columns = columns ?? new string[0];
+                _rows = rows;
             }
 
-            public int Count => 0;
-            public bool MoveToNext() => false;
+            public int Count => _rows.Count;
+            public bool MoveToNext() => ++_position < _rows.Count;
             public int GetColumnIndex(string columnName) => Array.IndexOf(_columns, columnName);
-            public string GetString(int columnIndex) => throw new Java.Lang.IllegalStateException("No row");
+            public string GetString(int columnIndex) => _position >= 0 && _position < _rows.Count ? _rows[_position][Array.IndexOf(CallColumns, _columns[columnIndex])] : throw new Java.Lang.IllegalStateException("No row");
 
             public void Close()
             {

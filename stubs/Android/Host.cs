@@ -31,6 +31,7 @@ namespace Android.App
         static readonly List<string> _toasts = new List<string>();
         static readonly List<PostedNotification> _notifications = new List<PostedNotification>();
         static readonly List<Intent> _intents = new List<Intent>();
+        static readonly List<string[]> _callLog = new List<string[]>();
         static readonly ConcurrentQueue<Action> _pending = new ConcurrentQueue<Action>();
         static readonly Dictionary<Type, Service> _services = new Dictionary<Type, Service>();
         static (IMenu Menu, Action<IMenuItem> Click)? _menu;
@@ -103,6 +104,7 @@ namespace Android.App
                 _toasts.Clear();
                 _notifications.Clear();
                 _intents.Clear();
+                _callLog.Clear();
                 _menu = null;
                 while (_pending.TryDequeue(out _))
                 {
@@ -242,6 +244,27 @@ namespace Android.App
                 var intents = _intents.ToList();
                 _intents.Clear();
                 return intents;
+            }
+        }
+
+        /// <summary>Enters a finished call in the device's call log, as the dialler does when the call ends.</summary>
+        public static void LogCall(string number, int durationSeconds)
+        {
+            lock (_sync)
+            {
+                _callLog.Add(new[] { number, durationSeconds.ToString(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString() });
+            }
+        }
+
+        /// <summary>The call log rows (number, duration, date), newest first.</summary>
+        internal static List<string[]> CallLog
+        {
+            get
+            {
+                lock (_sync)
+                {
+                    return _callLog.AsEnumerable().Reverse().ToList();
+                }
             }
         }
 
