@@ -1,0 +1,294 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.App;
+using MvvmCross;
+using Quadetro.Phone.Core.ViewModels;
+using Quadetro.Phone.Core.ViewModels.Dashboard;
+using Quadetro.Phone.Core.ViewModels.Deliveries;
+using Quadetro.Phone.Core.ViewModels.Onboarding;
+using Quadetro.Phone.Model;
+using Quadetro.Phone.ServiceLayers.TaskData;
+using Xunit;
+
+namespace Quadetro.Phone.Tests
+{
+    /// <summary>Onboarding, dashboard and profile, search, maps and addresses, calls, texts and the call log.</summary>
+    [Collection("Mvx")]
+    public class OnboardingAndToolsJobTests
+    {
+        private const string Mobile = "+971509990001";
+
+        // A JPEG header (SOF0, 1024x768) is all the photo resizer reads.
+        private static readonly byte[] Jpeg = { 0xff, 0xd8, 0xff, 0xc0, 0x00, 0x11, 0x08, 0x03, 0x00, 0x04, 0x00, 0x03, 0x01, 0x22, 0x00, 0x02, 0x11, 0x01, 0x03, 0x11, 0x01, 0xff, 0xd9 };
+
+        /// <summary>Signs on and opens a trip: the route chosen at sign-on is a default one, so the app asks for it again.</summary>
+        private static async Task<AppHarness> TripOpenAsync(string user = "courier1", string password = "pass1")
+        {
+            var app = await AppHarness.SignedOnAsync(user, password);
+            await app.Run("do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute", "press OK");
+            return app;
+        }
+
+        private static async Task<DeliveryDetailsViewModel> FirstDeliveryAsync(AppHarness app)
+        {
+            await app.Run("do GoToDeliveries", "call ShowTask 0");
+            return app.Vm<DeliveryDetailsViewModel>();
+        }
+
+        /// <summary>Shows the screen until the condition holds (work the app delays, e.g. a started task, ends later than a line settles).</summary>
+        private static async Task Until(AppHarness app, Func<bool> condition)
+        {
+            for (var i = 0; i < 25 && !condition(); i++)
+            {
+                await app.Run("screen");
+            }
+        }
+
+        /// <summary>Takes a document photo on the add-photo screen; the app drops a second opening of one screen within 1.5 s.</summary>
+        private static async Task AddPhoto(AppHarness app, string key)
+        {
+            await Task.Delay(1500);
+            await app.Run("do AddPhoto " + key);
+            app.Vm<AddPhotoViewModel>().StorePhoto(Jpeg, Jpeg);
+            await app.Run("screen");
+        }
+
+        private static async Task<AppHarness> PersonalDetailsAsync(string country)
+        {
+            var app = await AppHarness.StartAsync();
+            await app.Run("do RegisterAsCourier", "set Country " + country, "set FirstName Rami", "set LastName Saad", "set Email rami@example.com", "set MobileNumber " + Mobile,
+                "do CitySearch", "call SearchTextChanged " + (country == "Jordan" ? "Am" : "Du"), "set SelectedCity " + (country == "Jordan" ? "Amman" : "Dubai"), "call OnNavigatedTo");
+            return app;
+        }
+
+        [Fact]
+        public async Task Applicant_registers_as_courier_from_sign_on()
+        {
+            await using var app = await PersonalDetailsAsync("United Arab Emirates");
+            var details = app.Vm<PersonalDetailsViewModel>();
+            Assert.Equal(new[] { "Jordan", "United Arab Emirates" }, details.Countries.Select(c => c.Name));
+            Assert.Equal("Dubai", details.City);
+            Assert.True(details.CanNext);
+
+            await app.Run("call Next", "press OK");
+            await app.Run("set VerificationCode " + app.State.Applicants[Mobile].Code, "call Next");
+            foreach (var document in new[] { "DriversLicence", "NationalId", "WorkVisa" })
+            {
+                await AddPhoto(app, document + "Front");
+                await AddPhoto(app, document + "Back");
+                await app.Run("set " + document + "Number N-" + document, "set " + document + "Expiry 2031-05-01");
+            }
+            await app.Run("call RefreshPhotos");
+            Assert.True(app.Vm<PersonalDocumentsViewModel>().CanNext);
+
+            await app.Run("call Next", "set VehicleType Van", "set Vehicle Toyota", "set VehicleModel Hiace", "set VehicleYear 2022", "set VehiclePlateNumber AB 12345",
+                "set VehicleInsuranceNumber INS-1", "set VehicleInsuranceExpiry 2031-01-01", "set VehicleRegistrationNumber REG-1", "set VehicleRegistrationExpiry 2031-02-01");
+            foreach (var key in new[] { "VehiclePhoto1", "VehiclePhoto2", "VehiclePhoto3", "VehiclePhoto4", "VehicleInsuranceCover", "VehicleInsuranceSignature", "VehicleRegistrationCover", "VehicleRegistrationSignature" })
+            {
+                await AddPhoto(app, key);
+            }
+            await app.Run("call RefreshPhotos");
+            Assert.True(app.Vm<VehicleDetailsViewModel>().CanNext);
+            await app.Run("call Next");
+            await Until(app, () => app.State.Applicants[Mobile].Registration != null);
+
+            var registration = app.State.Applicants[Mobile].Registration;
+            Assert.Equal("N-DriversLicence", (string)registration["DriverLicense"]["Id"]);
+            Assert.Equal("2031-05-01", (string)registration["WorkVisa"]["ExpiryDate"]);
+            Assert.Equal(2, registration["NationalId"]["Images"].Count());
+            Assert.Equal("AB 12345", (string)registration["Vehicle"]["PlateNumber"]);
+            Assert.Equal(11, (int)registration["Vehicle"]["ManufacturerModelId"]);
+            Assert.Equal(4, registration["Vehicle"]["Images"].Count());
+
+            await app.Run("call Next");
+            Assert.NotNull(app.Vm<SignOnViewModel>());
+            // The app drops a second opening of sign-on within 1.5 s, which would be the next test's launch.
+            await Task.Delay(1500);
+        }
+
+        [Fact]
+        public async Task Wrong_verification_code_keeps_the_applicant_on_verification()
+        {
+            await using var app = await PersonalDetailsAsync("United Arab Emirates");
+            await app.Run("call Next", "press OK");
+            var wrong = app.State.Applicants[Mobile].Code % 900000 + 100001;
+
+            var output = await app.Run("set VerificationCode " + wrong, "call Next");
+
+            Assert.Contains("The verification code is incorrect.", output);
+            Assert.NotNull(app.Vm<VerificationViewModel>());
+            Assert.Null(app.State.Applicants[Mobile].Token);
+        }
+
+        [Fact]
+        public async Task Postal_code_is_asked_only_where_the_country_needs_it()
+        {
+            await using var app = await PersonalDetailsAsync("Jordan");
+            var details = app.Vm<PersonalDetailsViewModel>();
+            Assert.Equal("Amman", details.City);
+            Assert.False(details.CanNext);
+
+            await app.Run("set PostalCode 11118");
+            Assert.True(details.CanNext);
+        }
+
+        [Fact]
+        public async Task Courier_sees_dashboard_ratings_and_keeps_a_profile_picture()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await app.Run("do GoToProfile", "call GoToDetails");
+            var dashboard = app.Vm<DashboardViewModel>();
+            Assert.NotNull(dashboard);
+
+            var overall = (await dashboard.LoadRating()).Overall;
+            await app.Run("call StoreProfilePic " + Convert.ToBase64String(Jpeg));
+            Assert.Equal(Jpeg, app.State.CourierImages["courier1"]);
+            Assert.Equal(Jpeg, await dashboard.LoadProfilePic());
+
+            await app.Run("set OverallRate " + overall + "%", "call GoToDetails", "call LoadRating 2");
+            var details = app.Vm<DashboardDetailsViewModel>();
+            Assert.Equal(overall, details.OverallRate);
+            Assert.Equal(5, details.ProductivityDetails.Count);
+            Assert.Equal("Scanner Usage", details.PerformanceDetails[0].Name);
+            Assert.Equal("94", details.TimeDetails.Single().Compliance);
+        }
+
+        [Fact]
+        public async Task Opening_a_trip_keeps_the_couriers_rating_from_the_server()
+        {
+            await using var app = await TripOpenAsync();
+            await app.Run("do GoToDeliveries");
+
+            Assert.Equal("92%", app.Vm<DeliveriesViewModel>().ProfileViewModel.OverallRatingPercent);
+        }
+
+        [Fact]
+        public async Task Search_finds_tasks_by_part_of_the_waybill()
+        {
+            await using var app = await TripOpenAsync();
+            var route = app.Vm<MainPanoramaViewModel>().MyRouteViewModel.MyRouteSearch;
+            route.SearchTerm = " c-7000";
+            Assert.Equal(new[] { "C-70001", "C-70002" }, route.SearchResults.Select(r => r.Model.CollectionDetails.CollectionReference));
+
+            await app.Run("do GoToDeliveries");
+            var search = app.Vm<DeliveriesViewModel>().Searching;
+            search.SearchTerm = "0103";
+            Assert.Equal("30000000103", search.SearchResults.Single().Model.DeliveryDetails.Hawb);
+            search.SearchTerm = "0199";
+            Assert.True(search.HasNoResults);
+        }
+
+        [Fact]
+        public async Task Navigation_opens_the_map_app_at_the_tasks_point()
+        {
+            await using var app = await TripOpenAsync();
+            var details = await FirstDeliveryAsync(app);
+            StandInHost.TakeIntents();
+
+            await app.Run("call StartNavigation");
+
+            var intent = StandInHost.TakeIntents().Single();
+            Assert.Equal("geo:0,0?q=25.1799,55.2386", intent.Data.ToString());
+            Assert.NotNull(Mvx.IoCProvider.Resolve<ITaskDataProvider>().GetTask(details.CourierTask.Guid).NavigationStartDate);
+        }
+
+        /// <summary>The address-search engines call fixed third-party hosts (no setting points them elsewhere), so no search runs here: the map opens for a search and a picked result is navigated to.</summary>
+        [Fact]
+        public async Task Full_map_navigates_to_an_address_picked_in_the_search()
+        {
+            await using var app = await TripOpenAsync();
+            await FirstDeliveryAsync(app);
+            await app.Run("do SearchForAddress");
+            var map = app.Vm<FullMapViewModel>();
+            Assert.True(map.AddressSearchVisible);
+            Assert.Equal("25.1799,55.2386", map.Location);
+
+            map.AddressSearchViewModel.SearchResultSelectedCommand.Execute(new AddressSearchItemViewModel(new AddressSearchItem { Address = "Al Wasl Road", Latitude = "25.201", Longitude = "55.256" }, ""));
+            StandInHost.TakeIntents();
+            await app.Run("call StartNavigation");
+
+            Assert.False(map.AddressSearchVisible);
+            Assert.Equal("25.201,55.256", map.Location);
+            Assert.Equal("geo:0,0?q=25.201,55.256", StandInHost.TakeIntents().Single().Data.ToString());
+        }
+
+        [Fact]
+        public async Task Other_addresses_of_the_customer_come_from_the_server()
+        {
+            await using var app = await TripOpenAsync();
+            Assert.True((await FirstDeliveryAsync(app)).HasOtherAddresses);
+
+            await app.Run("do ViewOtherAddressesComannd");
+
+            Assert.Equal(new[] { "Street 4b", "Al Wasl Road" }, app.Vm<ViewOtherAddressesViewModel>().CourierTask.OtherAddresses.Select(a => a.Street));
+            Assert.Equal(new[] { "25.1802,55.239", "25.201,55.256" }, app.Vm<ViewOtherAddressesViewModel>().OtherAddresses.Select(a => a.Location));
+        }
+
+        [Fact]
+        public async Task Courier_calls_and_texts_the_customer_from_a_task()
+        {
+            await using var app = await TripOpenAsync();
+            var details = await FirstDeliveryAsync(app);
+            StandInHost.TakeIntents();
+
+            await app.Run("call Phone");
+            Assert.True(details.PhoneMobileSelectorVisible);
+            details.PhoneNumbers[1].PerformActionCommand.Execute(null);
+            await app.Run("call ClosePhoneMobileSelector", "call Sms");
+            details.PhoneNumbers[0].PerformActionCommand.Execute(null);
+            await app.Run("screen");
+
+            var intents = StandInHost.TakeIntents().Select(i => i.Action + " " + i.Data).ToList();
+            Assert.Equal(new[] { "android.intent.action.CALL tel:%2B97145550199%2C%2C%2B971501110101%23", "android.intent.action.SENDTO smsto:%2B971501110101" }, intents);
+            Assert.Equal(ContactMethod.Phone | ContactMethod.Sms, details.CourierTask.ContactedOn);
+        }
+
+        [Fact]
+        public async Task Call_is_redirected_through_the_bridge_the_servers_settings_name()
+        {
+            await using var app = await TripOpenAsync("courier3", "pass3");
+            await FirstDeliveryAsync(app);
+            StandInHost.TakeIntents();
+
+            var output = await app.Run("call Phone");
+            Assert.Contains("Connecting the call: your phone will ring shortly.", output);
+
+            output = await app.Run("call Sms");
+            Assert.Contains("SMS is not available for this task.", output);
+            Assert.Empty(StandInHost.TakeIntents());
+        }
+
+        [Theory]
+        [InlineData(75, "Call To +971501110101, Duration 00:01:15", "Courier Called Mariam Saleh, Responded", null)]
+        [InlineData(0, "Call To +971501110101", "Courier Called Mariam Saleh, No Response", "L1")]
+        public async Task Call_to_the_started_tasks_customer_goes_to_the_shipment_history(int seconds, string comment1, string comment2, string problemCode)
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            lock (app.State.Gate)
+            {
+                // Calls are logged only without a call centre, and a route with no time slots confirms without assigning them.
+                app.State.Seed.Entities.Single(e => e.EntityCode == "DXB").CallCenterPhoneNumber = null;
+                app.State.Seed.TimeSlots["R01"].Clear();
+            }
+            await app.Run("do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute", "press OK");
+            app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute();
+            await FirstDeliveryAsync(app);
+            await app.Run("call StartTask", "press Start");
+            await Until(app, () => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel.ConfirmedRouteViewModel?.HasStartedTasks == true);
+
+            var main = app.Vm<MainPanoramaViewModel>();
+            main.MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks.Single().CallCommand.Execute(null);
+            await app.Run("screen", "press Select");
+            StandInHost.LogCall("+971501110101", seconds);
+            await app.Run("call LoadLogsAsync");
+
+            var call = app.State.CallHistory.Single();
+            Assert.Equal("D-30000000101", (string)call["ShipmentId"]);
+            Assert.Equal(comment1, (string)call["Comment1"]);
+            Assert.Equal(comment2, (string)call["Comment2"]);
+            Assert.Equal(problemCode, (string)call["ProblemCode"]);
+            Assert.Equal("SH515", (string)call["PiNumber"]);
+        }
+    }
+}
