@@ -380,12 +380,12 @@ namespace Quadetro.Phone.ServiceLayers.MyRoute
 
             foreach (var courierTask in _taskDataProvider.GetAll().ToList())
             {
-                // When current time slots exist, any task that is not closed or cancelled must
-                // carry a slot id present in the loaded slots. Otherwise a warning is shown and
-                // confirmation stops.
+                // When current time slots exist, any task but a message that is not closed or
+                // cancelled must carry a slot id present in the loaded slots. Otherwise a warning
+                // is shown and confirmation stops.
                 if (FilteredTimeSlots.Count > 0)
                 {
-                    if (courierTask.Status != CourierTaskStatus.Closed && courierTask.Status != CourierTaskStatus.Cancelled)
+                    if (courierTask.Status != CourierTaskStatus.Closed && courierTask.Status != CourierTaskStatus.Cancelled && courierTask.Type != CourierTaskType.Message)
                     {
                         if (courierTask.TimeSlotId == null || courierTask.TimeSlotId == 0)
                         {
