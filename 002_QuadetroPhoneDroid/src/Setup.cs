@@ -50,6 +50,7 @@ namespace Quadetro.Phone.Droid
             var appAnalytics = Mvx.IoCProvider.Resolve<IAnalytics>();
             appAnalytics?.Start();
             AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+            Scanheads.Scanheads.CheckScanHead(Android.App.Application.Context);
             return new App();
         }
 
