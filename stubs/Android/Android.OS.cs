@@ -77,7 +77,8 @@ namespace Android.OS
     public static class Build
     {
         public static string Manufacturer => "generic";
-        public static string Model => "generic";
+        /// <summary>The host may name the device (a scanner model, say) before the app starts.</summary>
+        public static string Model { get; set; } = "generic";
         public static string Brand => "generic";
         public static string Device => "generic";
         public static string RadioVersion => "unknown";
