@@ -313,14 +313,14 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                             {
                                 List<SelectableTaskViewModel> TasksList = new List<SelectableTaskViewModel>();
 
-                                // Tasks is read from whichever view model owns the callback; any
-                                // owner other than ConfirmRouteViewModel is cast to
-                                // ConfirmedRouteViewModel, so a third owner type would throw here.
+                                // Tasks is read from whichever route view model owns the
+                                // callback; another owner (the tasks closing soon) leaves the list
+                                // empty, so nothing conflicts.
                                 if (_selected.Target.GetType().Equals(typeof(ConfirmRouteViewModel)))
                                 {
                                     TasksList = ((ConfirmRouteViewModel)_selected.Target).Tasks;
                                 }
-                                else
+                                else if (_selected.Target is ConfirmedRouteViewModel)
                                 {
                                     TasksList = ((ConfirmedRouteViewModel)_selected.Target).Tasks;
                                 }
