@@ -129,8 +129,22 @@ namespace Quadetro.Phone.Droid.Controls
                 _vm.ConfirmedRouteViewModel.RelatedTasks.AcceptRelatedTasks.Execute(null);
             }
 
-            _vm.ConfirmedRouteViewModel.SuggestedTask.IsSelected = true;
-            _vm.ConfirmedRouteViewModel.StartSelectedTasksCommand.Execute(null);
+            // The selection asks the courier first and lands later, so the start waits for it.
+            var route = _vm.ConfirmedRouteViewModel;
+            PropertyChangedEventHandler startWhenSelected = null;
+            startWhenSelected = (s, e) =>
+            {
+                if (e.PropertyName == nameof(route.CanStartSelectedTasks))
+                {
+                    route.PropertyChanged -= startWhenSelected;
+                    if (route.CanStartSelectedTasks)
+                    {
+                        route.StartSelectedTasksCommand.Execute(null);
+                    }
+                }
+            };
+            route.PropertyChanged += startWhenSelected;
+            route.SuggestedTask.IsSelected = true;
             Dialog.Cancel();
         }
     }
