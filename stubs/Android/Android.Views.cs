@@ -649,6 +649,11 @@ namespace Android.Views
                 {
                     textView.Hint = AppResources.ResolveText(hint);
                 }
+                var drawableStart = AppResources.ResolveReference(attrs.GetAttributeValue(XmlAttributeSet.AndroidNs, "drawableStart") ?? "");
+                if (drawableStart != null)
+                {
+                    textView.SetCompoundDrawablesRelativeWithIntrinsicBounds(AppResources.GetDrawable(drawableStart.Value), null, null, null);
+                }
             }
             if (view is CompoundButton compound && attrs.GetAttributeValue(XmlAttributeSet.AndroidNs, "checked") == "true")
             {
