@@ -37,6 +37,7 @@ namespace ZXing.Mobile
             _options = options;
             lock (_scanning)
             {
+                _scanning.Remove(this);
                 _scanning.Add(this);
             }
         }
