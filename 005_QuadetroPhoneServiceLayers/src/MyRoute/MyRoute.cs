@@ -557,10 +557,10 @@ namespace Quadetro.Phone.ServiceLayers.MyRoute
                 else if (pudoTask[true].Count() == 1)
                 {
                     var fullPair = pudoTask[true].First();
-                    // With exactly one complete pair, the result is true only when every partial
-                    // pair shares its mobile or its phone. With no partial pairs, All returns
-                    // true.
-                    differentConsignees = pudoTask[false].All(pair => pair.Mobile == fullPair.Mobile || pair.Phone == fullPair.Phone);
+                    // With exactly one complete pair, the consignees differ only when some partial
+                    // pair shares neither its mobile nor its phone. With no partial pairs they are
+                    // the same.
+                    differentConsignees = !pudoTask[false].All(pair => pair.Mobile == fullPair.Mobile || pair.Phone == fullPair.Phone);
                 }
                 else
                 {
@@ -664,7 +664,7 @@ namespace Quadetro.Phone.ServiceLayers.MyRoute
                 else if (pudoTask[true].Count() == 1)
                 {
                     var fullPair = pudoTask[true].First();
-                    differentConsignees = pudoTask[false].All(pair => pair.Mobile == fullPair.Mobile || pair.Phone == fullPair.Phone);
+                    differentConsignees = !pudoTask[false].All(pair => pair.Mobile == fullPair.Mobile || pair.Phone == fullPair.Phone);
                 }
                 else
                 {
