@@ -319,6 +319,10 @@ namespace Android.App
             {
                 return;
             }
+            if ((Context as Activity)?.State == ActivityState.Destroyed)
+            {
+                throw new Android.Views.WindowManagerBadTokenException("Unable to add window -- token is not valid; is your activity running?");
+            }
             OnPrepareShow();
             IsShowing = true;
             StandInHost.AddDialog(this);

@@ -487,6 +487,13 @@ namespace Android.Views
         }
     }
 
+    public class WindowManagerBadTokenException : Java.Lang.RuntimeException
+    {
+        public WindowManagerBadTokenException(string message) : base(message)
+        {
+        }
+    }
+
     public class InflateException : Java.Lang.RuntimeException
     {
         public InflateException(string message, System.Exception inner) : base(message)
