@@ -487,6 +487,13 @@ namespace Android.Views
         }
     }
 
+    public class WindowManagerBadTokenException : Java.Lang.RuntimeException
+    {
+        public WindowManagerBadTokenException(string message) : base(message)
+        {
+        }
+    }
+
     public class InflateException : Java.Lang.RuntimeException
     {
         public InflateException(string message, System.Exception inner) : base(message)
@@ -648,6 +655,11 @@ namespace Android.Views
                 if (hint != null)
                 {
                     textView.Hint = AppResources.ResolveText(hint);
+                }
+                var drawableStart = AppResources.ResolveReference(attrs.GetAttributeValue(XmlAttributeSet.AndroidNs, "drawableStart") ?? "");
+                if (drawableStart != null)
+                {
+                    textView.SetCompoundDrawablesRelativeWithIntrinsicBounds(AppResources.GetDrawable(drawableStart.Value), null, null, null);
                 }
             }
             if (view is CompoundButton compound && attrs.GetAttributeValue(XmlAttributeSet.AndroidNs, "checked") == "true")
