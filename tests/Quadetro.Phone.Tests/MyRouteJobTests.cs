@@ -32,7 +32,7 @@ namespace Quadetro.Phone.Tests
         [Fact]
         public async Task Courier_puts_unslotted_collections_in_a_time_slot_and_confirms_the_route()
         {
-            await using var app = await OnTripAsync();
+            await using var app = await OnTripAsync(Unslotted);
             var confirm = Route(app).ConfirmRouteViewModel;
             Assert.Equal(new[] { "C-70001", "C-70002" }, confirm.UnorderedTasks.Select(t => t.Model.Reference));
 
@@ -50,7 +50,11 @@ namespace Quadetro.Phone.Tests
         [Fact]
         public async Task A_slot_cannot_take_more_shipments_than_its_capacity()
         {
-            await using var app = await OnTripAsync(state => state.Seed.TimeSlots["R01"].Single(s => s.Id == 103).MaxNoShipments = 3);
+            await using var app = await OnTripAsync(state =>
+            {
+                Unslotted(state);
+                state.Seed.TimeSlots["R01"].Single(s => s.Id == 103).MaxNoShipments = 3;
+            });
             var confirm = Route(app).ConfirmRouteViewModel;
 
             var shown = await ShiftToEveningAsync(app, confirm.UnorderedTasks, () => confirm.ChangeTimeSlotCommand.Execute(null), "OK");
@@ -286,6 +290,13 @@ namespace Quadetro.Phone.Tests
         private static MyRouteViewModel Route(AppHarness app) => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel;
 
         /// <summary>Signs on and opens a trip from the main panorama: the route chosen at sign-on is the default, so Change Route comes first.</summary>
+        /// <summary>The dispatcher has put the collections in no time slot.</summary>
+        private static void Unslotted(ServerState state)
+        {
+            state.Update(Collection1, r => r.Task.TimeSlotId = null);
+            state.Update(Collection2, r => r.Task.TimeSlotId = null);
+        }
+
         private async Task<AppHarness> OnTripAsync(Action<ServerState> serverSide = null)
         {
             var app = await AppHarness.SignedOnAsync();
