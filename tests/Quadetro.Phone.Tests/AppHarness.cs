@@ -74,6 +74,23 @@ namespace Quadetro.Phone.Tests
 
         public T Vm<T>() where T : class => HostShell.ViewModel<T>();
 
+        /// <summary>Opening a trip from the main panorama: the route chosen at sign-on is the default one, so the app asks for a route first.</summary>
+        public static string[] OpenTrip(int route = 0) => new[] { "do OpenTrip", "call LoadRoutes", "set SelectedRoute " + route, "call ChangeRoute" };
+
+        /// <summary>
+        /// Shows the screen until the condition holds, at most the given number of times (work the
+        /// app delays ends later than a line settles); by default the condition must then hold.
+        /// </summary>
+        public async Task Until(Func<bool> done, int tries = 50, bool mustHold = true)
+        {
+            var screen = "";
+            for (var i = 0; i < tries && !done(); i++)
+            {
+                screen = await Run("screen");
+            }
+            Assert.True(!mustHold || done(), screen);
+        }
+
         public async ValueTask DisposeAsync()
         {
             await _server.StopAsync();

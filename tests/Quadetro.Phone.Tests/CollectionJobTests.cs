@@ -6,7 +6,6 @@ using Android.Views;
 using IxvoRia.Phone.SignatureCapture.Droid;
 using Newtonsoft.Json;
 using Quadetro.Phone.AndroidHost;
-using Quadetro.Phone.Core;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.Collection;
 using Quadetro.Phone.Core.ViewModels.Deliveries;
@@ -35,22 +34,11 @@ namespace Quadetro.Phone.Tests
             }
         }
 
-        /// <summary>Runs "screen" until the condition holds (the app's own waits outlast one settle).</summary>
-        private static async Task Until(AppHarness app, Func<bool> done)
-        {
-            var output = "";
-            for (var i = 0; i < 50 && !done(); i++)
-            {
-                output = await app.Run("screen");
-            }
-            Assert.True(done(), output);
-        }
-
         private static async Task<AppHarness> OnTripAsync()
         {
             var app = await AppHarness.SignedOnAsync();
-            await Run(app, "do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute");
-            await Until(app, () => app.Vm<MainPanoramaViewModel>()?.CanSync == true && StandInHost.Dialogs.Count > 0);
+            await Run(app, AppHarness.OpenTrip());
+            await app.Until(() => app.Vm<MainPanoramaViewModel>()?.CanSync == true && StandInHost.Dialogs.Count > 0);
             await Run(app, "press OK");
             return app;
         }
@@ -69,7 +57,7 @@ namespace Quadetro.Phone.Tests
             await Run(app, "press Later");
             await ShowCollectionAsync(app, reference);
             await Run(app, "call StartTask", "press Start");
-            await Until(app, () => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel.ConfirmedRouteViewModel?.StartedTasks.Count == 1);
+            await app.Until(() => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel.ConfirmedRouteViewModel?.StartedTasks.Count == 1);
             app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].UpdateCommand.Execute(null);
             await Run(app, "screen");
             await Run(app, "press " + action);
@@ -93,7 +81,7 @@ namespace Quadetro.Phone.Tests
         private static async Task<PushCourierTask> PushedAsync(AppHarness app, Func<TaskRecord, bool> which)
         {
             PushCourierTask push = null;
-            await Until(app, () =>
+            await app.Until(() =>
             {
                 lock (app.State.Gate)
                 {
@@ -168,7 +156,7 @@ namespace Quadetro.Phone.Tests
             Assert.Equal("30000000901", shipment.Hawb);
             Assert.Equal(new[] { "30000000902" }, shipment.DummyAWBs);
             Assert.Equal("784-1990-1234567-1", Assert.Single(push.CollectionUpdateDocument.KYCDetails).PropertyValue);
-            await Until(app, () =>
+            await app.Until(() =>
             {
                 lock (app.State.Gate)
                 {

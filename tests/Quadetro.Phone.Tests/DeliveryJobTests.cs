@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using Quadetro.Phone.AndroidHost;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.Deliveries;
-using Quadetro.Phone.Core.ViewModels.Deliveries.PaymentMethods;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.Server;
 using Xunit;
@@ -26,7 +25,7 @@ namespace Quadetro.Phone.Tests
         {
             var app = await AppHarness.SignedOnAsync();
             serverChange?.Invoke(app.State);
-            await app.Run("do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute");
+            await app.Run(AppHarness.OpenTrip());
             return app;
         }
 

@@ -174,11 +174,7 @@ namespace Quadetro.Phone.Tests
         [Fact]
         public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts()
         {
-            await using var app = await OnTripAsync(state =>
-            {
-                state.Update(Collection1, r => r.Task.TimeSlotId = 103);
-                state.Update(Collection2, r => r.Task.TimeSlotId = 103);
-            });
+            await using var app = await OnTripAsync(InEveningSlot);
             Route(app).ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
             Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "screen"));
             var suggested = Route(app).ConfirmedRouteViewModel.SuggestedTask.Model.Reference;
@@ -289,7 +285,6 @@ namespace Quadetro.Phone.Tests
 
         private static MyRouteViewModel Route(AppHarness app) => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel;
 
-        /// <summary>Signs on and opens a trip from the main panorama: the route chosen at sign-on is the default, so Change Route comes first.</summary>
         /// <summary>The dispatcher has put the collections in no time slot.</summary>
         private static void Unslotted(ServerState state)
         {
@@ -297,12 +292,22 @@ namespace Quadetro.Phone.Tests
             state.Update(Collection2, r => r.Task.TimeSlotId = null);
         }
 
+        /// <summary>The dispatcher has put the collections in the evening slot.</summary>
+        private static void InEveningSlot(ServerState state)
+        {
+            state.Update(Collection1, r => r.Task.TimeSlotId = 103);
+            state.Update(Collection2, r => r.Task.TimeSlotId = 103);
+        }
+
+        /// <summary>Signs on and opens a trip from the main panorama: the route chosen at sign-on is the default, so Change Route comes first.</summary>
         private async Task<AppHarness> OnTripAsync(Action<ServerState> serverSide = null)
         {
             var app = await AppHarness.SignedOnAsync();
             app.State.Seed.Spots.Remove("courier1");
             serverSide?.Invoke(app.State);
-            await Run(app, "gps 25.2048 55.2708", "do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute", "screen");
+            await Run(app, "gps 25.2048 55.2708");
+            await Run(app, AppHarness.OpenTrip());
+            await Run(app, "screen");
             return app;
         }
 
@@ -311,8 +316,7 @@ namespace Quadetro.Phone.Tests
         {
             var app = await OnTripAsync(state =>
             {
-                state.Update(Collection1, r => r.Task.TimeSlotId = 103);
-                state.Update(Collection2, r => r.Task.TimeSlotId = 103);
+                InEveningSlot(state);
                 serverSide?.Invoke(state);
             });
             Route(app).ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);

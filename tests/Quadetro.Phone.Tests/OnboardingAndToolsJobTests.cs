@@ -9,6 +9,7 @@ using Quadetro.Phone.Core.ViewModels.Deliveries;
 using Quadetro.Phone.Core.ViewModels.Onboarding;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.ServiceLayers.TaskData;
+using Quadetro.Phone.Server;
 using Xunit;
 
 namespace Quadetro.Phone.Tests
@@ -23,10 +24,12 @@ namespace Quadetro.Phone.Tests
         private static readonly byte[] Jpeg = { 0xff, 0xd8, 0xff, 0xc0, 0x00, 0x11, 0x08, 0x03, 0x00, 0x04, 0x00, 0x03, 0x01, 0x22, 0x00, 0x02, 0x11, 0x01, 0x03, 0x11, 0x01, 0xff, 0xd9 };
 
         /// <summary>Signs on and opens a trip: the route chosen at sign-on is a default one, so the app asks for it again.</summary>
-        private static async Task<AppHarness> TripOpenAsync(string user = "courier1", string password = "pass1")
+        private static async Task<AppHarness> TripOpenAsync(string user = "courier1", string password = "pass1", Action<ServerState> serverChange = null)
         {
             var app = await AppHarness.SignedOnAsync(user, password);
-            await app.Run("do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute", "press OK");
+            serverChange?.Invoke(app.State);
+            await app.Run(AppHarness.OpenTrip());
+            await app.Run("press OK");
             return app;
         }
 
@@ -34,15 +37,6 @@ namespace Quadetro.Phone.Tests
         {
             await app.Run("do GoToDeliveries", "call ShowTask 0");
             return app.Vm<DeliveryDetailsViewModel>();
-        }
-
-        /// <summary>Shows the screen until the condition holds (work the app delays, e.g. a started task, ends later than a line settles).</summary>
-        private static async Task Until(AppHarness app, Func<bool> condition)
-        {
-            for (var i = 0; i < 25 && !condition(); i++)
-            {
-                await app.Run("screen");
-            }
         }
 
         /// <summary>Takes a document photo on the add-photo screen; the app drops a second opening of one screen within 1.5 s.</summary>
@@ -91,7 +85,7 @@ namespace Quadetro.Phone.Tests
             await app.Run("call RefreshPhotos");
             Assert.True(app.Vm<VehicleDetailsViewModel>().CanNext);
             await app.Run("call Next");
-            await Until(app, () => app.State.Applicants[Mobile].Registration != null);
+            await app.Until(() => app.State.Applicants[Mobile].Registration != null, 25, false);
 
             var registration = app.State.Applicants[Mobile].Registration;
             Assert.Equal("N-DriversLicence", (string)registration["DriverLicense"]["Id"]);
@@ -264,18 +258,19 @@ namespace Quadetro.Phone.Tests
         [InlineData(0, "Call To +971501110101", "Courier Called Mariam Saleh, No Response", "L1")]
         public async Task Call_to_the_started_tasks_customer_goes_to_the_shipment_history(int seconds, string comment1, string comment2, string problemCode)
         {
-            await using var app = await AppHarness.SignedOnAsync();
-            lock (app.State.Gate)
+            await using var app = await TripOpenAsync(serverChange: state =>
             {
-                // Calls are logged only without a call centre, and a route with no time slots confirms without assigning them.
-                app.State.Seed.Entities.Single(e => e.EntityCode == "DXB").CallCenterPhoneNumber = null;
-                app.State.Seed.TimeSlots["R01"].Clear();
-            }
-            await app.Run("do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute", "press OK");
+                lock (state.Gate)
+                {
+                    // Calls are logged only without a call centre, and a route with no time slots confirms without assigning them.
+                    state.Seed.Entities.Single(e => e.EntityCode == "DXB").CallCenterPhoneNumber = null;
+                    state.Seed.TimeSlots["R01"].Clear();
+                }
+            });
             app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute();
             await FirstDeliveryAsync(app);
             await app.Run("call StartTask", "press Start");
-            await Until(app, () => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel.ConfirmedRouteViewModel?.HasStartedTasks == true);
+            await app.Until(() => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel.ConfirmedRouteViewModel?.HasStartedTasks == true, 25, false);
 
             var main = app.Vm<MainPanoramaViewModel>();
             main.MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks.Single().CallCommand.Execute(null);

@@ -24,8 +24,8 @@ namespace Quadetro.Phone.Tests
         /// <summary>Open Trip on the default route leads to Change Route; picking a route there opens the trip.</summary>
         private static async Task<string> OpenTripAsync(AppHarness app, int route = 0)
         {
-            var output = await app.Run("do OpenTrip", "call LoadRoutes", "set SelectedRoute " + route, "call ChangeRoute");
-            await Until(app, () => StandInHost.Dialogs.Count > 0);
+            var output = await app.Run(AppHarness.OpenTrip(route));
+            await app.Until(() => StandInHost.Dialogs.Count > 0, 10, false);
             await app.Run("press OK"); // the spot-delivery notice the trip brings up
             Assert.True(app.Vm<MainPanoramaViewModel>().HasTrip);
             return output;
@@ -36,15 +36,6 @@ namespace Quadetro.Phone.Tests
         {
             action();
             return app.Run("screen");
-        }
-
-        /// <summary>Lets background work the screen does not show (a sync, a delayed navigation) finish.</summary>
-        private static async Task Until(AppHarness app, Func<bool> done)
-        {
-            for (var i = 0; i < 10 && !done(); i++)
-            {
-                await app.Run("screen");
-            }
         }
 
         /// <summary>From the main panorama: Runsheets, a new delivery run sheet, the first open time slot, then the scans.</summary>
@@ -136,7 +127,7 @@ namespace Quadetro.Phone.Tests
             await app.Run("press notifyBtn", "press OK");
 
             Assert.Equal(202, app.State.FindByHawb("30000000102").Task.TimeSlotId);
-            await Until(app, () => app.Vm<MainPanoramaViewModel>() != null); // it waits half a second before going back
+            await app.Until(() => app.Vm<MainPanoramaViewModel>() != null, 10, false); // it waits half a second before going back
             Assert.NotNull(app.Vm<MainPanoramaViewModel>());
         }
 
@@ -201,7 +192,7 @@ namespace Quadetro.Phone.Tests
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app);
             await CompleteRunsheetAsync(app, "30000000301");
-            await Until(app, () => StandInHost.Dialogs.Count > 0);
+            await app.Until(() => StandInHost.Dialogs.Count > 0, 10, false);
             await app.Run("press OK"); // the notice again, as the main panorama comes back
             var notification = (await OpenNotificationsAsync(app)).Single(n => n.Notification.Type == NotificationType.Runsheet);
             Assert.Equal("Runsheet sent", notification.Type);
@@ -228,7 +219,7 @@ namespace Quadetro.Phone.Tests
             message.ReplyCommand.Execute(null);
             operations.MessageText = "Loaded at bay 3";
             var output = await Act(app, operations.SendMessage);
-            await Until(app, () => operations.Messages.Single().HasSent);
+            await app.Until(() => operations.Messages.Single().HasSent, 10, false);
 
             Assert.Contains("| 1 message sent", output);
             Assert.Equal("Loaded at bay 3", app.State.Tasks.Single(t => t.Task.Reference == "Loading").Task.MessageDetails.CourierReply);
@@ -248,7 +239,7 @@ namespace Quadetro.Phone.Tests
 
             messaging.MarketingMessages.MessageText = "Two shops on my route want the flyer";
             await Act(app, messaging.MarketingMessages.SendMessage);
-            await Until(app, () => messaging.MarketingMessages.Messages.Last().HasSent);
+            await app.Until(() => messaging.MarketingMessages.Messages.Last().HasSent, 10, false);
 
             Assert.Contains(app.State.Tasks, t => t.Courier == "courier1" && t.Task.MessageDetails?.Body == "Two shops on my route want the flyer");
             Assert.Equal(2, messaging.MarketingMessages.Messages.Count);

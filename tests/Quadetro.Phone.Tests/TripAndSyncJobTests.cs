@@ -5,7 +5,6 @@ using MvvmCross;
 using MvvmCross.Navigation;
 using Quadetro.Phone.AndroidHost;
 using Quadetro.Phone.Core.ViewModels;
-using Quadetro.Phone.Core.ViewModelsCore;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.ServiceLayers.Settings;
 using Quadetro.Phone.ServiceLayers.Sync;
@@ -21,21 +20,10 @@ namespace Quadetro.Phone.Tests
     /// those screens make (Close, StorePhoto, StoreSurveyAnswers); the panorama's Sync then runs.
     /// </summary>
     [Collection("Mvx")]
-    public class TripAndSyncJobTests : IDisposable
+    public class TripAndSyncJobTests
     {
         private static readonly Guid Delivery101 = Guid.Parse("a1000000-0000-0000-0000-000000000101");
         private static readonly Guid Delivery102 = Guid.Parse("a1000000-0000-0000-0000-000000000102");
-
-        public TripAndSyncJobTests()
-        {
-            // Only the first rejected token of an app run leads to sign-on; tests start each app afresh.
-            ViewModelBase._unauthorizedHandled = false;
-        }
-
-        public void Dispose()
-        {
-            ViewModelBase._unauthorizedHandled = false;
-        }
 
         private static ITaskDataProvider Store => Mvx.IoCProvider.Resolve<ITaskDataProvider>();
         private static IUserSession Session => Mvx.IoCProvider.Resolve<IUserSession>();
@@ -44,20 +32,9 @@ namespace Quadetro.Phone.Tests
         private static async Task<AppHarness> OnTripAsync()
         {
             var app = await AppHarness.SignedOnAsync();
-            await app.Run("do OpenTrip", "call LoadRoutes", "set SelectedRoute 0", "call ChangeRoute");
-            await Until(app, () => Session.HasTripId && Store.GetAll().Count() == 8 && !Mvx.IoCProvider.Resolve<ITaskAutoSync>().IsSyncing);
+            await app.Run(AppHarness.OpenTrip());
+            await app.Until(() => Session.HasTripId && Store.GetAll().Count() == 8 && !Mvx.IoCProvider.Resolve<ITaskAutoSync>().IsSyncing);
             return app;
-        }
-
-        /// <summary>Lets the app work until the condition holds (at most about ten seconds).</summary>
-        private static async Task Until(AppHarness app, Func<bool> done)
-        {
-            var screen = "";
-            for (var i = 0; i < 50 && !done(); i++)
-            {
-                screen = await app.Run("screen");
-            }
-            Assert.True(done(), screen);
         }
 
         /// <summary>Closes a task as its update screen does, then syncs from the panorama.</summary>
@@ -66,7 +43,7 @@ namespace Quadetro.Phone.Tests
             task.Status = CourierTaskStatus.Closed;
             Store.Close(task);
             await app.Run("do Sync");
-            await Until(app, () => Store.GetTask(task.Guid).SyncStatus == CourierTaskSyncStatus.Synced);
+            await app.Until(() => Store.GetTask(task.Guid).SyncStatus == CourierTaskSyncStatus.Synced);
         }
 
         [Fact]
@@ -77,7 +54,7 @@ namespace Quadetro.Phone.Tests
             Assert.NotNull(app.Vm<ChangeRouteViewModel>());
 
             await app.Run("call LoadRoutes", "set SelectedRoute 1", "call ChangeRoute");
-            await Until(app, () => Store.GetAll().Count() == 8);
+            await app.Until(() => Store.GetAll().Count() == 8);
 
             var trip = Assert.Single(app.State.Trips);
             Assert.Equal((21, 12, trip.Id), (trip.VehicleId, trip.RouteId, Session.TripId));
@@ -154,7 +131,7 @@ namespace Quadetro.Phone.Tests
 
             await app.Run("do Sync");
 
-            await Until(app, () => Store.GetTask(assigned) != null);
+            await app.Until(() => Store.GetTask(assigned) != null);
             Assert.Equal(5, app.Vm<MainPanoramaViewModel>().DeliveriesCount);
         }
 
@@ -170,7 +147,7 @@ namespace Quadetro.Phone.Tests
 
             await app.Run("do Sync");
 
-            await Until(app, () => Store.GetTask(Delivery102).Customer == "Renamed");
+            await app.Until(() => Store.GetTask(Delivery102).Customer == "Renamed");
             Assert.Equal("Mariam Saleh", Store.GetTask(Delivery101).Customer);
         }
 
@@ -191,7 +168,7 @@ namespace Quadetro.Phone.Tests
 
             trip.Closed = null;
             await app.Run("do Sync");
-            await Until(app, () => Store.GetTask(Delivery102).SyncStatus == CourierTaskSyncStatus.Synced);
+            await app.Until(() => Store.GetTask(Delivery102).SyncStatus == CourierTaskSyncStatus.Synced);
             Assert.Single(app.State.Tasks.First(r => r.Task.Guid == Delivery102).Updates);
         }
 
@@ -219,7 +196,7 @@ namespace Quadetro.Phone.Tests
             Store.StorePhoto(task, png, Mvx.IoCProvider.Resolve<ISettingsProvider>().GetQuadetroSettings().DeliveryAttachmentTypes[1]);
 
             await CloseAndSync(app, task);
-            await Until(app, () => app.State.Photos.ContainsKey(Delivery102));
+            await app.Until(() => app.State.Photos.ContainsKey(Delivery102));
             await app.Run("do Sync");
 
             var photo = Assert.Single(app.State.Photos[Delivery102]);
@@ -314,7 +291,7 @@ namespace Quadetro.Phone.Tests
 
             await app.Run("gps 25.1385 55.2257");
 
-            await Until(app, () => app.State.Locations.ContainsKey("courier1"));
+            await app.Until(() => app.State.Locations.ContainsKey("courier1"));
             var location = Assert.Single(app.State.Locations["courier1"]);
             Assert.Equal((25.1385, 55.2257), (location.Latitude, location.Longitude));
         }
