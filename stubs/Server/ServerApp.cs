@@ -239,15 +239,7 @@ namespace Quadetro.Phone.Server
                 return Results.Ok();
             });
 
-            api.MapPost("/tasks/{userid}/UpdateCourierTasksWayPoint", async Task<IResult> (HttpContext http) =>
-            {
-                var body = await Body<JToken>(http);
-                lock (state.Gate)
-                {
-                    state.WayPoints.Add(body);
-                }
-                return Results.Ok();
-            });
+            api.MapPost("/tasks/{userid}/UpdateCourierTasksWayPoint", () => Results.Ok());
 
             api.MapPost("/collections/{userid}/reschedule", async Task<IResult> (HttpContext http) =>
             {
@@ -744,25 +736,8 @@ namespace Quadetro.Phone.Server
                 }
             });
 
-            api.MapPost("/errors/reportsingle", async Task<IResult> (HttpContext http) =>
-            {
-                var error = await Body<ApplicationError>(http);
-                lock (state.Gate)
-                {
-                    state.Errors.Add(error);
-                }
-                return Results.Ok();
-            });
-
-            api.MapPost("/mobiles", async Task<IResult> (HttpContext http) =>
-            {
-                var mobile = await Body<JObject>(http);
-                lock (state.Gate)
-                {
-                    state.Mobiles[(string)mobile.GetValue("uniqueID", StringComparison.OrdinalIgnoreCase) ?? ""] = mobile;
-                }
-                return Results.Ok();
-            });
+            api.MapPost("/errors/reportsingle", () => Results.Ok());
+            api.MapPost("/mobiles", () => Results.Ok());
         }
 
         private static void MapPayments(RouteGroupBuilder api, ServerState state)
@@ -971,7 +946,7 @@ namespace Quadetro.Phone.Server
                     {
                         return Error("This mobile number is already registered.");
                     }
-                    var applicant = new Applicant { SignUp = form, Code = RandomNumberGenerator.GetInt32(100000, 1000000) };
+                    var applicant = new Applicant { Code = RandomNumberGenerator.GetInt32(100000, 1000000) };
                     state.Applicants[body.MobileNumber] = applicant;
                     Console.WriteLine("[sms] Verification code for " + body.MobileNumber + ": " + applicant.Code);
                     return Results.Ok();

@@ -92,13 +92,11 @@ namespace Quadetro.Phone.Server
         public string Courier { get; set; }
         public int VehicleId { get; set; }
         public int RouteId { get; set; }
-        public DateTime Opened { get; set; }
         public DateTime? Closed { get; set; }
     }
 
     public class Applicant
     {
-        public JObject SignUp { get; set; }
         public int Code { get; set; }
         public OnboardingAccessToken Token { get; set; }
         public JObject Registration { get; set; }
@@ -128,10 +126,7 @@ namespace Quadetro.Phone.Server
         public Dictionary<string, byte[]> CourierImages { get; } = new Dictionary<string, byte[]>(StringComparer.OrdinalIgnoreCase);
         public Dictionary<Guid, List<JObject>> Photos { get; } = new Dictionary<Guid, List<JObject>>();
         public Dictionary<string, List<Location>> Locations { get; } = new Dictionary<string, List<Location>>(StringComparer.OrdinalIgnoreCase);
-        public Dictionary<string, JObject> Mobiles { get; } = new Dictionary<string, JObject>();
-        public List<ApplicationError> Errors { get; } = new List<ApplicationError>();
         public List<JObject> CallHistory { get; } = new List<JObject>();
-        public List<JToken> WayPoints { get; } = new List<JToken>();
         private int _nextTrip = 5000;
         private int _nextRunsheet = 1;
         private int _nextSurvey = 1;
@@ -191,7 +186,7 @@ namespace Quadetro.Phone.Server
 
         public Trip OpenTrip(SeedCourier courier, int vehicleId, int routeId)
         {
-            var trip = new Trip { Id = (++_nextTrip).ToString(), Courier = courier.UserName, VehicleId = vehicleId, RouteId = routeId, Opened = DateTime.Now };
+            var trip = new Trip { Id = (++_nextTrip).ToString(), Courier = courier.UserName, VehicleId = vehicleId, RouteId = routeId };
             Trips.Add(trip);
             return trip;
         }
