@@ -74,11 +74,17 @@ namespace Quadetro.Phone.ServiceLayers.Settings
                 return saved;
             }
 
+            return JsonConvert.DeserializeObject<WebServiceSettings[]>(ShippedEnvironments.Value);
+        }
+
+        /// <summary>Read once: the web client asks for its environment on every call.</summary>
+        private static readonly Lazy<string> ShippedEnvironments = new Lazy<string>(() =>
+        {
             using (var reader = new StreamReader(typeof(SettingsProvider).Assembly.GetManifestResourceStream(EnvironmentsResource)))
             {
-                return JsonConvert.DeserializeObject<WebServiceSettings[]>(reader.ReadToEnd());
+                return reader.ReadToEnd();
             }
-        }
+        });
 
         public bool HasPostedMobile
         {

@@ -16,7 +16,6 @@ using Quadetro.Phone.ServiceLayers.WebService;
 using Quadetro.Phone.ServiceLayers.WebService.Model;
 using MvvmCross;
 using Newtonsoft.Json;
-using static Quadetro.Phone.ServiceLayers.Extensions.StringExtensions;
 
 namespace Quadetro.Phone.ServiceLayers.Sync
 {

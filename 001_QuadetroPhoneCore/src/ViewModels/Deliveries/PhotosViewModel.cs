@@ -7,8 +7,8 @@ using Quadetro.Phone.ServiceLayers.TaskData;
 namespace Quadetro.Phone.Core.ViewModels.Deliveries
 {
     /// <summary>
-    /// Lists the photos taken for the tasks passed in; one can be opened or deleted from all of
-    /// them.
+    /// Lists the photos taken for the tasks passed in; one can be opened on the photo screen, which
+    /// deletes it from all of them.
     /// </summary>
     public class PhotosViewModel : TasksViewModelBase
     {
@@ -31,18 +31,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
 
         public ICommand SelectedPhotographCommand => new MvxCommand<string>(path => ShowViewModelWithTasks<PhotoViewModel>(path));
 
-        public ICommand DeletePhotographCommand => new MvxCommand<string>(Delete);
-
         public ICommand CancelCommand => new MvxCommand(Cancel);
-
-        public void Delete(string path)
-        {
-            foreach (var courierTask in CourierTasks)
-            {
-                _taskDataProvider.DeletePhoto(courierTask, path);
-            }
-            Update();
-        }
 
         /// <summary>
         /// Called when the screen shows again, e.g. after a photo was deleted on the photo screen.

@@ -28,8 +28,6 @@ namespace Quadetro.Phone.Core.ViewModels.Onboarding
             base.Prepare(parameter);
         }
 
-        public string Key => _key;
-
         public override bool CanNext => false;
 
         public override void Next()

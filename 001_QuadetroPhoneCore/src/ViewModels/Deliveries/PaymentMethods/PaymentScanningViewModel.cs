@@ -1,5 +1,3 @@
-using System.Windows.Input;
-using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using Quadetro.Phone.Core.ViewModelsCore;
 using Quadetro.Phone.ServiceLayers.Platform;
@@ -20,8 +18,6 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries.PaymentMethods
             _beepService = beepService;
             _navigationService = navigationService;
         }
-
-        public ICommand CancelCommand => new MvxCommand(() => _navigationService.Close(this));
 
         /// <summary>
         /// An empty read is ignored and scanning goes on.
