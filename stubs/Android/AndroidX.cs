@@ -927,15 +927,6 @@ namespace AndroidX.SwipeRefreshLayout.Widget
         public bool Refreshing { get; set; }
 
         public event EventHandler Refresh;
-
-        /// <summary>Pulls to refresh, as a swipe would (none while disabled).</summary>
-        public void PerformRefresh()
-        {
-            if (!Enabled)
-                return;
-            Refreshing = true;
-            Refresh?.Invoke(this, EventArgs.Empty);
-        }
     }
 }
 
