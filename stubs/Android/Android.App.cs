@@ -14,16 +14,12 @@ namespace Android.App
 {
     public enum Result
     {
-        Canceled = 0,
-        FirstUser = 1,
-        Ok = -1
+        Canceled = 0
     }
 
     public enum Importance
     {
-        Foreground = 100,
-        Visible = 200,
-        Background = 400
+        Foreground = 100
     }
 
     [AttributeUsage(AttributeTargets.Class)]
@@ -89,7 +85,6 @@ namespace Android.App
         public Intent Intent { get; set; }
         public bool IsFinishing { get; internal set; }
         public bool IsDestroyed => State == ActivityState.Destroyed;
-        public string Title { get; set; }
         public LayoutInflater LayoutInflater => (LayoutInflater)GetSystemService(LayoutInflaterService);
         public FragmentManager FragmentManager => _fragmentManager ??= new FragmentManager(this);
 
@@ -141,20 +136,6 @@ namespace Android.App
             return null;
         }
         public virtual void Finish() => StandInHost.Finish(this);
-        public void StartActivityForResult(Intent intent, int requestCode) => StandInHost.StartActivity(this, intent, requestCode);
-        public void SetResult(Result resultCode) => SetResult(resultCode, null);
-
-        public void SetResult(Result resultCode, Intent data)
-        {
-            ResultCode = resultCode;
-            ResultData = data;
-        }
-
-        /// <summary>The host grants every permission; the answer comes through the pending queue.</summary>
-        public void RequestPermissions(string[] permissions, int requestCode) =>
-            StandInHost.Post(() => OnRequestPermissionsResult(requestCode, permissions, permissions.Select(p => Permission.Granted).ToArray()), 0);
-
-        public bool ShouldShowRequestPermissionRationale(string permission) => false;
 
         protected virtual void OnCreate(Bundle savedInstanceState)
         {
@@ -189,10 +170,6 @@ namespace Android.App
         }
 
         protected virtual void OnActivityResult(int requestCode, Result resultCode, Intent data)
-        {
-        }
-
-        public virtual void OnRequestPermissionsResult(int requestCode, string[] permissions, Permission[] grantResults)
         {
         }
 
@@ -292,13 +269,8 @@ namespace Android.App
             Context = context;
         }
 
-        public Dialog(Context context, int themeResId) : this(context)
-        {
-        }
-
         public Context Context { get; }
         public bool IsShowing { get; private set; }
-        public Window Window { get; } = new Window();
         internal bool Cancelable { get; private set; } = true;
         internal string TitleText { get; private set; }
         internal View Content => _content;
@@ -314,10 +286,7 @@ namespace Android.App
         }
 
         public virtual void SetTitle(string title) => TitleText = title;
-        public void SetTitle(int titleId) => SetTitle(Context.GetString(titleId));
         public void SetContentView(View view) => _content = view;
-        public void SetContentView(int layoutResID) => _content = LayoutInflater.From(Context).Inflate(layoutResID, null);
-        public T FindViewById<T>(int id) where T : View => _content?.FindViewById<T>(id);
         public void SetOnDismissListener(IDialogInterfaceOnDismissListener listener) => _dismissListener = listener;
         public void SetOnCancelListener(IDialogInterfaceOnCancelListener listener) => _cancelListener = listener;
 
@@ -481,9 +450,7 @@ namespace Android.App
         }
 
         internal AlertController Controller { get; private set; }
-        public ListView ListView => Controller.ListView;
         public Button GetButton(int whichButton) => Controller.GetButton(whichButton);
-        public void SetMessage(string message) => Controller.Message = message;
 
         public class Builder : Java.Lang.Object
         {
@@ -508,7 +475,6 @@ namespace Android.App
             public Builder SetView(View view) => Set(() => _c.View = view);
             public Builder SetCustomTitle(View customTitleView) => Set(() => _c.CustomTitle = customTitleView);
             public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) => Set(() => { _c.Items = items; _c.ItemHandler = handler; });
-            public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) => Set(() => { _c.Items = items; _c.SingleChoice = true; _c.CheckedItem = checkedItem; _c.ItemHandler = handler; });
             public Builder SetSingleChoiceItems(IListAdapter adapter, int checkedItem, EventHandler<DialogClickEventArgs> handler) => Set(() => { _c.Adapter = adapter; _c.SingleChoice = true; _c.CheckedItem = checkedItem; _c.ItemHandler = handler; });
 
             public AlertDialog Create()
@@ -596,8 +562,6 @@ namespace Android.App
             _activity = activity;
         }
 
-        public FragmentTransaction Add(int containerViewId, Fragment fragment) => Add(containerViewId, fragment, null);
-
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
         {
             _added.Add((containerViewId, fragment));
@@ -624,7 +588,6 @@ namespace Android.App
     public class NotificationManager : Java.Lang.Object
     {
         public void Notify(int id, Notification notification) => StandInHost.Notify(id, notification);
-        public void Cancel(int id) => StandInHost.CancelNotification(id);
         public void CancelAll() => StandInHost.CancelNotification(null);
 
         public void CreateNotificationChannel(NotificationChannel channel)
@@ -636,14 +599,11 @@ namespace Android.App
     {
         internal string Title { get; set; }
         internal string Text { get; set; }
-        internal PendingIntent ContentIntent { get; set; }
     }
 
     public enum NotificationImportance
     {
-        Low = 2,
-        Default = 3,
-        High = 4
+        Default = 3
     }
 
     public class NotificationChannel : Java.Lang.Object
@@ -654,28 +614,6 @@ namespace Android.App
         }
 
         public string Id { get; }
-        public string Description { get; set; }
-    }
-
-    [Flags]
-    public enum PendingIntentFlags
-    {
-        UpdateCurrent = 0x08000000,
-        Immutable = 0x04000000
-    }
-
-    public sealed class PendingIntent : Java.Lang.Object
-    {
-        PendingIntent(Context context, Intent intent)
-        {
-            Context = context;
-            Intent = intent;
-        }
-
-        internal Context Context { get; }
-        internal Intent Intent { get; }
-
-        public static PendingIntent GetActivity(Context context, int requestCode, Intent intent, PendingIntentFlags flags) => new PendingIntent(context, intent);
     }
 
     public enum StartCommandFlags
@@ -696,8 +634,6 @@ namespace Android.App
         {
         }
 
-        public abstract IBinder OnBind(Intent intent);
-
         public virtual void OnCreate()
         {
         }
@@ -714,15 +650,9 @@ namespace Android.App
     /// <summary>Handles each start on a worker, then stops itself.</summary>
     public abstract class IntentService : Service
     {
-        protected IntentService()
-        {
-        }
-
         protected IntentService(string name)
         {
         }
-
-        public override IBinder OnBind(Intent intent) => null;
 
         public override StartCommandResult OnStartCommand(Intent intent, StartCommandFlags flags, int startId)
         {
@@ -744,13 +674,6 @@ namespace Android.App
     }
 }
 
-namespace Android.OS
-{
-    public interface IBinder : Android.Runtime.IJavaObject
-    {
-    }
-}
-
 namespace Android.Views
 {
     public class ContextThemeWrapper : ContextWrapper
@@ -769,13 +692,6 @@ namespace Android.Views
                 return _inflater ??= ((LayoutInflater)(BaseContext ?? Android.App.Application.Context).GetSystemService(name)).CloneInContext(this);
             }
             return base.GetSystemService(name);
-        }
-    }
-
-    public class Window : Java.Lang.Object
-    {
-        public void SetLayout(int width, int height)
-        {
         }
     }
 }

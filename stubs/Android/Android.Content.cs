@@ -22,7 +22,6 @@ namespace Android.Content
         public const string AudioService = "audio";
         public const string CameraService = "camera";
         public const string ConnectivityService = "connectivity";
-        public const string InputMethodService = "input_method";
         public const string LayoutInflaterService = "layout_inflater";
         public const string LocationService = "location";
         public const string NotificationService = "notification";
@@ -30,31 +29,13 @@ namespace Android.Content
         public const string VibratorService = "vibrator";
 
         static readonly Resources _resources = new Resources(new Configuration());
-        static readonly Dictionary<string, SharedPreferences> _preferences = new Dictionary<string, SharedPreferences>();
         LayoutInflater _inflater;
-
-        public virtual Context ApplicationContext => Application.Context;
         public virtual Resources Resources => _resources;
         public virtual Resources.Theme Theme => Resources.NewTheme();
         public virtual string PackageName => AppResources.PackageName;
         public virtual PackageManager PackageManager => new PackageManager();
         public virtual ContentResolver ContentResolver => new ContentResolver();
         public virtual Java.IO.File FilesDir => HostDir("files");
-        public virtual Java.IO.File CacheDir => HostDir("cache");
-        public virtual Java.IO.File GetExternalFilesDir(string type) => HostDir(type == null ? "external" : System.IO.Path.Combine("external", type));
-
-        public virtual ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode)
-        {
-            var path = System.IO.Path.Combine(HostDir("shared_prefs").AbsolutePath, name + ".json");
-            lock (_preferences)
-            {
-                if (!_preferences.TryGetValue(path, out var preferences))
-                {
-                    _preferences[path] = preferences = new SharedPreferences(path);
-                }
-                return preferences;
-            }
-        }
 
         public virtual Java.Lang.Object GetSystemService(string name)
         {
@@ -117,17 +98,12 @@ namespace Android.Content
         }
 
         internal void AttachBase(Context @base) => AttachBaseContext(@base);
-
-        public override Context ApplicationContext => BaseContext?.ApplicationContext ?? base.ApplicationContext;
         public override Resources Resources => BaseContext?.Resources ?? base.Resources;
         public override Resources.Theme Theme => BaseContext?.Theme ?? base.Theme;
         public override string PackageName => BaseContext?.PackageName ?? base.PackageName;
         public override PackageManager PackageManager => BaseContext?.PackageManager ?? base.PackageManager;
         public override ContentResolver ContentResolver => BaseContext?.ContentResolver ?? base.ContentResolver;
         public override Java.IO.File FilesDir => BaseContext?.FilesDir ?? base.FilesDir;
-        public override Java.IO.File CacheDir => BaseContext?.CacheDir ?? base.CacheDir;
-        public override Java.IO.File GetExternalFilesDir(string type) => BaseContext?.GetExternalFilesDir(type) ?? base.GetExternalFilesDir(type);
-        public override ISharedPreferences GetSharedPreferences(string name, FileCreationMode mode) => BaseContext?.GetSharedPreferences(name, mode) ?? base.GetSharedPreferences(name, mode);
         public override Java.Lang.Object GetSystemService(string name) => BaseContext != null ? BaseContext.GetSystemService(name) : base.GetSystemService(name);
         public override Context CreateConfigurationContext(Configuration overrideConfiguration) => BaseContext?.CreateConfigurationContext(overrideConfiguration) ?? base.CreateConfigurationContext(overrideConfiguration);
     }
@@ -138,13 +114,7 @@ namespace Android.Content
         ClearTop = 0x04000000,
         ClearTask = 0x00008000,
         NewTask = 0x10000000,
-        NoHistory = 0x40000000,
         SingleTop = 0x20000000
-    }
-
-    public enum FileCreationMode
-    {
-        Private = 0
     }
 
     public class ComponentName : Java.Lang.Object
@@ -162,10 +132,6 @@ namespace Android.Content
     public class Intent : Java.Lang.Object
     {
         Bundle _extras;
-
-        public Intent()
-        {
-        }
 
         public const string ActionCall = "android.intent.action.CALL";
         public const string ActionDial = "android.intent.action.DIAL";
@@ -188,18 +154,12 @@ namespace Android.Content
             ComponentType = type;
         }
 
-        public Intent(Context packageContext, Java.Lang.Class cls)
-        {
-            ComponentType = cls.Type;
-        }
-
         /// <summary>The managed class the intent names (Intent(Context, Type) or (Context, Class)).</summary>
         internal Type ComponentType { get; set; }
         public ComponentName Component => ComponentType == null ? null : new ComponentName(AppResources.PackageName, Java.Lang.Class.FromType(ComponentType).Name);
         public string Action { get; set; }
         public Android.Net.Uri Data { get; set; }
         public ActivityFlags Flags { get; set; }
-        public Bundle Extras => _extras == null ? null : new Bundle(_extras);
 
         public Intent SetFlags(ActivityFlags flags)
         {
@@ -213,31 +173,8 @@ namespace Android.Content
             return this;
         }
 
-        public Intent SetClass(Context packageContext, Type type)
-        {
-            ComponentType = type;
-            return this;
-        }
-
         public Intent PutExtra(string name, string value) => Put(name, value);
-        public Intent PutExtra(string name, int value) => Put(name, value);
-        public Intent PutExtra(string name, long value) => Put(name, value);
-        public Intent PutExtra(string name, bool value) => Put(name, value);
-        public Intent PutExtra(string name, double value) => Put(name, value);
-        public Intent PutExtra(string name, Bundle value) => Put(name, value);
-
-        public Intent PutExtras(Bundle extras)
-        {
-            (_extras ??= new Bundle()).PutAll(extras);
-            return this;
-        }
-
-        public bool HasExtra(string name) => _extras?.ContainsKey(name) == true;
         public string GetStringExtra(string name) => _extras?.GetString(name);
-        public int GetIntExtra(string name, int defaultValue) => _extras?.GetInt(name, defaultValue) ?? defaultValue;
-        public long GetLongExtra(string name, long defaultValue) => _extras?.GetLong(name, defaultValue) ?? defaultValue;
-        public bool GetBooleanExtra(string name, bool defaultValue) => _extras?.GetBoolean(name, defaultValue) ?? defaultValue;
-        public Bundle GetBundleExtra(string name) => _extras?.GetBundle(name);
 
         Intent Put(string name, object value)
         {
@@ -248,13 +185,6 @@ namespace Android.Content
 
     public interface IDialogInterface : Android.Runtime.IJavaObject
     {
-        void Cancel();
-        void Dismiss();
-    }
-
-    public interface IDialogInterfaceOnClickListener : Android.Runtime.IJavaObject
-    {
-        void OnClick(IDialogInterface dialog, int which);
     }
 
     public interface IDialogInterfaceOnDismissListener : Android.Runtime.IJavaObject
@@ -279,8 +209,6 @@ namespace Android.Content
 
     public enum DialogButtonType
     {
-        Neutral = -3,
-        Negative = -2,
         Positive = -1
     }
 
@@ -311,172 +239,9 @@ namespace Android.Content
                 _rows = rows;
             }
 
-            public int Count => _rows.Count;
             public bool MoveToNext() => ++_position < _rows.Count;
             public int GetColumnIndex(string columnName) => Array.IndexOf(_columns, columnName);
             public string GetString(int columnIndex) => _position >= 0 && _position < _rows.Count ? _rows[_position][Array.IndexOf(CallColumns, _columns[columnIndex])] : throw new Java.Lang.IllegalStateException("No row");
-
-            public void Close()
-            {
-            }
-        }
-    }
-
-    public interface ISharedPreferences : Android.Runtime.IJavaObject
-    {
-        IDictionary<string, object> All { get; }
-        bool Contains(string key);
-        string GetString(string key, string defValue);
-        int GetInt(string key, int defValue);
-        long GetLong(string key, long defValue);
-        float GetFloat(string key, float defValue);
-        bool GetBoolean(string key, bool defValue);
-        ISharedPreferencesEditor Edit();
-    }
-
-    public interface ISharedPreferencesEditor : Android.Runtime.IJavaObject
-    {
-        ISharedPreferencesEditor PutString(string key, string value);
-        ISharedPreferencesEditor PutInt(string key, int value);
-        ISharedPreferencesEditor PutLong(string key, long value);
-        ISharedPreferencesEditor PutFloat(string key, float value);
-        ISharedPreferencesEditor PutBoolean(string key, bool value);
-        ISharedPreferencesEditor Remove(string key);
-        ISharedPreferencesEditor Clear();
-        bool Commit();
-        void Apply();
-    }
-
-    /// <summary>Preferences kept as one JSON file of typed values under the host's data folder.</summary>
-    sealed class SharedPreferences : Java.Lang.Object, ISharedPreferences
-    {
-        readonly string _path;
-        readonly Dictionary<string, object> _values = new Dictionary<string, object>();
-
-        public SharedPreferences(string path)
-        {
-            _path = path;
-            if (File.Exists(path))
-            {
-                foreach (var pair in JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(path)))
-                {
-                    _values[pair.Key] = Read(pair.Value);
-                }
-            }
-        }
-
-        public IDictionary<string, object> All
-        {
-            get
-            {
-                lock (_values)
-                {
-                    return new Dictionary<string, object>(_values);
-                }
-            }
-        }
-
-        public bool Contains(string key)
-        {
-            lock (_values)
-            {
-                return _values.ContainsKey(key);
-            }
-        }
-
-        public string GetString(string key, string defValue) => Get(key, defValue);
-        public int GetInt(string key, int defValue) => Get(key, defValue);
-        public long GetLong(string key, long defValue) => Get(key, defValue);
-        public float GetFloat(string key, float defValue) => Get(key, defValue);
-        public bool GetBoolean(string key, bool defValue) => Get(key, defValue);
-        public ISharedPreferencesEditor Edit() => new Editor(this);
-
-        T Get<T>(string key, T defValue)
-        {
-            lock (_values)
-            {
-                return _values.TryGetValue(key, out var value) && value is T typed ? typed : defValue;
-            }
-        }
-
-        static object Read(JsonElement element)
-        {
-            var type = element.GetProperty("type").GetString();
-            var value = element.GetProperty("value");
-            switch (type)
-            {
-                case "int": return value.GetInt32();
-                case "long": return value.GetInt64();
-                case "float": return value.GetSingle();
-                case "bool": return value.GetBoolean();
-                default: return value.GetString();
-            }
-        }
-
-        static string TypeName(object value) => value is int ? "int" : value is long ? "long" : value is float ? "float" : value is bool ? "bool" : "string";
-
-        void Apply(Dictionary<string, object> changes, bool clear)
-        {
-            lock (_values)
-            {
-                if (clear)
-                {
-                    _values.Clear();
-                }
-                foreach (var change in changes)
-                {
-                    if (change.Value == null)
-                    {
-                        _values.Remove(change.Key);
-                    }
-                    else
-                    {
-                        _values[change.Key] = change.Value;
-                    }
-                }
-                Directory.CreateDirectory(System.IO.Path.GetDirectoryName(_path));
-                var json = _values.ToDictionary(p => p.Key, p => new { type = TypeName(p.Value), value = p.Value });
-                File.WriteAllText(_path, JsonSerializer.Serialize(json));
-            }
-        }
-
-        sealed class Editor : Java.Lang.Object, ISharedPreferencesEditor
-        {
-            readonly SharedPreferences _owner;
-            readonly Dictionary<string, object> _changes = new Dictionary<string, object>();
-            bool _clear;
-
-            public Editor(SharedPreferences owner)
-            {
-                _owner = owner;
-            }
-
-            public ISharedPreferencesEditor PutString(string key, string value) => Put(key, value);
-            public ISharedPreferencesEditor PutInt(string key, int value) => Put(key, value);
-            public ISharedPreferencesEditor PutLong(string key, long value) => Put(key, value);
-            public ISharedPreferencesEditor PutFloat(string key, float value) => Put(key, value);
-            public ISharedPreferencesEditor PutBoolean(string key, bool value) => Put(key, value);
-            public ISharedPreferencesEditor Remove(string key) => Put(key, null);
-
-            public ISharedPreferencesEditor Clear()
-            {
-                _clear = true;
-                return this;
-            }
-
-            public bool Commit()
-            {
-                _owner.Apply(_changes, _clear);
-                return true;
-            }
-
-            public void Apply() => Commit();
-
-            ISharedPreferencesEditor Put(string key, object value)
-            {
-                _changes[key] = value;
-                return this;
-            }
         }
     }
 }
@@ -485,21 +250,17 @@ namespace Android.Content.PM
 {
     public enum Permission
     {
-        Denied = -1,
         Granted = 0
     }
 
     public enum ScreenOrientation
     {
-        Unspecified = -1,
-        Landscape = 0,
         Portrait = 1
     }
 
     [Flags]
     public enum PackageInfoFlags
     {
-        None = 0
     }
 
     public class PackageInfo : Java.Lang.Object
@@ -533,7 +294,6 @@ namespace Android.Content.Res
             _locale = locale;
         }
 
-        public int Size() => 1;
         public Java.Util.Locale Get(int index) => _locale;
     }
 
@@ -551,10 +311,8 @@ namespace Android.Content.Res
         public string GetString(int id) => AppResources.GetString(id, Configuration.Locale.Language);
         public string GetString(int id, params Java.Lang.Object[] formatArgs) => AppResources.FormatJava(GetString(id), formatArgs);
         public Color GetColor(int id) => AppResources.GetColor(id);
-        public Color GetColor(int id, Theme theme) => AppResources.GetColor(id);
         public ColorStateList GetColorStateList(int id) => new ColorStateList(AppResources.GetColor(id));
         public Drawable GetDrawable(int id) => AppResources.GetDrawable(id);
-        public Drawable GetDrawable(int id, Theme theme) => AppResources.GetDrawable(id);
         public Theme NewTheme() => new Theme();
 
         public void UpdateConfiguration(Configuration config, DisplayMetrics metrics)
@@ -589,12 +347,9 @@ namespace Android.Content.Res
             _values = (attrs ?? new int[0]).Select(attr => set?.GetAttributeValue(null, AppResources.NameOf("attr", attr) ?? "")).ToArray();
         }
 
-        public int Length() => _values.Length;
         public bool HasValue(int index) => index < _values.Length && _values[index] != null;
         public string GetString(int index) => HasValue(index) ? AppResources.ResolveText(_values[index]) : null;
         public bool GetBoolean(int index, bool defValue) => HasValue(index) && bool.TryParse(_values[index], out var value) ? value : defValue;
-        public int GetInt(int index, int defValue) => HasValue(index) && int.TryParse(_values[index], out var value) ? value : defValue;
-        public int GetResourceId(int index, int defValue) => HasValue(index) ? AppResources.ResolveReference(_values[index]) ?? defValue : defValue;
 
         public void Recycle()
         {
@@ -609,6 +364,5 @@ namespace Android.Content.Res
         }
 
         public int DefaultColor { get; }
-        public static ColorStateList ValueOf(Color color) => new ColorStateList(color);
     }
 }

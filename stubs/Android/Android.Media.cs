@@ -96,7 +96,6 @@ namespace Android.Media
 
         public interface IOnImageAvailableListener : Android.Runtime.IJavaObject
         {
-            void OnImageAvailable(ImageReader reader);
         }
     }
 

@@ -9,8 +9,7 @@ namespace Android.Runtime
     public enum JniHandleOwnership
     {
         DoNotTransfer = 0,
-        TransferLocalRef = 1,
-        TransferGlobalRef = 2
+        TransferLocalRef = 1
     }
 
     [AttributeUsage(AttributeTargets.Class | AttributeTargets.Constructor | AttributeTargets.Field | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property, AllowMultiple = false)]
@@ -48,7 +47,6 @@ namespace Android.Runtime
 
     public interface IJavaObject : IDisposable
     {
-        IntPtr Handle { get; }
     }
 
     public class XAPeerMembers : JniPeerMembers

@@ -52,8 +52,6 @@ namespace Android.Text
             Value = new System.Text.StringBuilder(source ?? "");
         }
 
-        public int Length() => Value.Length;
-        public char CharAt(int index) => Value[index];
         public IEnumerator<char> GetEnumerator() => Value.ToString().GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
@@ -95,7 +93,6 @@ namespace Android.Text
     [Flags]
     public enum InputTypes
     {
-        ClassText = 1,
         TextFlagNoSuggestions = 0x80000
     }
 

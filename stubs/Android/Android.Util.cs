@@ -8,15 +8,8 @@ namespace Android.Util
 {
     public interface IAttributeSet : IJavaObject
     {
-        int AttributeCount { get; }
-        string GetAttributeName(int index);
-        string GetAttributeValue(int index);
-
         /// <summary>The raw value; a null namespace matches the name in any namespace.</summary>
         string GetAttributeValue(string namespaceURI, string name);
-
-        bool GetAttributeBooleanValue(string namespaceURI, string attribute, bool defaultValue);
-        int GetAttributeIntValue(string namespaceURI, string attribute, int defaultValue);
         int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue);
     }
 
@@ -33,18 +26,9 @@ namespace Android.Util
         }
 
         internal bool HasChildren { get; }
-        public int AttributeCount => _attributes.Length;
-        public string GetAttributeName(int index) => _attributes[index].Name.LocalName;
-        public string GetAttributeValue(int index) => _attributes[index].Value;
 
         public string GetAttributeValue(string namespaceURI, string name) =>
             _attributes.FirstOrDefault(a => a.Name.LocalName == name && (namespaceURI == null || a.Name.NamespaceName == namespaceURI))?.Value;
-
-        public bool GetAttributeBooleanValue(string namespaceURI, string attribute, bool defaultValue) =>
-            bool.TryParse(GetAttributeValue(namespaceURI, attribute), out var value) ? value : defaultValue;
-
-        public int GetAttributeIntValue(string namespaceURI, string attribute, int defaultValue) =>
-            int.TryParse(GetAttributeValue(namespaceURI, attribute), out var value) ? value : defaultValue;
 
         public int GetAttributeResourceValue(string namespaceURI, string attribute, int defaultValue) =>
             AppResources.ResolveReference(GetAttributeValue(namespaceURI, attribute)) ?? defaultValue;
@@ -70,8 +54,6 @@ namespace Android.Util
         public int WidthPixels { get; set; } = 1080;
         public int HeightPixels { get; set; } = 1920;
         public float Density { get; set; } = 2.625f;
-        public float ScaledDensity { get; set; } = 2.625f;
-        public int DensityDpi { get; set; } = 420;
     }
 
     public sealed class Size : Java.Lang.Object

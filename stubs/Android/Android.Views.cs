@@ -31,13 +31,8 @@ namespace Android.Views
 
     public enum TextAlignment
     {
-        Inherit = 0,
-        Gravity = 1,
-        TextStart = 2,
-        TextEnd = 3,
         Center = 4,
-        ViewStart = 5,
-        ViewEnd = 6
+        ViewStart = 5
     }
 
     public interface IViewParent : IJavaObject
@@ -82,7 +77,6 @@ namespace Android.Views
         public bool Focusable { get; set; }
         public bool FocusableInTouchMode { get; set; }
         public bool IsFocused { get; private set; }
-        public bool Selected { get; set; }
         public float Alpha { get; set; } = 1f;
         public float RotationY { get; set; }
         public TextAlignment TextAlignment { get; set; }
@@ -109,7 +103,6 @@ namespace Android.Views
             remove => _click -= value;
         }
 
-        public event EventHandler<LongClickEventArgs> LongClick;
         public event EventHandler<KeyEventArgs> KeyPress;
         public event EventHandler<ViewAttachedToWindowEventArgs> ViewAttachedToWindow;
 
@@ -135,13 +128,6 @@ namespace Android.Views
             return false;
         }
 
-        public bool PerformLongClick()
-        {
-            var args = new LongClickEventArgs(true);
-            LongClick?.Invoke(this, args);
-            return LongClick != null && args.Handled;
-        }
-
         /// <summary>Delivers a key to KeyPress handlers, as the host's keyboard would.</summary>
         public bool DispatchKeyEvent(KeyEvent e)
         {
@@ -160,19 +146,12 @@ namespace Android.Views
             return true;
         }
 
-        public bool PostDelayed(Action action, long delayMillis)
-        {
-            StandInHost.Post(action, delayMillis);
-            return true;
-        }
-
         public bool RequestFocus()
         {
             IsFocused = true;
             return true;
         }
 
-        public void ClearFocus() => IsFocused = false;
         public float GetY() => _y;
         public void SetY(float y) => _y = y;
         public void SetBackgroundColor(Color color) => Background = new ColorDrawable(color);
@@ -280,16 +259,6 @@ namespace Android.Views
             public static int MakeMeasureSpec(int size, MeasureSpecMode mode) => (size & ~ModeMask) | (int)mode;
         }
 
-        public class LongClickEventArgs : EventArgs
-        {
-            public LongClickEventArgs(bool handled)
-            {
-                Handled = handled;
-            }
-
-            public bool Handled { get; set; }
-        }
-
         public class KeyEventArgs : EventArgs
         {
             public KeyEventArgs(bool handled, Keycode keyCode, KeyEvent e)
@@ -327,10 +296,6 @@ namespace Android.Views
         {
         }
 
-        public ViewGroup(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
         protected ViewGroup(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
@@ -342,12 +307,6 @@ namespace Android.Views
         public event EventHandler<ChildViewAddedEventArgs> ChildViewAdded;
 
         public virtual void AddView(View child) => AddView(child, -1);
-
-        public virtual void AddView(View child, LayoutParams @params)
-        {
-            child.LayoutParameters = @params;
-            AddView(child, -1);
-        }
 
         public virtual void AddView(View child, int index)
         {
@@ -433,7 +392,6 @@ namespace Android.Views
         public class LayoutParams : Java.Lang.Object
         {
             public const int MatchParent = -1;
-            public const int FillParent = -1;
             public const int WrapContent = -2;
 
             public LayoutParams(int width, int height)
@@ -817,13 +775,11 @@ namespace Android.Views
 
     public enum Keycode
     {
-        Back = 4,
         Enter = 66
     }
 
     public enum KeyEventActions
     {
-        Down = 0,
         Up = 1
     }
 
@@ -852,7 +808,6 @@ namespace Android.Views
     {
         int Size();
         IMenuItem GetItem(int index);
-        IMenuItem FindItem(int id);
         IMenuItem Add(int groupId, int itemId, int order, string title);
     }
 
@@ -863,7 +818,6 @@ namespace Android.Views
 
         public int Size() => _items.Count;
         public IMenuItem GetItem(int index) => _items[index];
-        public IMenuItem FindItem(int id) => _items.FirstOrDefault(i => i.ItemId == id);
 
         public IMenuItem Add(int groupId, int itemId, int order, string title)
         {
@@ -910,15 +864,11 @@ namespace Android.Views
 
     public interface ISurfaceHolder : IJavaObject
     {
-        Surface Surface { get; }
         void AddCallback(ISurfaceHolderCallback callback);
     }
 
     public interface ISurfaceHolderCallback : IJavaObject
     {
-        void SurfaceChanged(ISurfaceHolder holder, Format format, int width, int height);
-        void SurfaceCreated(ISurfaceHolder holder);
-        void SurfaceDestroyed(ISurfaceHolder holder);
     }
 
     /// <summary>No display surface here: callbacks are kept and never called.</summary>
@@ -933,8 +883,6 @@ namespace Android.Views
 
         sealed class SurfaceHolder : Java.Lang.Object, ISurfaceHolder
         {
-            public Surface Surface { get; } = new Surface();
-
             public void AddCallback(ISurfaceHolderCallback callback)
             {
             }
@@ -944,10 +892,6 @@ namespace Android.Views
     /// <summary>Its surface texture becomes available when it is attached to a window, and goes when it is detached.</summary>
     public class TextureView : View
     {
-        public TextureView(Context context) : base(context)
-        {
-        }
-
         public TextureView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -983,7 +927,6 @@ namespace Android.Views.InputMethods
 {
     public enum ImeAction
     {
-        None = 1,
         Go = 2,
         Send = 4,
         Next = 5,

@@ -28,14 +28,6 @@ namespace Android.Widget
         {
         }
 
-        public TextView(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        protected TextView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         public string Text
         {
             get => _text.ToString();
@@ -63,7 +55,6 @@ namespace Android.Widget
         public float TextSize { get; set; } = 14f;
         public Typeface Typeface { get; set; }
         public InputTypes InputType { get; set; }
-        public ImeAction ImeOptions { get; set; }
         public Color CurrentTextColor { get; private set; } = Color.Black;
 
         public event EventHandler<TextChangedEventArgs> TextChanged;
@@ -71,46 +62,24 @@ namespace Android.Widget
         public event EventHandler<EditorActionEventArgs> EditorAction;
 
         public void SetTextColor(Color color) => CurrentTextColor = color;
-        public void SetTypeface(Typeface tf, TypefaceStyle style) => Typeface = tf;
 
         public void SetPadding(int left, int top, int right, int bottom)
         {
         }
 
-        /// <summary>The keyboard's action key (Done, Go, Send...), as the host's keyboard would press it.</summary>
-        public void OnEditorAction(ImeAction actionCode) => EditorAction?.Invoke(this, new EditorActionEventArgs(false, actionCode, null));
-
         public void SetCompoundDrawablesWithIntrinsicBounds(Drawable left, Drawable top, Drawable right, Drawable bottom) => _compound = new[] { left, top, right, bottom };
         public void SetCompoundDrawablesRelativeWithIntrinsicBounds(Drawable start, Drawable top, Drawable end, Drawable bottom) => _compound = new[] { start, top, end, bottom };
         public Drawable[] GetCompoundDrawablesRelative() => _compound.ToArray();
-        public Drawable[] GetCompoundDrawables() => _compound.ToArray();
 
         public class EditorActionEventArgs : EventArgs
         {
-            public EditorActionEventArgs(bool handled, ImeAction actionId, KeyEvent e)
-            {
-                Handled = handled;
-                ActionId = actionId;
-                Event = e;
-            }
-
-            public bool Handled { get; set; }
             public ImeAction ActionId { get; }
-            public KeyEvent Event { get; }
         }
     }
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context)
-        {
-        }
-
         public EditText(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public EditText(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
         }
 
@@ -121,10 +90,6 @@ namespace Android.Widget
 
     public class AutoCompleteTextView : EditText
     {
-        public AutoCompleteTextView(Context context) : base(context)
-        {
-        }
-
         public AutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -133,7 +98,6 @@ namespace Android.Widget
         public bool IsPopupShowing { get; private set; }
 
         public void ShowDropDown() => IsPopupShowing = true;
-        public void DismissDropDown() => IsPopupShowing = false;
 
         protected virtual void PerformFiltering(Java.Lang.ICharSequence text, int keyCode)
         {
@@ -156,10 +120,6 @@ namespace Android.Widget
     public class CompoundButton : Button
     {
         bool _checked;
-
-        public CompoundButton(Context context) : base(context)
-        {
-        }
 
         public CompoundButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
@@ -203,10 +163,6 @@ namespace Android.Widget
 
     public class ToggleButton : CompoundButton
     {
-        public ToggleButton(Context context) : base(context)
-        {
-        }
-
         public ToggleButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -214,45 +170,20 @@ namespace Android.Widget
 
     public class CheckBox : CompoundButton
     {
-        public CheckBox(Context context) : base(context)
-        {
-        }
-
         public CheckBox(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
-    public class RadioButton : CompoundButton
-    {
-        public RadioButton(Context context) : base(context)
-        {
-        }
-
-        public RadioButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
     }
 
     public class CheckedTextView : TextView
     {
-        public CheckedTextView(Context context) : base(context)
-        {
-        }
-
         public CheckedTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public bool Checked { get; set; }
     }
 
     public class ImageView : View
     {
-        public ImageView(Context context) : base(context)
-        {
-        }
-
         public ImageView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -260,7 +191,6 @@ namespace Android.Widget
         public Drawable Drawable { get; private set; }
         public void SetImageDrawable(Drawable drawable) => Drawable = drawable;
         public void SetImageBitmap(Bitmap bm) => Drawable = bm == null ? null : new BitmapDrawable(bm);
-        public void SetImageResource(int resId) => Drawable = Resources.GetDrawable(resId);
 
         public void SetColorFilter(Color color)
         {
@@ -273,10 +203,6 @@ namespace Android.Widget
 
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context)
-        {
-        }
-
         public ImageButton(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -291,88 +217,31 @@ namespace Android.Widget
         public FrameLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public FrameLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        protected FrameLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-    }
-
-    public enum Orientation
-    {
-        Horizontal = 0,
-        Vertical = 1
     }
 
     public class LinearLayout : ViewGroup
     {
-        public LinearLayout(Context context) : base(context)
-        {
-        }
-
         public LinearLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public LinearLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-
-        protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
-        public Orientation Orientation { get; set; }
     }
 
     public class RelativeLayout : ViewGroup
     {
-        public RelativeLayout(Context context) : base(context)
-        {
-        }
-
         public RelativeLayout(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        public RelativeLayout(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
-        {
-        }
-    }
-
-    public class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context) : base(context)
-        {
-        }
-
-        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
     }
 
     public class ProgressBar : View
     {
-        public ProgressBar(Context context) : base(context)
-        {
-        }
-
         public ProgressBar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public int Progress { get; set; }
     }
 
     public class RatingBar : ProgressBar
     {
-        public RatingBar(Context context) : base(context)
-        {
-        }
-
         public RatingBar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -383,10 +252,6 @@ namespace Android.Widget
     public class DatePicker : FrameLayout
     {
         public DatePicker(Context context) : base(context)
-        {
-        }
-
-        public DatePicker(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
@@ -412,10 +277,6 @@ namespace Android.Widget
         int _minute;
 
         public TimePicker(Context context) : base(context)
-        {
-        }
-
-        public TimePicker(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
 
@@ -456,7 +317,6 @@ namespace Android.Widget
     public interface IAdapter : IJavaObject
     {
         int Count { get; }
-        Java.Lang.Object GetItem(int position);
         long GetItemId(int position);
         View GetView(int position, View convertView, ViewGroup parent);
     }
@@ -478,7 +338,6 @@ namespace Android.Widget
         }
 
         public abstract int Count { get; }
-        public abstract Java.Lang.Object GetItem(int position);
         public virtual long GetItemId(int position) => position;
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
@@ -508,7 +367,6 @@ namespace Android.Widget
 
         public Context Context { get; }
         public override int Count => Items.Count;
-        public override Java.Lang.Object GetItem(int position) => Items[position] as Java.Lang.Object ?? Items[position]?.ToString();
 
         public override View GetView(int position, View convertView, ViewGroup parent)
         {
@@ -524,10 +382,6 @@ namespace Android.Widget
 
     public class ArrayAdapter<T> : ArrayAdapter
     {
-        public ArrayAdapter(Context context, int textViewResourceId) : base(context, textViewResourceId, 0, new List<T>())
-        {
-        }
-
         public ArrayAdapter(Context context, int textViewResourceId, IList<T> objects) : base(context, textViewResourceId, 0, (IList)objects)
         {
         }
@@ -544,7 +398,7 @@ namespace Android.Widget
         {
         }
 
-        public new T GetItem(int position) => (T)Items[position];
+        public T GetItem(int position) => (T)Items[position];
     }
 
     public abstract class AdapterView : ViewGroup
@@ -682,19 +536,11 @@ namespace Android.Widget
         {
         }
 
-        protected ListView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
-        {
-        }
-
         public int DividerHeight { get; set; }
     }
 
     public class GridView : AbsListView
     {
-        public GridView(Context context) : base(context)
-        {
-        }
-
         public GridView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -706,15 +552,7 @@ namespace Android.Widget
 
     public class Spinner : AdapterView
     {
-        public Spinner(Context context) : base(context)
-        {
-        }
-
         public Spinner(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        protected Spinner(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
 
@@ -728,7 +566,6 @@ namespace Android.Widget
 
     public enum ToastLength
     {
-        Short = 0,
         Long = 1
     }
 
@@ -743,12 +580,6 @@ namespace Android.Widget
         }
 
         public static Toast MakeText(Context context, string text, ToastLength duration) => new Toast(text);
-        public static Toast MakeText(Context context, Java.Lang.ICharSequence text, ToastLength duration) => new Toast(text?.ToString());
-        public static Toast MakeText(Context context, int resId, ToastLength duration) => new Toast(context.GetString(resId));
         public void Show() => StandInHost.AddToast(_text);
-
-        public void Cancel()
-        {
-        }
     }
 }

@@ -33,14 +33,12 @@ namespace Android.Net
 
     public enum ConnectivityType
     {
-        Mobile = 0,
         Wifi = 1
     }
 
     public class NetworkInfo : Java.Lang.Object
     {
         public ConnectivityType Type => ConnectivityType.Wifi;
-        public bool IsConnected => true;
     }
 
     /// <summary>The host's network, reported as Wi-Fi.</summary>
@@ -108,11 +106,9 @@ namespace Android.Database
 {
     public interface ICursor : Android.Runtime.IJavaObject
     {
-        int Count { get; }
         bool MoveToNext();
         int GetColumnIndex(string columnName);
         string GetString(int columnIndex);
-        void Close();
     }
 }
 
@@ -132,21 +128,11 @@ namespace Android.Bluetooth
 
     public sealed class BluetoothClass : Java.Lang.Object
     {
-        internal BluetoothClass(MajorDeviceClass majorDeviceClass)
-        {
-            MajorDeviceClass = majorDeviceClass;
-        }
-
         public MajorDeviceClass MajorDeviceClass { get; }
     }
 
     public sealed class BluetoothDevice : Java.Lang.Object
     {
-        internal BluetoothDevice(BluetoothClass bluetoothClass)
-        {
-            BluetoothClass = bluetoothClass;
-        }
-
         public BluetoothClass BluetoothClass { get; }
         public BluetoothSocket CreateRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket();
     }
@@ -190,9 +176,9 @@ namespace Android.Locations
 
 namespace Android.Preferences
 {
-    public static class PreferenceManager
+    // Imported by the app; no type of it is used.
+    internal static class NamespaceAnchor
     {
-        public static ISharedPreferences GetDefaultSharedPreferences(Context context) => context.GetSharedPreferences(context.PackageName + "_preferences", FileCreationMode.Private);
     }
 }
 
@@ -204,7 +190,6 @@ namespace Android.Animation
 
     public interface ITypeEvaluator : Android.Runtime.IJavaObject
     {
-        Java.Lang.Object Evaluate(float fraction, Java.Lang.Object startValue, Java.Lang.Object endValue);
     }
 
     /// <summary>No frames here: an animation has no visible effect.</summary>
@@ -215,7 +200,6 @@ namespace Android.Animation
         public void SetTarget(Java.Lang.Object target) => Target = target;
         public virtual void Start() => IsRunning = true;
         public virtual void End() => IsRunning = false;
-        public void Cancel() => End();
     }
 
     public static class AnimatorInflater
@@ -225,7 +209,6 @@ namespace Android.Animation
 
     public enum ValueAnimatorRepeatMode
     {
-        Restart = 1,
         Reverse = 2
     }
 
@@ -275,13 +258,6 @@ namespace Android.Animation
 
     public class ArgbEvaluator : Java.Lang.Object, ITypeEvaluator
     {
-        public Java.Lang.Object Evaluate(float fraction, Java.Lang.Object startValue, Java.Lang.Object endValue)
-        {
-            var a = (int)startValue;
-            var b = (int)endValue;
-            int Mix(int shift) => (int)(((a >> shift) & 0xff) + fraction * (((b >> shift) & 0xff) - ((a >> shift) & 0xff))) << shift;
-            return Mix(24) | Mix(16) | Mix(8) | Mix(0);
-        }
     }
 }
 

@@ -68,22 +68,13 @@ namespace AndroidX.Fragment.App
         public View View { get; internal set; }
         public Bundle Arguments { get; set; }
         public string Tag { get; internal set; }
-        public int Id => ContainerId;
         public bool IsAdded => Manager != null && Manager.Contains(this);
-        public bool IsResumed => State == Resumed;
-        public bool IsVisible => IsAdded && View != null && View.IsShown;
         public Fragment ParentFragment => Manager?.Parent;
-        public FragmentManager FragmentManager => Manager;
-        public FragmentManager ParentFragmentManager => Manager;
         public FragmentManager ChildFragmentManager => _childFragmentManager ??= new FragmentManager(null, this);
-        public LayoutInflater LayoutInflater => Activity.LayoutInflater;
 
         public FragmentActivity RequireActivity() => Activity ?? throw new Java.Lang.IllegalStateException("Fragment " + this + " not attached to an activity.");
-        public Context RequireContext() => RequireActivity();
         public string GetString(int resId) => Resources.GetString(resId);
-        public string GetString(int resId, params Java.Lang.Object[] formatArgs) => Resources.GetString(resId, formatArgs);
         public void StartActivity(Intent intent) => RequireActivity().StartActivity(intent);
-        public void StartActivityForResult(Intent intent, int requestCode) => RequireActivity().StartActivityForResult(intent, requestCode);
         public bool ShouldShowRequestPermissionRationale(string permission) => false;
 
         /// <summary>The host grants every permission; the answer comes through the pending queue.</summary>
@@ -194,7 +185,6 @@ namespace AndroidX.Fragment.App
 
         internal Fragment Parent { get; }
         internal FragmentActivity Activity => _activity ?? Parent?.Activity;
-        public IList<Fragment> Fragments => _added.ToList();
         public int BackStackEntryCount => _backStack.Count;
 
         public event EventHandler BackStackChanged;
@@ -202,8 +192,6 @@ namespace AndroidX.Fragment.App
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(this);
         public IBackStackEntry GetBackStackEntryAt(int index) => _backStack[index];
         public Fragment FindFragmentByTag(string tag) => _added.LastOrDefault(f => f.Tag == tag);
-        public Fragment FindFragmentById(int id) => _added.LastOrDefault(f => f.ContainerId == id);
-        public bool ExecutePendingTransactions() => false;
         public void PopBackStack() => PopBackStackImmediate();
 
         public bool PopBackStackImmediate()
@@ -382,7 +370,6 @@ namespace AndroidX.Fragment.App
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag) => Op('+', containerViewId, fragment, tag);
         public FragmentTransaction Add(Fragment fragment, string tag) => Op('+', 0, fragment, tag);
         public FragmentTransaction Replace(int containerViewId, Fragment fragment) => Op('r', containerViewId, fragment, null);
-        public FragmentTransaction Replace(int containerViewId, Fragment fragment, string tag) => Op('r', containerViewId, fragment, tag);
         public FragmentTransaction Remove(Fragment fragment) => Op('-', fragment.ContainerId, fragment, null);
         public FragmentTransaction SetCustomAnimations(int enter, int exit, int popEnter, int popExit) => this;
 
@@ -398,9 +385,6 @@ namespace AndroidX.Fragment.App
             _manager.Execute(_ops, _backStackName, _addToBackStack);
             return _addToBackStack ? _manager.BackStackEntryCount - 1 : -1;
         }
-
-        public int CommitAllowingStateLoss() => Commit();
-        public void CommitNow() => Commit();
 
         FragmentTransaction Op(char op, int containerId, Fragment fragment, string tag)
         {
@@ -433,8 +417,6 @@ namespace AndroidX.Fragment.App
             Dialog?.Dismiss();
             Manager?.BeginTransaction().Remove(this).Commit();
         }
-
-        public void DismissAllowingStateLoss() => Dismiss();
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireActivity());
 
@@ -502,7 +484,6 @@ namespace AndroidX.ViewPager.Widget
         public abstract int Count { get; }
         public virtual Java.Lang.ICharSequence GetPageTitleFormatted(int position) => null;
         public abstract Java.Lang.Object InstantiateItem(ViewGroup container, int position);
-        public void NotifyDataSetChanged() { }
     }
 
     /// <summary>Instantiates every page when the adapter is set (no paging here).</summary>
@@ -510,15 +491,9 @@ namespace AndroidX.ViewPager.Widget
     {
         PagerAdapter _adapter;
 
-        public ViewPager(Context context) : base(context)
-        {
-        }
-
         public ViewPager(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
-
-        public int CurrentItem { get; set; }
 
         public PagerAdapter Adapter
         {
@@ -581,7 +556,6 @@ namespace AndroidX.AppCompat.App
 
         internal AlertController Controller { get; private set; }
         public ListView ListView => Controller.ListView;
-        public Button GetButton(int whichButton) => Controller.GetButton(whichButton);
 
         public class Builder : Java.Lang.Object
         {
@@ -595,14 +569,10 @@ namespace AndroidX.AppCompat.App
 
             public Context Context { get; }
             public Builder SetTitle(string title) => Set(() => _c.Title = title);
-            public Builder SetTitle(int titleId) => SetTitle(Context.GetString(titleId));
             public Builder SetMessage(string message) => Set(() => _c.Message = message);
             public Builder SetPositiveButton(string text, EventHandler<DialogClickEventArgs> handler) => Set(() => _c.SetButton(-1, text, handler));
             public Builder SetNegativeButton(string text, EventHandler<DialogClickEventArgs> handler) => Set(() => _c.SetButton(-2, text, handler));
-            public Builder SetNeutralButton(string text, EventHandler<DialogClickEventArgs> handler) => Set(() => _c.SetButton(-3, text, handler));
             public Builder SetCancelable(bool cancelable) => Set(() => _c.Cancelable = cancelable);
-            public Builder SetView(View view) => Set(() => _c.View = view);
-            public Builder SetItems(string[] items, EventHandler<DialogClickEventArgs> handler) => Set(() => { _c.Items = items; _c.ItemHandler = handler; });
             public Builder SetSingleChoiceItems(string[] items, int checkedItem, EventHandler<DialogClickEventArgs> handler) => Set(() => { _c.Items = items; _c.SingleChoice = true; _c.CheckedItem = checkedItem; _c.ItemHandler = handler; });
             public Builder SetSingleChoiceItems(IListAdapter adapter, int checkedItem, EventHandler<DialogClickEventArgs> handler) => Set(() => { _c.Adapter = adapter; _c.SingleChoice = true; _c.CheckedItem = checkedItem; _c.ItemHandler = handler; });
 
@@ -645,10 +615,6 @@ namespace AndroidX.AppCompat.Widget
     [Register("androidx/appcompat/widget/Toolbar")]
     public class Toolbar : ViewGroup
     {
-        public Toolbar(Context context) : base(context)
-        {
-        }
-
         public Toolbar(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -657,9 +623,6 @@ namespace AndroidX.AppCompat.Widget
         public void SetTitle(int resId) => Title = Context.GetString(resId);
 
         public event EventHandler<NavigationClickEventArgs> NavigationClick;
-
-        /// <summary>Taps the navigation (up/drawer) button.</summary>
-        public void PerformNavigationClick() => NavigationClick?.Invoke(this, new NavigationClickEventArgs());
 
         public class NavigationClickEventArgs : EventArgs
         {
@@ -692,23 +655,8 @@ namespace AndroidX.AppCompat.Widget
         }
     }
 
-    public class AppCompatSpinner : Spinner
-    {
-        public AppCompatSpinner(Context context) : base(context)
-        {
-        }
-
-        public AppCompatSpinner(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
     public class AppCompatTextView : TextView
     {
-        public AppCompatTextView(Context context) : base(context)
-        {
-        }
-
         public AppCompatTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -716,10 +664,6 @@ namespace AndroidX.AppCompat.Widget
 
     public class AppCompatEditText : EditText
     {
-        public AppCompatEditText(Context context) : base(context)
-        {
-        }
-
         public AppCompatEditText(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -727,10 +671,6 @@ namespace AndroidX.AppCompat.Widget
 
     public class AppCompatAutoCompleteTextView : AutoCompleteTextView
     {
-        public AppCompatAutoCompleteTextView(Context context) : base(context)
-        {
-        }
-
         public AppCompatAutoCompleteTextView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -746,15 +686,7 @@ namespace AndroidX.RecyclerView.Widget
         LayoutManager _layout;
         bool _layoutPosted;
 
-        public RecyclerView(Context context) : base(context)
-        {
-        }
-
         public RecyclerView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-
-        protected RecyclerView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
         {
         }
 
@@ -769,9 +701,7 @@ namespace AndroidX.RecyclerView.Widget
             RequestItems();
         }
 
-        public Adapter GetAdapter() => _adapter;
         public virtual void SetLayoutManager(LayoutManager layout) => _layout = layout;
-        public LayoutManager GetLayoutManager() => _layout;
         public RecycledViewPool GetRecycledViewPool() => new RecycledViewPool();
 
         public void SmoothScrollToPosition(int position)
@@ -818,7 +748,6 @@ namespace AndroidX.RecyclerView.Widget
             public abstract void OnBindViewHolder(ViewHolder holder, int position);
             public abstract ViewHolder OnCreateViewHolder(ViewGroup parent, int viewType);
             public virtual int GetItemViewType(int position) => 0;
-            public virtual long GetItemId(int position) => -1;
 
             public void NotifyDataSetChanged()
             {
@@ -827,8 +756,6 @@ namespace AndroidX.RecyclerView.Widget
                     recycler.RequestItems();
                 }
             }
-
-            public void NotifyItemChanged(int position) => NotifyDataSetChanged();
         }
 
         public abstract class ViewHolder : Java.Lang.Object
@@ -856,16 +783,10 @@ namespace AndroidX.RecyclerView.Widget
 
     public class LinearLayoutManager : RecyclerView.LayoutManager
     {
-        public const int Horizontal = 0;
         public const int Vertical = 1;
 
         public LinearLayoutManager(Context context)
         {
-        }
-
-        public LinearLayoutManager(Context context, int orientation, bool reverseLayout)
-        {
-            Orientation = orientation;
         }
 
         public int Orientation { get; set; } = Vertical;
@@ -876,10 +797,6 @@ namespace AndroidX.CardView.Widget
 {
     public class CardView : FrameLayout
     {
-        public CardView(Context context) : base(context)
-        {
-        }
-
         public CardView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -890,10 +807,6 @@ namespace AndroidX.DrawerLayout.Widget
 {
     public class DrawerLayout : ViewGroup
     {
-        public DrawerLayout(Context context) : base(context)
-        {
-        }
-
         public DrawerLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -916,10 +829,6 @@ namespace AndroidX.SwipeRefreshLayout.Widget
 {
     public class SwipeRefreshLayout : ViewGroup
     {
-        public SwipeRefreshLayout(Context context) : base(context)
-        {
-        }
-
         public SwipeRefreshLayout(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }
@@ -937,7 +846,6 @@ namespace AndroidX.Core.Content
         /// <summary>The host grants every permission.</summary>
         public static Permission CheckSelfPermission(Context context, string permission) => Permission.Granted;
         public static Drawable GetDrawable(Context context, int id) => context.Resources.GetDrawable(id);
-        public static Color GetColor(Context context, int id) => context.Resources.GetColor(id);
     }
 }
 
@@ -961,17 +869,8 @@ namespace AndroidX.Core.Graphics.Drawable
 
 namespace AndroidX.Core.App
 {
-    public static class ActivityCompat
-    {
-        public static void RequestPermissions(Android.App.Activity activity, string[] permissions, int requestCode) => activity.RequestPermissions(permissions, requestCode);
-        public static bool ShouldShowRequestPermissionRationale(Android.App.Activity activity, string permission) => false;
-    }
-
     public static class NotificationCompat
     {
-        public const int PriorityDefault = 0;
-        public const int PriorityHigh = 1;
-
         public class Builder : Java.Lang.Object
         {
             readonly Notification _notification = new Notification();
@@ -980,12 +879,9 @@ namespace AndroidX.Core.App
             {
             }
 
-            public Builder SetContentTitle(string title) => Set(() => _notification.Title = title);
             public Builder SetContentText(string text) => Set(() => _notification.Text = text);
-            public Builder SetContentIntent(PendingIntent intent) => Set(() => _notification.ContentIntent = intent);
             public Builder SetSmallIcon(int icon) => this;
             public Builder SetAutoCancel(bool autoCancel) => this;
-            public Builder SetPriority(int pri) => this;
             public Builder SetStyle(Style style) => this;
             public Notification Build() => _notification;
 
@@ -1004,14 +900,6 @@ namespace AndroidX.Core.App
         {
             public BigTextStyle BigText(string text) => this;
         }
-    }
-
-    public class NotificationManagerCompat : Java.Lang.Object
-    {
-        public static NotificationManagerCompat From(Context context) => new NotificationManagerCompat();
-        public void Notify(int id, Notification notification) => StandInHost.Notify(id, notification);
-        public void Cancel(int id) => StandInHost.CancelNotification(id);
-        public void CancelAll() => StandInHost.CancelNotification(null);
     }
 }
 

@@ -337,7 +337,6 @@ namespace Android
         public static class Layout
         {
             public const int SimpleListItem1 = 0x01090003;
-            public const int SimpleSpinnerItem = 0x01090008;
             public const int SimpleSpinnerDropDownItem = 0x01090009;
             public const int SimpleListItemSingleChoice = 0x01090010;
         }

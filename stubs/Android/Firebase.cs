@@ -40,8 +40,6 @@ namespace Firebase.Messaging
     /// <summary>The app's receiver of Firebase messages; <see cref="Deliver"/> plays Google Play services handing one in.</summary>
     public abstract class FirebaseMessagingService : Android.App.Service
     {
-        public override IBinder OnBind(Intent intent) => null;
-
         public virtual void OnMessageReceived(RemoteMessage message)
         {
         }

@@ -222,7 +222,6 @@ namespace Android.Gms.Maps
 
         public UiSettings UiSettings { get; } = new UiSettings();
         public int MapType { get; set; } = 1;
-        public IReadOnlyList<Marker> Markers => _markers;
         public LatLng CameraTarget { get; private set; }
 
         public Marker AddMarker(MarkerOptions options)
@@ -241,10 +240,6 @@ namespace Android.Gms.Maps
     [Register("com/google/android/gms/maps/MapView")]
     public class MapView : FrameLayout
     {
-        public MapView(Context context) : base(context)
-        {
-        }
-
         public MapView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
         }

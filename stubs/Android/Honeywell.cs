@@ -9,7 +9,6 @@ namespace Honeywell.AIDC.CrossPlatform
 {
     public class BarcodeReaderInfo
     {
-        public string ScannerName { get; set; }
     }
 
     public class BarcodeDataArgs : EventArgs

@@ -17,14 +17,11 @@ namespace Com.Intermec.Aidc
 
         public partial interface IServiceListener : IJavaObject
         {
-            void OnConnect();
-            void OnDisconnect();
         }
     }
 
     public partial interface IBarcodeReadListener : IJavaObject
     {
-        void BarcodeRead(BarcodeReadEvent p0);
     }
 
     public partial class BarcodeReadEvent : Java.Lang.Object

@@ -5,16 +5,11 @@ namespace Java.Interop
 {
     public interface IJavaPeerable : IDisposable
     {
-        JniObjectReference PeerReference { get; }
-        JniPeerMembers JniPeerMembers { get; }
     }
 
     public enum JniObjectReferenceType
     {
-        Invalid,
-        Local,
-        Global,
-        WeakGlobal
+        Invalid
     }
 
     public struct JniObjectReference

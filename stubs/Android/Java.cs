@@ -19,7 +19,6 @@ namespace Java.Lang
         }
 
         public IntPtr Handle { get; private set; }
-        public JniObjectReference PeerReference => new JniObjectReference(Handle);
         public virtual JniPeerMembers JniPeerMembers => null;
         protected virtual IntPtr ThresholdClass => IntPtr.Zero;
         protected virtual Type ThresholdType => GetType();
@@ -43,7 +42,6 @@ namespace Java.Lang
         }
 
         public static implicit operator Object(int value) => new Integer(value);
-        public static implicit operator Object(long value) => new Long(value);
         public static implicit operator Object(bool value) => new Boolean(value);
         public static implicit operator Object(string value) => value == null ? null : new String(value);
         public static explicit operator int(Object value) => ((Integer)value).IntValue();
@@ -60,17 +58,12 @@ namespace Java.Lang
         {
         }
 
-        public Throwable(string message, Throwable cause) : base(message, cause)
-        {
-        }
-
         public Throwable(IntPtr handle, JniHandleOwnership transfer)
         {
             Handle = handle;
         }
 
         public IntPtr Handle { get; private set; }
-        public JniObjectReference PeerReference => new JniObjectReference(Handle);
         public virtual JniPeerMembers JniPeerMembers => null;
         protected virtual IntPtr ThresholdClass => IntPtr.Zero;
         protected virtual Type ThresholdType => GetType();
@@ -97,10 +90,6 @@ namespace Java.Lang
         {
         }
 
-        public Exception(string message, Throwable cause) : base(message, cause)
-        {
-        }
-
         public Exception(IntPtr handle, JniHandleOwnership transfer) : base(handle, transfer)
         {
         }
@@ -108,10 +97,6 @@ namespace Java.Lang
 
     public partial class RuntimeException : Exception
     {
-        public RuntimeException()
-        {
-        }
-
         public RuntimeException(string message) : base(message)
         {
         }
@@ -123,10 +108,6 @@ namespace Java.Lang
 
     public class IllegalStateException : RuntimeException
     {
-        public IllegalStateException()
-        {
-        }
-
         public IllegalStateException(string message) : base(message)
         {
         }
@@ -174,8 +155,6 @@ namespace Java.Lang
 
     public partial interface ICharSequence : IJavaObject, IEnumerable<char>
     {
-        int Length();
-        char CharAt(int index);
     }
 
     public sealed class String : Object, ICharSequence
@@ -187,8 +166,6 @@ namespace Java.Lang
             _value = value ?? "";
         }
 
-        public int Length() => _value.Length;
-        public char CharAt(int index) => _value[index];
         public IEnumerator<char> GetEnumerator() => _value.GetEnumerator();
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => _value.GetEnumerator();
         public override string ToString() => _value;
@@ -209,19 +186,6 @@ namespace Java.Lang
         public override string ToString() => _value.ToString();
         public override bool Equals(object obj) => obj is Integer other && other._value == _value;
         public override int GetHashCode() => _value;
-    }
-
-    public sealed class Long : Object
-    {
-        readonly long _value;
-
-        public Long(long value)
-        {
-            _value = value;
-        }
-
-        public long LongValue() => _value;
-        public override string ToString() => _value.ToString();
     }
 
     public sealed class Boolean : Object
@@ -254,11 +218,6 @@ namespace Java.Lang
     {
         readonly Action _action;
 
-        public Runnable(Action action)
-        {
-            _action = action;
-        }
-
         public void Run() => _action?.Invoke();
     }
 }
@@ -273,14 +232,7 @@ namespace Java.IO
             AbsolutePath = System.IO.Path.GetFullPath(path);
         }
 
-        public File(File parent, string child) : this(System.IO.Path.Combine(parent.AbsolutePath, child))
-        {
-        }
-
         public string AbsolutePath { get; }
-        public string Path => AbsolutePath;
-        public string Name => System.IO.Path.GetFileName(AbsolutePath);
-        public bool Exists() => System.IO.File.Exists(AbsolutePath) || System.IO.Directory.Exists(AbsolutePath);
 
         public bool Mkdirs()
         {
@@ -293,10 +245,6 @@ namespace Java.IO
 
     public class IOException : Java.Lang.Exception
     {
-        public IOException()
-        {
-        }
-
         public IOException(string message) : base(message)
         {
         }
@@ -329,11 +277,6 @@ namespace Java.Util
         public Date()
         {
             _value = DateTimeOffset.Now;
-        }
-
-        public Date(long time)
-        {
-            _value = DateTimeOffset.FromUnixTimeMilliseconds(time).ToLocalTime();
         }
 
         /// <summary>Milliseconds since 1970-01-01 UTC.</summary>

@@ -14,11 +14,6 @@ namespace Google.Android.Material.Navigation
     {
         readonly View _header;
 
-        public NavigationView(Context context) : base(context)
-        {
-            Menu = new global::Android.Views.Menu();
-        }
-
         public NavigationView(Context context, IAttributeSet attrs) : base(context, attrs)
         {
             var menu = attrs?.GetAttributeResourceValue(null, "menu", 0) ?? 0;
@@ -32,7 +27,6 @@ namespace Google.Android.Material.Navigation
         }
 
         public IMenu Menu { get; }
-        public int HeaderCount => _header == null ? 0 : 1;
         public View GetHeaderView(int index) => index == 0 ? _header : null;
 
         public event EventHandler<NavigationItemSelectedEventArgs> NavigationItemSelected;

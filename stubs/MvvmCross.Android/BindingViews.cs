@@ -43,7 +43,6 @@ namespace MvvmCross.Platforms.Android.Binding.Views
 
     public interface IMvxListItemView : IMvxDataConsumer
     {
-        int TemplateId { get; }
     }
 
     /// <summary>
@@ -91,12 +90,6 @@ namespace MvvmCross.Platforms.Android.Binding.Views
         public object GetRawItem(int position)
         {
             return _itemsSource?.Cast<object>().ElementAtOrDefault(position);
-        }
-
-        public override Java.Lang.Object GetItem(int position)
-        {
-            var item = GetRawItem(position);
-            return item as Java.Lang.Object ?? item?.ToString();
         }
 
         public override View GetView(int position, View convertView, ViewGroup parent)
@@ -257,12 +250,6 @@ namespace MvvmCross.Platforms.Android.Binding.Views
         {
             get => base.Adapter as IMvxAdapter;
             set => base.Adapter = value;
-        }
-
-        public IEnumerable ItemsSource
-        {
-            get => Adapter?.ItemsSource;
-            set => Adapter.ItemsSource = value;
         }
     }
 

@@ -23,7 +23,6 @@ namespace MvvmCross.Platforms.Android.Views.Fragments
 {
     public interface IMvxFragmentView : IMvxBindingContextOwner, IMvxDataConsumer
     {
-        IMvxViewModel ViewModel { get; set; }
     }
 
     public static class MvxFragmentExtensions

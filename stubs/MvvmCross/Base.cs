@@ -16,7 +16,6 @@ namespace MvvmCross.Base
 
     public interface IMvxMainThreadAsyncDispatcher
     {
-        Task ExecuteOnMainThreadAsync(Action action, bool maskExceptions = true);
         Task ExecuteOnMainThreadAsync(Func<Task> action, bool maskExceptions = true);
     }
 
@@ -82,14 +81,10 @@ namespace MvvmCross.Logging
         Trace,
         Debug,
         Info,
-        Warn,
-        Error,
-        Fatal
+        Warn
     }
 
     public interface IMvxLog
     {
-        bool Log(MvxLogLevel logLevel, Func<string> messageFunc, Exception exception = null, params object[] formatParameters);
-        bool IsLogLevelEnabled(MvxLogLevel logLevel);
     }
 }

@@ -9,7 +9,6 @@ namespace MvvmCross.Binding
 {
     public enum MvxBindingMode
     {
-        Default,
         TwoWay,
         OneWay
     }
@@ -41,11 +40,7 @@ namespace MvvmCross.Binding.Bindings.Target
 
     public interface IMvxTargetBinding : IDisposable
     {
-        Type TargetType { get; }
-        MvxBindingMode DefaultMode { get; }
-        event EventHandler<MvxTargetChangedEventArgs> ValueChanged;
         void SetValue(object value);
-        void SubscribeToEvents();
     }
 
     /// <summary>

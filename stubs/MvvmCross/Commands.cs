@@ -8,7 +8,6 @@ namespace MvvmCross.Commands
 {
     public interface IMvxCommand : ICommand
     {
-        void RaiseCanExecuteChanged();
     }
 
     public abstract class MvxCommandBase

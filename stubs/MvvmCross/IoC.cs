@@ -48,9 +48,7 @@ namespace MvvmCross.IoC
 
     public interface IMvxIoCProvider
     {
-        bool CanResolve(Type type);
         T Resolve<T>() where T : class;
-        object Resolve(Type type);
         bool TryResolve<T>(out T resolved) where T : class;
         T GetSingleton<T>() where T : class;
         T IoCConstruct<T>() where T : class;

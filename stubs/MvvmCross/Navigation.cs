@@ -149,15 +149,8 @@ namespace MvvmCross.Navigation
 
 namespace MvvmCross.Navigation.EventArguments
 {
-    using MvvmCross.ViewModels;
-
-    public class NavigateEventArgs : EventArgs
+    // Imported by the app; no type of it is used.
+    internal static class NamespaceAnchor
     {
-        public NavigateEventArgs(IMvxViewModel viewModel)
-        {
-            ViewModel = viewModel;
-        }
-
-        public IMvxViewModel ViewModel { get; }
     }
 }

@@ -95,8 +95,7 @@ namespace MvvmCross.Plugin.Location
 {
     public enum MvxLocationAccuracy
     {
-        Fine,
-        Coarse
+        Fine
     }
 
     public class MvxLocationOptions
@@ -173,16 +172,10 @@ namespace MvvmCross.Converters
 {
     public interface IMvxValueConverter
     {
-        object Convert(object value, Type targetType, object parameter, CultureInfo culture);
     }
 
     public abstract class MvxValueConverter<TFrom> : IMvxValueConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return Convert((TFrom)value, targetType, parameter, culture);
-        }
-
         protected abstract object Convert(TFrom value, Type targetType, object parameter, CultureInfo culture);
     }
 }
@@ -192,11 +185,6 @@ namespace MvvmCross.Plugin.Color
     /// <summary>Converts a bound value to a System.Drawing.Color; the platform binding maps it to its own colour.</summary>
     public abstract class MvxColorValueConverter : IMvxValueConverter
     {
-        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
-        {
-            return Convert(value, parameter, culture);
-        }
-
         protected abstract System.Drawing.Color Convert(object value, object parameter, CultureInfo culture);
     }
 }

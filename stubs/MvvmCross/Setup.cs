@@ -39,9 +39,6 @@ namespace MvvmCross.Core
             App.Initialize();
         }
 
-        /// <summary>The app start the app registered, or null.</summary>
-        public IMvxAppStart AppStart => Mvx.TryResolve(out IMvxAppStart appStart) ? appStart : null;
-
         /// <summary>Set its Post to run work on the platform's UI thread.</summary>
         protected virtual MvxMainThreadDispatcher CreateMainThreadDispatcher()
         {
