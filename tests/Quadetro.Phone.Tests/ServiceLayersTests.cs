@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using MvvmCross;
 using MvvmCross.IoC;
 using MvvmCross.Plugin.File;
+using Newtonsoft.Json;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.Model.Settings;
 using Quadetro.Phone.ServiceLayers.LocationTracking;
@@ -127,6 +130,41 @@ namespace Quadetro.Phone.Tests
         public void TranslationFillsArgumentsIntoTheEnglishText()
         {
             Assert.Equal("3 deliveries sent", Mvx.Resolve<ITranslationService>().Format("TaskSync_Deliveries_Sent", 3));
+        }
+
+        /// <summary>
+        /// A language the settings offer ships every English key with the same arguments, so no text
+        /// falls back to English and no Format call meets a placeholder it has no value for.
+        /// </summary>
+        [Theory]
+        [InlineData(Language.Arabic, "ar")]
+        [InlineData(Language.Russian, "ru")]
+        public void EachOfferedLanguageTranslatesEveryEnglishKeyWithTheSameArguments(Language language, string code)
+        {
+            var english = TranslationTable("en");
+            var translated = TranslationTable(code);
+            Assert.Equal(english.Keys.OrderBy(k => k), translated.Keys.OrderBy(k => k));
+
+            Mvx.Resolve<ISettingsProvider>().AppLanguage = language;
+            var service = (TranslationService)Mvx.Resolve<ITranslationService>();
+            foreach (var key in english.Keys)
+            {
+                Assert.Equal(translated[key], service.GetLanguageValue(key));
+                Assert.True(Arguments(english[key]) == Arguments(translated[key]), key);
+            }
+        }
+
+        private static Dictionary<string, string> TranslationTable(string code)
+        {
+            using (var reader = new StreamReader(typeof(TranslationService).Assembly.GetManifestResourceStream($"Quadetro.Phone.ServiceLayers.Translation.{code}.json")))
+            {
+                return JsonConvert.DeserializeObject<Dictionary<string, string>>(reader.ReadToEnd());
+            }
+        }
+
+        private static string Arguments(string text)
+        {
+            return string.Join(",", Regex.Matches(text, @"\{\d+\}").Select(m => m.Value).Distinct().OrderBy(v => v));
         }
 
         /// <summary>
