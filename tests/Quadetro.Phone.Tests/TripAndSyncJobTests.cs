@@ -238,6 +238,15 @@ namespace Quadetro.Phone.Tests
             Assert.NotNull(app.Vm<MainPanoramaViewModel>());
             Assert.Equal(tripId, Session.TripId);
             Assert.True(Session.IsAuthorized);
+
+            // Rejected again later in the same run: sign on again as the first time.
+            lock (app.State.Gate)
+            {
+                app.State.AccessTokens.Clear();
+                app.State.RefreshTokens.Clear();
+            }
+            await app.Run("do Sync");
+            Assert.True(app.Vm<SignOnViewModel>()?.IsReauthenticate);
         }
 
         [Fact]

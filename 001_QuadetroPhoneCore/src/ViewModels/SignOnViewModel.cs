@@ -410,6 +410,7 @@ namespace Quadetro.Phone.Core.ViewModels
                 }
 
                 _userSession.SetOAuthCredentials(UserName, _token.Token, _token.Expires, _token.RefreshToken);
+                ResetUnauthorized();
                 // The server time from the settings fetch must pass validation before the session
                 // goes on. A failure here lands in the general catch, which drops the new
                 // credentials.
