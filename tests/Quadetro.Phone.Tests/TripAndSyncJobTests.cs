@@ -123,6 +123,20 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Signing_out_pushes_a_task_closed_since_the_last_sync_before_the_trip_closes()
+        {
+            await using var app = await OnTripAsync();
+            var task = Store.GetTask(Delivery102);
+            task.Status = CourierTaskStatus.Closed;
+            Store.Close(task);
+
+            await app.Run("do SignOut", "press OK", "press OK");
+
+            Assert.NotNull(app.Vm<SignOnViewModel>());
+            Assert.Single(app.State.Tasks.First(r => r.Task.Guid == Delivery102).Updates);
+        }
+
+        [Fact]
         public async Task Sync_pulls_a_task_newly_assigned_on_the_server_into_the_task_store()
         {
             await using var app = await OnTripAsync();

@@ -320,7 +320,7 @@ namespace Quadetro.Phone.Core.ViewModels
 		    {
                 IsBusy = true;
                 await _asyncWebService.GetSettingsAsync();
-				if (CanCloseTrip)
+				if (_userSession.HasTripId)
 				{
 					// sync first
 					await _taskAutoSync.Sync(true);
