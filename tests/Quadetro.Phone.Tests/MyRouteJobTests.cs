@@ -10,6 +10,7 @@ using MvvmCross;
 using MvvmCross.Plugin.File;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.MyRoute;
+using Quadetro.Phone.Core.ViewModels.Runsheet;
 using Quadetro.Phone.Server;
 using Quadetro.Phone.ServiceLayers.MyRoute;
 using Xunit;
@@ -119,6 +120,21 @@ namespace Quadetro.Phone.Tests
             await Run(app, "do Complete");
             await UntilAsync(app, () => Route(app)?.ConfirmedRouteViewModel.HasStartedTasks == true);
             Assert.Equal("30000000101", Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
+        }
+
+        [Fact]
+        public async Task An_unknown_waybill_on_the_task_scanning_screen_opens_a_new_runsheet_of_the_picked_type()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            Route(app).ConfirmedRouteViewModel.ScanTasksCommand.Execute(null);
+            await Run(app, "screen");
+
+            ZXing.Mobile.ZXingScannerFragment.DeliverScan("30000000301", ZXing.BarcodeFormat.CODE_128);
+            Assert.Contains("No task found", await Run(app, "screen"));
+            await Run(app, "press Create runsheet", "pick 0");
+
+            // While a slot of the day is still open the runsheet starts on its timeline, after the last one on creation.
+            Assert.True(app.Vm<RunsheetTimelineViewModel>() != null || app.Vm<CreateRunsheetViewModel>() != null);
         }
 
         [Fact]

@@ -116,7 +116,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                         {
                             // Selecting runsheet types hands the scanned waybill to each option,
                             // and the list stays null if no runsheet types are configured.
-                            var vm = _settingsProvider.GetQuadetroSettings().RunSheetTypes?.Select(m => new RunsheetTypeItemViewModel(m, waybill,_translationService)).ToList();
+                            var vm = _settingsProvider.GetQuadetroSettings().RunSheetTypes?.Select(m => new RunsheetTypeItemViewModel(m, waybill,_translationService, _navigationService, _settingsProvider)).ToList();
                             RunsheetTypes = vm;
                         }
                         else if (response == MessageBoxButtons.Action2)

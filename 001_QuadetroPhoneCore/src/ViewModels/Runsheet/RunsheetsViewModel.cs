@@ -119,16 +119,10 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
                 _navigationService = navigationService;
                 _settingsProvider = settingsProvider;
             }
-            /// <summary>
-            /// This constructor sets no navigation service or settings provider, so NewRunsheet
-            /// reached from an instance built this way has no provider to load slots from and no
-            /// navigator.
-            /// </summary>
-            public RunsheetTypeItemViewModel(RunSheetType model, string waybill, ITranslationService translationService)
+            public RunsheetTypeItemViewModel(RunSheetType model, string waybill, ITranslationService translationService, IMvxNavigationService navigationService, ISettingsProvider settingsProvider)
+                : this(model, translationService, navigationService, settingsProvider)
             {
-                _model = model;
                 _waybill = waybill;
-                _translationService = translationService;
             }
 
             public string Description => _model.Description;
