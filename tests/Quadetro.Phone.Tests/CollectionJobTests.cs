@@ -205,6 +205,9 @@ namespace Quadetro.Phone.Tests
             await Run(app, "call ConfirmAsync");
 
             Assert.Equal("courier2", app.State.Tasks.First(r => r.Task.Reference == "C-70001").Courier);
+            // It leaves this courier's phone.
+            await Run(app, "do GoToCollections");
+            Assert.DoesNotContain("C-70001", app.Vm<CollectionsViewModel>().TasksSource.Select(t => t.Reference));
         }
 
         [Theory]

@@ -145,8 +145,9 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
 
             await this._asyncWebService.PushReassign(reassignDetails);
 
-            // The local task is closed only after the server call returns.
+            // The local task is closed and leaves the phone only after the server call returns.
             this._taskDataProvider.CloseReassign(this.CourierTask);
+            this._taskDataProvider.Remove(this.CourierTask);
 
             await Task.Delay(500);
 
