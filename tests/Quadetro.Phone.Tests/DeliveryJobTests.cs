@@ -118,7 +118,7 @@ namespace Quadetro.Phone.Tests
             var details = app.Vm<DeliveryDetailsViewModel>();
             Assert.Equal("30000000101", details.Waybill);
             Assert.Equal("Mariam Saleh", details.Customer);
-            Assert.Equal("150.0 AED", details.CashSummary);
+            Assert.Equal("150.00 AED", details.CashSummary);
             Assert.True(details.CanUpdateDelivery);
         }
 

@@ -109,6 +109,7 @@ namespace Quadetro.Phone.ServiceLayers.Settings
         {
             SaveObjectSerialized(QuadetroSettingsKey, settings);
             _quadetroSettings = settings;
+            CourierTaskDeliveryDetails.RoundingPoint = CourierTaskCollectionDetails.RoundingPoint = settings.EntityInformation?.RoundingPoint ?? 0;
             SaveDateTime(SettingsLastUpdatedKey, DateTime.Now);
             SettingsStored?.Invoke();
         }
