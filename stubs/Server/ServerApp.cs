@@ -1,4 +1,5 @@
-// Stand-in for the courier back end (no real server available): the /ecourier/... web API the app's client calls.
+// Stand-in for the courier back end (no real server available): the /ecourier/... web API the app's client calls, and the
+// Bing Maps Locations call of the app's Bing address search, reached with the server as the app's HTTP proxy.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -86,6 +87,7 @@ namespace Quadetro.Phone.Server
             MapPayments(api, state);
             MapProfile(api, state);
             MapOnboarding(app.MapGroup("/ecourier/api/v1"), state);
+            app.MapGet("/REST/v1/Locations", (string addressLine, string userLocation) => Locations(state, addressLine, userLocation));
             return app;
         }
 
@@ -1006,6 +1008,27 @@ namespace Quadetro.Phone.Server
             var token = (string)http.Request.Headers["AMX-OnboardingToken"];
             return state.Applicants.TryGetValue(mobileNumber, out var applicant) && applicant.Token != null
                 && applicant.Token.Token == token && applicant.Token.ExpiresUtc > DateTimeOffset.UtcNow ? applicant : null;
+        }
+
+        /// <summary>
+        /// The geocoder: the addresses the server knows (its tasks' and customers', with their points and cities) that hold
+        /// every word of addressLine, nearest to userLocation ("lat,lng") first; none found is an empty resource set.
+        /// </summary>
+        private static IResult Locations(ServerState state, string addressLine, string userLocation)
+        {
+            string name(params string[] parts) => string.Join(", ", parts.Where(p => !string.IsNullOrWhiteSpace(p)));
+            var words = (addressLine ?? "").Split(new[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+            var near = userLocation?.Split(',').Select(n => double.Parse(n, CultureInfo.InvariantCulture)).ToArray();
+            lock (state.Gate)
+            {
+                var known = state.Tasks.Select(r => r.Task).Where(t => t.Latitude.HasValue && t.Longitude.HasValue)
+                    .Select(t => (Name: name(t.Address, t.Address2, t.City), Lat: t.Latitude.Value, Lng: t.Longitude.Value))
+                    .Concat(state.Seed.CustomerAddresses.Values.SelectMany(l => l).Where(a => a.YCoordinate.HasValue && a.XCoordinate.HasValue)
+                        .Select(a => (Name: name(a.BuildingNumber, a.Street, a.Area, a.City), Lat: (double)(decimal)a.YCoordinate.Value, Lng: (double)(decimal)a.XCoordinate.Value)));
+                var found = known.Where(a => words.Length > 0 && words.All(w => a.Name.Split(' ', ',').Any(n => n.StartsWith(w, StringComparison.OrdinalIgnoreCase))))
+                    .DistinctBy(a => a.Name).OrderBy(a => near == null ? 0 : Km(near[0], near[1], a.Lat, a.Lng)).ToList();
+                return Json(new { resourceSets = new[] { new { resources = found.Select(a => new { name = a.Name, point = new { coordinates = new[] { a.Lat, a.Lng } } }) } } });
+            }
         }
 
         /// <summary>The telephony bridge the entity's PhoneCallRedirectURL points at (Basic auth, form body).</summary>

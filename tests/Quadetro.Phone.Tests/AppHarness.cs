@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using System.Reflection;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
@@ -40,6 +42,8 @@ namespace Quadetro.Phone.Tests
             harness._server = ServerApp.Build(new[] { "--urls", "http://127.0.0.1:0" });
             await harness._server.StartAsync();
             harness.State = harness._server.Services.GetRequiredService<ServerState>();
+            // The app's HTTP goes through the server as its proxy, the setting http_proxy makes for the host (the Bing address search lands there).
+            HttpClient.DefaultProxy = new WebProxy(harness._server.Urls.First());
             // Each launch is a new process on a device: the app's static state starts afresh.
             foreach (var type in new[] { typeof(Presenter), typeof(ViewModelBase), typeof(MainPanoramaViewModel), typeof(CollectChargesViewModel) })
             {

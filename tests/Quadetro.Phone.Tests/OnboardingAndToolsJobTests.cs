@@ -187,18 +187,23 @@ namespace Quadetro.Phone.Tests
             Assert.NotNull(Mvx.IoCProvider.Resolve<ITaskDataProvider>().GetTask(details.CourierTask.Guid).NavigationStartDate);
         }
 
-        /// <summary>The address-search engines call fixed third-party hosts (no setting points them elsewhere), so no search runs here: the map opens for a search and a picked result is navigated to.</summary>
+        /// <summary>The Bing engine picked in Settings reaches the server stand-in as the app's HTTP proxy (the harness sets it, as http_proxy does for the host).</summary>
         [Fact]
-        public async Task Full_map_navigates_to_an_address_picked_in_the_search()
+        public async Task Full_map_navigates_to_an_address_found_by_words_of_it()
         {
             await using var app = await TripOpenAsync();
+            await app.Run("do GoToSettings", "set SelectedSearchEngine Bing Maps", "back");
             await FirstDeliveryAsync(app);
             await app.Run("do SearchForAddress");
             var map = app.Vm<FullMapViewModel>();
             Assert.True(map.AddressSearchVisible);
             Assert.Equal("25.1799,55.2386", map.Location);
 
-            map.AddressSearchViewModel.SearchResultSelectedCommand.Execute(new AddressSearchItemViewModel(new AddressSearchItem { Address = "Al Wasl Road", Latitude = "25.201", Longitude = "55.256" }, ""));
+            map.AddressSearchViewModel.AddressText = "al wasl";
+            await app.Until(() => map.AddressSearchViewModel.SearchResult != null);
+            var found = Assert.Single(map.AddressSearchViewModel.SearchResult);
+            Assert.Equal("Office 12, Al Wasl Road, Al Wasl, Dubai", found.FullAddress);
+            map.AddressSearchViewModel.SearchResultSelectedCommand.Execute(found);
             StandInHost.TakeIntents();
             await app.Run("call StartNavigation");
 
