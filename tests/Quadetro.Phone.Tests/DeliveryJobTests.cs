@@ -21,10 +21,9 @@ namespace Quadetro.Phone.Tests
     [Collection("Mvx")]
     public class DeliveryJobTests
     {
-        private static async Task<AppHarness> OnTripAsync(Action<ServerState> serverChange = null)
+        private static async Task<AppHarness> OnTripAsync(string user = "courier1", string password = "pass1")
         {
-            var app = await AppHarness.SignedOnAsync();
-            serverChange?.Invoke(app.State);
+            var app = await AppHarness.SignedOnAsync(user, password);
             await app.Run(AppHarness.OpenTrip());
             return app;
         }
@@ -234,13 +233,8 @@ namespace Quadetro.Phone.Tests
         [Fact]
         public async Task Door_step_delivery_is_validated_by_scanning_the_shipment()
         {
-            var guid = Guid.Parse("a1000000-0000-0000-0000-000000000104");
-            await using var app = await OnTripAsync(state => state.Update(guid, r =>
-            {
-                r.Task.DeliveryDetails.DeliveryModeId = "2";
-                r.Task.DeliveryDetails.Charges = new CourierTaskCollectCharges[0];
-            }));
-            var update = await UpdateDeliveryAsync(app, "30000000104");
+            await using var app = await OnTripAsync("courier4", "pass4");
+            var update = await UpdateDeliveryAsync(app, "30000000131");
             NoError(await app.Run("set Status Left at the door step", "do DisplayCapturePhoto"));
             var stored = app.Vm<PhotoCaptureViewModel>().StorePhoto(Picture());
             await app.Run("pick 1", "press Ok");
@@ -251,9 +245,10 @@ namespace Quadetro.Phone.Tests
 
             NoError(await app.Run("call Complete"));
             Assert.IsType<Quadetro.Phone.Core.ViewModels.Runsheet.ValidateDeliveryViewModel>(HostShell.TopViewModel);
-            NoError(await app.Run("call WaybillAvailable 30000000104"));
+            NoError(await app.Run("call WaybillAvailable 30000000131"));
 
-            Assert.Equal("SH597", (await PushedAsync(app, "30000000104")).DeliveryUpdateDocument.PINumber);
+            Assert.Equal("SH597", (await PushedAsync(app, "30000000131")).DeliveryUpdateDocument.PINumber);
+            Assert.Single(await ServerHoldsAsync(app, state => state.Photos.GetValueOrDefault(update.CourierTasks.Single().Guid)));
         }
 
         [Fact]

@@ -9,7 +9,6 @@ using Quadetro.Phone.Core.ViewModels.Deliveries;
 using Quadetro.Phone.Core.ViewModels.Onboarding;
 using Quadetro.Phone.Model;
 using Quadetro.Phone.ServiceLayers.TaskData;
-using Quadetro.Phone.Server;
 using Xunit;
 
 namespace Quadetro.Phone.Tests
@@ -24,10 +23,9 @@ namespace Quadetro.Phone.Tests
         private static readonly byte[] Jpeg = { 0xff, 0xd8, 0xff, 0xc0, 0x00, 0x11, 0x08, 0x03, 0x00, 0x04, 0x00, 0x03, 0x01, 0x22, 0x00, 0x02, 0x11, 0x01, 0x03, 0x11, 0x01, 0xff, 0xd9 };
 
         /// <summary>Signs on and opens a trip: the route chosen at sign-on is a default one, so the app asks for it again.</summary>
-        private static async Task<AppHarness> TripOpenAsync(string user = "courier1", string password = "pass1", Action<ServerState> serverChange = null)
+        private static async Task<AppHarness> TripOpenAsync(string user = "courier1", string password = "pass1")
         {
             var app = await AppHarness.SignedOnAsync(user, password);
-            serverChange?.Invoke(app.State);
             await app.Run(AppHarness.OpenTrip());
             await app.Run("press OK");
             return app;
@@ -259,19 +257,12 @@ namespace Quadetro.Phone.Tests
         }
 
         [Theory]
-        [InlineData(75, "Call To +971501110101, Duration 00:01:15", "Courier Called Mariam Saleh, Responded", null)]
-        [InlineData(0, "Call To +971501110101", "Courier Called Mariam Saleh, No Response", "L1")]
+        [InlineData(75, "Call To +971501110131, Duration 00:01:15", "Courier Called Reem Qasim, Responded", null)]
+        [InlineData(0, "Call To +971501110131", "Courier Called Reem Qasim, No Response", "L1")]
         public async Task Call_to_the_started_tasks_customer_goes_to_the_shipment_history(int seconds, string comment1, string comment2, string problemCode)
         {
-            await using var app = await TripOpenAsync(serverChange: state =>
-            {
-                lock (state.Gate)
-                {
-                    // Calls are logged only without a call centre, and a route with no time slots confirms without assigning them.
-                    state.Seed.Entities.Single(e => e.EntityCode == "DXB").CallCenterPhoneNumber = null;
-                    state.Seed.TimeSlots["R01"].Clear();
-                }
-            });
+            // Calls are logged only where the entity has no call centre: courier4's.
+            await using var app = await TripOpenAsync("courier4", "pass4");
             app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute();
             await FirstDeliveryAsync(app);
             await app.Run("call StartTask", "press Start");
@@ -280,11 +271,11 @@ namespace Quadetro.Phone.Tests
             var main = app.Vm<MainPanoramaViewModel>();
             main.MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks.Single().CallCommand.Execute(null);
             await app.Run("screen", "press Select");
-            StandInHost.LogCall("+971501110101", seconds);
+            StandInHost.LogCall("+971501110131", seconds);
             await app.Run("call LoadLogsAsync");
 
             var call = app.State.CallHistory.Single();
-            Assert.Equal("D-30000000101", (string)call["ShipmentId"]);
+            Assert.Equal("D-30000000131", (string)call["ShipmentId"]);
             Assert.Equal(comment1, (string)call["Comment1"]);
             Assert.Equal(comment2, (string)call["Comment2"]);
             Assert.Equal(problemCode, (string)call["ProblemCode"]);
