@@ -638,7 +638,7 @@ namespace Quadetro.Phone.Server
                 return Json(new ApplicationError { Message = "Application version " + version + " is supported.", Username = Me(http).UserName, Entity = entity });
             });
 
-            api.MapGet("/TimeFrame/Get", (string routeCode, bool includeToday) =>
+            api.MapGet("/TimeFrame/Get", (string routeCode, bool includeToday, HttpContext http) =>
             {
                 lock (state.Gate)
                 {
@@ -654,7 +654,8 @@ namespace Quadetro.Phone.Server
                         TimeFrames = slots.Select(s => new Timeline
                         {
                             Id = s.Id, Name = s.Name, FromTime = s.FromTime, ToTime = s.ToTime, MaxNoShipments = s.MaxNoShipments,
-                            NoShipments = state.Tasks.Count(r => r.Task.TimeSlotId == s.Id && r.Task.Status == CourierTaskStatus.Open && (r.Task.ActionDate ?? DateTime.Today).Date == day),
+                            // Other couriers' tasks only: the app adds the courier's own routed tasks to this count itself.
+                            NoShipments = state.Tasks.Count(r => r.Courier != Me(http).UserName && r.Task.TimeSlotId == s.Id && r.Task.Status == CourierTaskStatus.Open && (r.Task.ActionDate ?? DateTime.Today).Date == day),
                         }).ToList(),
                     }).ToList());
                 }

@@ -20,8 +20,6 @@ namespace Quadetro.Phone.Tests
     [Collection("Mvx")]
     public class MyRouteJobTests
     {
-        private static readonly Guid Collection1 = new Guid("c1000000-0000-0000-0000-000000000201");
-        private static readonly Guid Collection2 = new Guid("c1000000-0000-0000-0000-000000000202");
         private readonly ITestOutputHelper _out;
 
         public MyRouteJobTests(ITestOutputHelper output)
@@ -30,38 +28,42 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
-        public async Task Courier_puts_unslotted_collections_in_a_time_slot_and_confirms_the_route()
+        public async Task Courier_puts_tasks_in_no_slot_of_the_route_in_a_time_slot_and_confirms_the_route()
         {
-            await using var app = await OnTripAsync(Unslotted);
+            // On Mussafah Industrial (R03) courier2's delivery is in a slot of another route (R02), the collection in none.
+            await using var app = await OnTripAsync("courier2", "pass2", route: 2);
             var confirm = Route(app).ConfirmRouteViewModel;
-            Assert.Equal(new[] { "C-70001", "C-70002" }, confirm.UnorderedTasks.Select(t => t.Model.Reference));
+            Assert.Equal(new[] { "30000000111", "C-70011" }, confirm.UnorderedTasks.Select(t => t.Model.Reference).OrderBy(r => r));
 
             await ShiftToEveningAsync(app, confirm.UnorderedTasks, () => confirm.ChangeTimeSlotCommand.Execute(null), "OK");
-            Assert.All(app.State.Tasks.Where(r => r.Task.Guid == Collection1 || r.Task.Guid == Collection2), r => Assert.Equal(103, r.Task.TimeSlotId));
+            Assert.All(app.State.Tasks.Where(r => r.Courier == "courier2"), r => Assert.Equal(301, r.Task.TimeSlotId));
             await Run(app, "press OK");
 
             confirm.ConfirmRouteCommand.Execute(null);
             await Run(app, "screen");
             Assert.Null(Route(app).ConfirmRouteViewModel);
             Assert.True(Mvx.IoCProvider.Resolve<IMyRoute>().HasConfirmedRoute);
-            Assert.Equal(6, Mvx.IoCProvider.Resolve<IMyRoute>().ConfirmedRouteTasks.Count());
+            Assert.Equal(2, Mvx.IoCProvider.Resolve<IMyRoute>().ConfirmedRouteTasks.Count());
         }
 
         [Fact]
-        public async Task A_slot_cannot_take_more_shipments_than_its_capacity()
+        public async Task A_slot_takes_shipments_up_to_its_capacity_and_refuses_one_more()
         {
-            await using var app = await OnTripAsync(state =>
-            {
-                Unslotted(state);
-                state.Seed.TimeSlots["R01"].Single(s => s.Id == 103).MaxNoShipments = 3;
-            });
+            // The evening slot takes 5 and holds 4: courier4's shipment, and 30000000104 and the two collections of the courier.
+            await using var app = await OnTripAsync();
             var confirm = Route(app).ConfirmRouteViewModel;
+            var afternoon = confirm.ScanOrderRoute.Where(t => t.Model.TimeSlotId == 102).ToList();
+            Func<IEnumerable<int?>> slotsOnServer = () => afternoon.Select(t => app.State.Tasks.Single(r => r.Task.Guid == t.Model.Guid).Task.TimeSlotId);
 
-            var shown = await ShiftToEveningAsync(app, confirm.UnorderedTasks, () => confirm.ChangeTimeSlotCommand.Execute(null), "OK");
+            var shown = await ShiftToEveningAsync(app, afternoon, () => confirm.ChangeTimeSlotCommand.Execute(null), "OK");
+            Assert.Contains("ERROR | Evening have capacity  for 5 Shipments.", shown);
+            Assert.Equal(new int?[] { 102, 102 }, slotsOnServer());
 
-            Assert.Contains("ERROR | Evening have capacity  for 3 Shipments.", shown);
-            Assert.All(app.State.Tasks.Where(r => r.Task.Guid == Collection1 || r.Task.Guid == Collection2), r => Assert.Null(r.Task.TimeSlotId));
-            Assert.Equal(2, confirm.UnorderedTasks.Count);
+            await Run(app, "press OK");
+            afternoon[1].IsSelected = false;
+            shown = await ShiftToEveningAsync(app, afternoon.Take(1), () => confirm.ChangeTimeSlotCommand.Execute(null), "OK");
+            Assert.DoesNotContain("ERROR", shown);
+            Assert.Equal(new int?[] { 103, 102 }, slotsOnServer());
         }
 
         [Fact]
@@ -174,7 +176,7 @@ namespace Quadetro.Phone.Tests
         [Fact]
         public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts()
         {
-            await using var app = await OnTripAsync(InEveningSlot);
+            await using var app = await OnTripAsync();
             Route(app).ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
             Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "screen"));
             var suggested = Route(app).ConfirmedRouteViewModel.SuggestedTask.Model.Reference;
@@ -285,40 +287,22 @@ namespace Quadetro.Phone.Tests
 
         private static MyRouteViewModel Route(AppHarness app) => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel;
 
-        /// <summary>The dispatcher has put the collections in no time slot.</summary>
-        private static void Unslotted(ServerState state)
-        {
-            state.Update(Collection1, r => r.Task.TimeSlotId = null);
-            state.Update(Collection2, r => r.Task.TimeSlotId = null);
-        }
-
-        /// <summary>The dispatcher has put the collections in the evening slot.</summary>
-        private static void InEveningSlot(ServerState state)
-        {
-            state.Update(Collection1, r => r.Task.TimeSlotId = 103);
-            state.Update(Collection2, r => r.Task.TimeSlotId = 103);
-        }
-
         /// <summary>Signs on and opens a trip from the main panorama: the route chosen at sign-on is the default, so Change Route comes first.</summary>
-        private async Task<AppHarness> OnTripAsync(Action<ServerState> serverSide = null)
+        private async Task<AppHarness> OnTripAsync(string user = "courier1", string password = "pass1", int route = 0, Action<ServerState> serverSide = null)
         {
-            var app = await AppHarness.SignedOnAsync();
+            var app = await AppHarness.SignedOnAsync(user, password);
             app.State.Seed.Spots.Remove("courier1");
             serverSide?.Invoke(app.State);
             await Run(app, "gps 25.2048 55.2708");
-            await Run(app, AppHarness.OpenTrip());
+            await Run(app, AppHarness.OpenTrip(route));
             await Run(app, "screen");
             return app;
         }
 
-        /// <summary>A trip whose collections the dispatcher has put in the evening slot, and its route confirmed; the suggested task is left for later.</summary>
+        /// <summary>A trip with its route confirmed; the suggested task is left for later.</summary>
         private async Task<AppHarness> ConfirmedRouteAsync(Action<ServerState> serverSide = null)
         {
-            var app = await OnTripAsync(state =>
-            {
-                InEveningSlot(state);
-                serverSide?.Invoke(state);
-            });
+            var app = await OnTripAsync(serverSide: serverSide);
             Route(app).ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasTasks);
             if ((await Run(app, "screen")).Contains("Suggested task"))
@@ -359,7 +343,7 @@ namespace Quadetro.Phone.Tests
             await Run(app, "press Yes");
         }
 
-        /// <summary>Selects the tasks, runs the change, picks the evening slot, writes the customer message and notifies.</summary>
+        /// <summary>Selects the tasks, runs the change, picks the last slot (the evening on R01), writes the customer message and notifies.</summary>
         private async Task<string> ShiftToEveningAsync(AppHarness app, IEnumerable<SelectableTaskViewModel> tasks, Action change, string okButton)
         {
             foreach (var task in tasks.ToList())
