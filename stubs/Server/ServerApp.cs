@@ -687,6 +687,7 @@ namespace Quadetro.Phone.Server
                 {
                     state.CallHistory.Add(call);
                 }
+                Console.WriteLine("[history] " + call["ShipmentId"] + ": " + call["Comment1"] + " | " + call["Comment2"]);
                 return Results.Ok();
             });
 
