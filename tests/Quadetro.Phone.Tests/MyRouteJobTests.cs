@@ -291,11 +291,11 @@ namespace Quadetro.Phone.Tests
         private async Task<AppHarness> OnTripAsync(string user = "courier1", string password = "pass1", int route = 0, Action<ServerState> serverSide = null)
         {
             var app = await AppHarness.SignedOnAsync(user, password);
-            app.State.Seed.Spots.Remove("courier1");
             serverSide?.Invoke(app.State);
             await Run(app, "gps 25.2048 55.2708");
             await Run(app, AppHarness.OpenTrip(route));
-            await Run(app, "screen");
+            await app.Until(() => StandInHost.Dialogs.Count > 0, 10, false);
+            await Run(app, "press OK"); // the spot-delivery notice courier1's trip brings up
             return app;
         }
 
