@@ -1,4 +1,4 @@
-// Stand-in of MvvmCross's Android side (not served here): binding contexts that inflate layouts and apply their MvxBind attributes one way, and the Android target binding base.
+// Stand-in of MvvmCross's Android side (not served here): binding contexts that inflate layouts and apply their MvxBind attributes (two way where MvvmCross's are by default), and the Android target binding base.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,6 +7,7 @@ using System.Windows.Input;
 using Android.Content;
 using Android.Util;
 using Android.Views;
+using Android.Widget;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Binding.Bindings.Target;
 using MvvmCross.Binding.Bindings.Target.Construction;
@@ -25,7 +26,8 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
     /// Layouts inflated here have their MvxBind clauses ("Target Path; Target Path") applied from
     /// the data context, again on each of its PropertyChanged: a registered custom target binding
     /// or a writable view property of that name gets the value (strings get its text); "Click"
-    /// runs the command at the path; "Visibility Visibility(Path)" shows the view for a true or non-null value. Nothing flows back from the views.
+    /// runs the command at the path; "Visibility Visibility(Path)" shows the view for a true or non-null value. As MvvmCross's
+    /// defaults are, Text of an EditText and Checked of a CompoundButton are two way: a change made on the view sets the property at the path.
     /// </summary>
     public class MvxAndroidBindingContext : IMvxAndroidBindingContext
     {
@@ -82,6 +84,10 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                     IMvxTargetBinding custom = null;
                     if (Mvx.IoCProvider != null && Mvx.TryResolve(out IMvxTargetBindingFactoryRegistry registry))
                         registry.TryCreateBinding(target, name, out custom);
+                    if (custom == null && name == "Text" && target is EditText edit)
+                        edit.AfterTextChanged += (sender, args) => SetBack(path, edit.Text);
+                    if (custom == null && name == "Checked" && target is CompoundButton button)
+                        button.CheckedChange += (sender, args) => SetBack(path, args.IsChecked);
                     added.Add((target, name, path, custom));
                 }
             }
@@ -126,6 +132,16 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                 else if (value == null ? !property.PropertyType.IsValueType : property.PropertyType.IsInstanceOfType(value))
                     property.SetValue(view, value);
             }
+        }
+
+        /// <summary>A value from the view to the writable property at the path, unless it holds that value already.</summary>
+        private void SetBack(string path, object value)
+        {
+            var dot = path.LastIndexOf('.');
+            var owner = dot < 0 ? _dataContext : Evaluate(_dataContext, path.Substring(0, dot));
+            var property = owner?.GetType().GetProperties().FirstOrDefault(p => p.Name == path.Substring(dot + 1) && p.SetMethod?.IsPublic == true && p.PropertyType.IsInstanceOfType(value));
+            if (property != null && !Equals(property.GetValue(owner), value))
+                property.SetValue(owner, value);
         }
 
         /// <summary>The value at a dotted property path, or null where a step is missing or null.</summary>
