@@ -1,4 +1,4 @@
-// Stand-in of Android.Media (Android host not available here): no speaker and no image source, so sounds are silent and readers get no images.
+// Stand-in of Android.Media (Android host not available here): no speaker, so sounds are silent; image readers get what the stand-in camera delivers to their surface.
 using System;
 using Android.Content;
 using Android.Graphics;
@@ -80,30 +80,71 @@ namespace Android.Media
         }
     }
 
+    /// <summary>Holds the images a camera delivers to its surface until the app acquires them; the listener hears of each through its handler.</summary>
     public class ImageReader : Java.Lang.Object
     {
-        public static ImageReader NewInstance(int width, int height, ImageFormatType format, int maxImages) => new ImageReader();
-        public Surface Surface { get; } = new Surface();
-        public Image AcquireNextImage() => null;
+        readonly System.Collections.Concurrent.ConcurrentQueue<Image> _images = new System.Collections.Concurrent.ConcurrentQueue<Image>();
+        IOnImageAvailableListener _listener;
+        Handler _handler;
+
+        readonly int _width;
+        readonly int _height;
+
+        ImageReader(int width, int height, ImageFormatType format)
+        {
+            _width = width;
+            _height = height;
+            Format = format;
+            Surface = new Surface { Reader = this };
+        }
+
+        public static ImageReader NewInstance(int width, int height, ImageFormatType format, int maxImages) => new ImageReader(width, height, format);
+        public Surface Surface { get; }
+        internal ImageFormatType Format { get; }
+        public Image AcquireNextImage() => _images.TryDequeue(out var image) ? image : null;
 
         public void SetOnImageAvailableListener(IOnImageAvailableListener listener, Handler handler)
         {
+            _listener = listener;
+            _handler = handler;
         }
 
         public void Close()
         {
         }
 
+        /// <summary>A frame the camera wrote to the surface.</summary>
+        internal void Deliver(byte[] data)
+        {
+            _images.Enqueue(new Image(_width, _height, data));
+            var listener = _listener;
+            if (listener != null)
+            {
+                (_handler ?? new Handler()).Post(() => listener.OnImageAvailable(this));
+            }
+        }
+
         public interface IOnImageAvailableListener : Android.Runtime.IJavaObject
         {
+            void OnImageAvailable(ImageReader reader);
         }
     }
 
+    /// <summary>One plane holding the whole frame (for a JPEG, the encoded file).</summary>
     public class Image : Java.Lang.Object
     {
+        readonly byte[] _data;
+
+        internal Image(int width, int height, byte[] data)
+        {
+            Width = width;
+            Height = height;
+            _data = data;
+        }
+
         public int Width { get; }
         public int Height { get; }
-        public Plane[] GetPlanes() => new Plane[0];
+        public Plane[] GetPlanes() => new[] { new Plane(_data) };
 
         public void Close()
         {
@@ -111,7 +152,12 @@ namespace Android.Media
 
         public class Plane : Java.Lang.Object
         {
-            public Java.Nio.ByteBuffer Buffer { get; } = new Java.Nio.ByteBuffer(new byte[0]);
+            internal Plane(byte[] data)
+            {
+                Buffer = new Java.Nio.ByteBuffer(data);
+            }
+
+            public Java.Nio.ByteBuffer Buffer { get; }
         }
     }
 }

@@ -860,6 +860,9 @@ namespace Android.Views
         public Surface(SurfaceTexture surfaceTexture)
         {
         }
+
+        /// <summary>The image reader this surface feeds, if any.</summary>
+        internal Android.Media.ImageReader Reader { get; set; }
     }
 
     public interface ISurfaceHolder : IJavaObject

@@ -1,4 +1,4 @@
-// Stand-in of Honeywell.AIDC.CrossPlatform (Android host not available here): no reader is connected; the host may deliver a scan to open readers through DeliverScan.
+// Stand-in of Honeywell.AIDC.CrossPlatform (Android host not available here): no reader is connected; the host's scan line hands a scan to open readers through DeliverScan.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,8 +51,8 @@ namespace Honeywell.AIDC.CrossPlatform
             return Task.CompletedTask;
         }
 
-        /// <summary>Host hook: hands a scan to every open reader.</summary>
-        public static void DeliverScan(string data)
+        /// <summary>Host hook: hands a scan to every open reader; false when none is open.</summary>
+        public static bool DeliverScan(string data)
         {
             List<BarcodeReader> open;
             lock (_open)
@@ -63,6 +63,7 @@ namespace Honeywell.AIDC.CrossPlatform
             {
                 reader.BarcodeDataReady?.Invoke(reader, new BarcodeDataArgs(data));
             }
+            return open.Count > 0;
         }
     }
 }

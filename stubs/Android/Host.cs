@@ -18,7 +18,7 @@ namespace Android.App
     /// <see cref="Top"/> and <see cref="Stack"/> give the activities (bottom first); StartActivity and Finish
     /// move them through their lifecycle. <see cref="Dialogs"/> lists open dialogs (<see cref="Describe"/> reads
     /// one), <see cref="Press"/> presses a button of the top dialog (or a view of the top screen) by its text or
-    /// id name, <see cref="Pick"/> picks an item of the top dialog or open popup menu, <see cref="Back"/> is the
+    /// id name, <see cref="Type"/> types into a field of either, <see cref="Pick"/> picks an item of the top dialog or open popup menu, <see cref="Back"/> is the
     /// back key. <see cref="TakeToasts"/> and <see cref="TakeNotifications"/> return what was shown since the last
     /// call; <see cref="TakeIntents"/> the intents handed to other apps (dialler, messages, settings). Work the app posts (View.Post, Handler.Post, delayed posts once due) runs in <see cref="RunPending"/>,
     /// which every call here runs at its end. One app per process: tests using it must not run in parallel.
@@ -153,7 +153,24 @@ namespace Android.App
             {
                 items.Add(TextOf(adapter.GetView(i, null, null)));
             }
-            return new DialogInfo(dialog, alert?.Title ?? dialog.TitleText, alert?.Message, alert?.ButtonTexts ?? new List<string>(), items, alert?.SingleChoice == true ? alert.CheckedItem : -1, dialog.Content);
+            var fields = new List<KeyValuePair<string, string>>();
+            var rows = new List<string>();
+            ReadView(dialog.Content, fields, rows);
+            return new DialogInfo(dialog, alert?.Title ?? dialog.TitleText, alert?.Message, alert?.ButtonTexts ?? new List<string>(), items, alert?.SingleChoice == true ? alert.CheckedItem : -1, dialog.Content, fields, rows);
+        }
+
+        /// <summary>Types the text into the field (by id name) of the top dialog, else of the top screen, as a keyboard would. False when there is none.</summary>
+        public static bool Type(string id, string text)
+        {
+            var dialog = Dialogs.LastOrDefault();
+            var root = dialog != null ? dialog.Content : Top?.Decor;
+            var field = AppResources.ResolveReference("@id/" + id) is int found ? root?.FindViewById(found) as EditText : null;
+            if (field != null)
+            {
+                field.Text = text;
+            }
+            RunPending();
+            return field != null;
         }
 
         /// <summary>
@@ -247,13 +264,20 @@ namespace Android.App
             }
         }
 
-        /// <summary>Enters a finished call in the device's call log, as the dialler does when the call ends.</summary>
+        /// <summary>Enters a finished call in the device's call log, as the dialler does when the call ends; the courier is then back in the app, whose top activity pauses and resumes.</summary>
         public static void LogCall(string number, int durationSeconds)
         {
             lock (_sync)
             {
                 _callLog.Add(new[] { number, durationSeconds.ToString(), DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString() });
+                var top = _stack.LastOrDefault();
+                if (top?.State == ActivityState.Resumed)
+                {
+                    top.PerformPause();
+                    Bring(top);
+                }
             }
+            RunPending();
         }
 
         /// <summary>The call log rows (number, duration, date), newest first.</summary>
@@ -561,6 +585,34 @@ namespace Android.App
             return false;
         }
 
+        /// <summary>The shown text views of a dialog's own view (id name and text; fields even when empty) and the rows of its lists (their texts).</summary>
+        static void ReadView(View view, List<KeyValuePair<string, string>> fields, List<string> rows)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible)
+            {
+                return;
+            }
+            var group = view as ViewGroup;
+            if (view is AdapterView || view is AndroidX.RecyclerView.Widget.RecyclerView)
+            {
+                for (var i = 0; i < group.ChildCount; i++)
+                {
+                    var texts = new List<KeyValuePair<string, string>>();
+                    ReadView(group.GetChildAt(i), texts, rows);
+                    rows.Add(string.Join(" ", texts.Select(t => t.Value).Where(t => !string.IsNullOrEmpty(t))));
+                }
+                return;
+            }
+            if (view is TextView text && (view is EditText || !string.IsNullOrEmpty(text.Text)))
+            {
+                fields.Add(new KeyValuePair<string, string>(AppResources.NameOf("id", view.Id), text.Text));
+            }
+            for (var i = 0; group != null && i < group.ChildCount; i++)
+            {
+                ReadView(group.GetChildAt(i), fields, rows);
+            }
+        }
+
         static string TextOf(View view) => view is TextView text ? text.Text : view is ViewGroup group ? Enumerable.Range(0, group.ChildCount).Select(i => TextOf(group.GetChildAt(i))).FirstOrDefault(t => !string.IsNullOrEmpty(t)) : null;
 
         static View FindByText(View view, string text)
@@ -605,8 +657,10 @@ namespace Android.App
 
         public sealed class DialogInfo
         {
-            internal DialogInfo(Dialog dialog, string title, string message, IReadOnlyList<string> buttons, IReadOnlyList<string> items, int checkedItem, View view)
+            internal DialogInfo(Dialog dialog, string title, string message, IReadOnlyList<string> buttons, IReadOnlyList<string> items, int checkedItem, View view, IReadOnlyList<KeyValuePair<string, string>> fields, IReadOnlyList<string> rows)
             {
+                Fields = fields;
+                Rows = rows;
                 Dialog = dialog;
                 Title = title;
                 Message = message;
@@ -630,6 +684,12 @@ namespace Android.App
 
             /// <summary>The dialog's own content view, if any.</summary>
             public View View { get; }
+
+            /// <summary>The text views shown in that view: id name (null for none) and text.</summary>
+            public IReadOnlyList<KeyValuePair<string, string>> Fields { get; }
+
+            /// <summary>The rows of the lists in that view, each as its texts.</summary>
+            public IReadOnlyList<string> Rows { get; }
         }
 
         public sealed class PostedNotification

@@ -1,4 +1,4 @@
-// Stand-in of ZXing.Net.Mobile's Android scanner (Android host not available here): a scanner view with no camera; the host may deliver a scan through DeliverScan.
+// Stand-in of ZXing.Net.Mobile's Android scanner (Android host not available here): a scanner view with no camera; the host's scan line reads a barcode through DeliverScan.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -52,18 +52,19 @@ namespace ZXing.Mobile
 
         public void Torch(bool on) => IsTorchOn = on && HasTorch;
 
-        /// <summary>Host hook: hands a read barcode to every scanner that is scanning for its format.</summary>
-        public static void DeliverScan(string text, BarcodeFormat format)
+        /// <summary>Host hook: the camera reads a barcode; each scanner scanning in the top activity gets it, in the first format it scans for. False when none is scanning there.</summary>
+        public static bool DeliverScan(string text)
         {
             List<ZXingScannerFragment> scanning;
             lock (_scanning)
             {
-                scanning = _scanning.ToList();
+                scanning = _scanning.Where(f => f.Activity != null && f.Activity == Android.App.StandInHost.Top).ToList();
             }
-            foreach (var fragment in scanning.Where(f => f._options?.PossibleFormats == null || f._options.PossibleFormats.Contains(format)))
+            foreach (var fragment in scanning)
             {
-                fragment._callback?.Invoke(new Result(text, null, null, format));
+                fragment._callback?.Invoke(new Result(text, null, null, fragment._options?.PossibleFormats?.FirstOrDefault() ?? BarcodeFormat.CODE_128));
             }
+            return scanning.Count > 0;
         }
     }
 }

@@ -2,26 +2,34 @@
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Android.App;
+using Android.Hardware.Camera2;
+using Android.Views;
+using Firebase.Messaging;
+using IxvoRia.Phone.SignatureCapture.Droid;
 using MvvmCross;
 using MvvmCross.Platforms.Android.Views;
 using MvvmCross.Plugin.Location;
 using MvvmCross.ViewModels;
+using ZXing.Mobile;
 
 namespace Quadetro.Phone.AndroidHost
 {
     /// <summary>
     /// Works one typed line on the top screen and returns what the host prints: after the input it
     /// lets the app's pending work finish, then describes the top screen (activity, view model, its
-    /// properties and commands, dialogs, popup menu) and the toasts, notifications and errors since
+    /// properties and commands, dialogs, popup menu) and the toasts, notifications, intents and errors since
     /// the last input. App work started by an input runs under a context that records its
     /// exceptions instead of ending the process.
     /// </summary>
@@ -31,11 +39,19 @@ namespace Quadetro.Phone.AndroidHost
             "set <Property> <value>   set a property of the top view model (an item of a list shown on it: its index)\n" +
             "do <Command> [arg]       run a command of the top view model (with or without the Command suffix)\n" +
             "call <Method> [args]     call a public method of the top view model (the last argument takes the rest of the line)\n" +
+            "                         set, do and call take a dotted path into the view models the screen holds, [n] for a list item:\n" +
+            "                         set Tasks[0].IsSelected True, do MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute\n" +
             "press <button>           press a button of the top dialog, or a view of the top screen, by text or id name\n" +
             "pick <n or text>         pick an item of the top dialog or popup menu\n" +
+            "type <id> <text>         type text into a field of the top dialog (or of the top screen) by its id name\n" +
             "back                     the back key\n" +
             "gps <lat> <lng>          a location fix\n" +
-            "screen                   print the top screen again\n" +
+            "scan <code>              the camera scanner on screen reads a barcode, else the open scanhead, else a keyboard wedge types it and Enter\n" +
+            "photo [file]             the open camera takes a picture: the JPEG file, or a small one it draws\n" +
+            "sign x,y x,y ; x,y ...   strokes of a finger on the signature pad (the touch view) on screen, ';' between strokes\n" +
+            "push key=value ...       a Firebase message arrives (e.g. title=... message=... payload=...)\n" +
+            "called <number> <secs>   a finished call enters the call log and the courier is back in the app\n" +
+            "screen [path]            print the top screen again, or the part of it at the path\n" +
             "help, quit\n";
 
         const BindingFlags Instance = BindingFlags.Public | BindingFlags.Instance;
@@ -64,12 +80,14 @@ namespace Quadetro.Phone.AndroidHost
             var verb = parts.Length > 0 ? parts[0].ToLowerInvariant() : "screen";
             var rest = parts.Length > 1 ? parts[1].Trim() : "";
             var output = new StringBuilder();
+            string part = null;
             try
             {
                 string note = null;
                 switch (verb)
                 {
                     case "screen":
+                        part = rest == "" ? null : DescribePart(rest);
                         break;
                     case "help":
                         return Help;
@@ -81,10 +99,10 @@ namespace Quadetro.Phone.AndroidHost
                         Run(() => Set(rest));
                         break;
                     case "do":
-                        await Run(() => Do(rest));
+                        note = await Answerable(Run(() => Do(rest)));
                         break;
                     case "call":
-                        note = await Run(() => Call(rest));
+                        note = await Answerable(Run(() => Call(rest)));
                         break;
                     case "press":
                         note = Run(() => StandInHost.Press(rest)) ? null : "nothing to press: " + rest;
@@ -92,12 +110,32 @@ namespace Quadetro.Phone.AndroidHost
                     case "pick":
                         note = Run(() => StandInHost.Pick(rest)) ? null : "nothing to pick: " + rest;
                         break;
+                    case "type":
+                        var field = rest.Split(' ', 2);
+                        note = Run(() => StandInHost.Type(field[0], field.Length > 1 ? field[1] : "")) ? null : "no field " + field[0] + " on screen";
+                        break;
                     case "back":
                         Run(StandInHost.Back);
                         break;
                     case "gps":
                         var fix = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(n => double.Parse(n, CultureInfo.InvariantCulture)).ToArray();
                         Run(() => ((MvxLocationWatcher)Mvx.IoCProvider.Resolve<IMvxLocationWatcher>()).OnLocation(fix[0], fix[1]));
+                        break;
+                    case "scan":
+                        note = Run(() => Scan(rest));
+                        break;
+                    case "photo":
+                        note = Run(() => CameraManager.DeliverPicture(rest == "" ? null : File.ReadAllBytes(rest))) ? null : "no camera is open on screen";
+                        break;
+                    case "sign":
+                        note = Run(() => Sign(rest));
+                        break;
+                    case "push":
+                        Run(() => FirebaseMessagingService.Deliver(new RemoteMessage(Pairs(rest))));
+                        break;
+                    case "called":
+                        var call = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                        Run(() => StandInHost.LogCall(call[0], int.Parse(call[1])));
                         break;
                     default:
                         return "unknown input; type help\n";
@@ -112,7 +150,7 @@ namespace Quadetro.Phone.AndroidHost
                 _errors.Enqueue(e);
             }
             await SettleAsync();
-            output.Append(Describe());
+            output.Append(part ?? Describe());
             foreach (var toast in StandInHost.TakeToasts())
             {
                 output.AppendLine("toast: " + toast);
@@ -120,6 +158,10 @@ namespace Quadetro.Phone.AndroidHost
             foreach (var n in StandInHost.TakeNotifications())
             {
                 output.AppendLine("notification #" + n.Id + ": " + (n.Title == null && n.Text == null ? "(cancelled)" : n.Title + " | " + n.Text));
+            }
+            foreach (var intent in StandInHost.TakeIntents())
+            {
+                output.AppendLine("intent: " + intent.Action + (intent.Data == null ? "" : " " + intent.Data));
             }
             while (_errors.TryDequeue(out var error))
             {
@@ -134,12 +176,18 @@ namespace Quadetro.Phone.AndroidHost
         /// Runs the posted work until the top screen has not changed for 200 ms and its view model is
         /// not busy, for at most five seconds.
         /// </summary>
-        public static async Task SettleAsync()
+        public static Task SettleAsync() => SettleAsync(null);
+
+        /// <summary>
+        /// Runs the posted work until the screen has settled (see above); with work given, until it
+        /// ends, or until the screen has not changed for 200 ms with a dialog or popup menu open that it may wait on.
+        /// </summary>
+        static async Task SettleAsync(Task work)
         {
             var clock = System.Diagnostics.Stopwatch.StartNew();
             string last = null;
             var since = 0L;
-            while (clock.ElapsedMilliseconds < 5000)
+            while (work == null ? clock.ElapsedMilliseconds < 5000 : !work.IsCompleted)
             {
                 try
                 {
@@ -155,15 +203,31 @@ namespace Quadetro.Phone.AndroidHost
                     last = now;
                     since = clock.ElapsedMilliseconds;
                 }
-                else if (clock.ElapsedMilliseconds - since >= 200 && !(TopViewModel?.GetType().GetProperty("IsBusy")?.GetValue(TopViewModel) is true))
+                else if (clock.ElapsedMilliseconds - since >= 200
+                    && (work == null ? !(TopViewModel?.GetType().GetProperty("IsBusy")?.GetValue(TopViewModel) is true) : StandInHost.Dialogs.Count > 0 || StandInHost.MenuItems.Count > 0))
                 {
                     return;
                 }
-                await Task.Delay(20);
+                await (work == null ? Task.Delay(20) : Task.WhenAny(work, Task.Delay(20)));
             }
         }
 
-        /// <summary>The top screen: activity, view model, properties, commands, dialogs and popup menu.</summary>
+        /// <summary>
+        /// What the work of a do or call line returned, once it has ended; work still waiting on a
+        /// dialog once the app is idle goes on (the next press or pick answers it) and returns nothing.
+        /// </summary>
+        static async Task<string> Answerable(Task<string> work)
+        {
+            await SettleAsync(work);
+            if (work.IsCompleted)
+            {
+                return await work;
+            }
+            _ = work.ContinueWith(t => _errors.Enqueue(t.Exception.GetBaseException()), TaskContinuationOptions.OnlyOnFaulted);
+            return null;
+        }
+
+        /// <summary>The top screen: activity, view model, properties, commands, dialogs (the top one's own view too) and popup menu.</summary>
         public static string Describe()
         {
             var text = new StringBuilder();
@@ -173,27 +237,65 @@ namespace Quadetro.Phone.AndroidHost
             text.AppendLine(" | view model: " + (vm?.GetType().Name ?? "(none)") + " | stack: " + string.Join(" > ", StandInHost.Stack.Select(a => a.GetType().Name)));
             if (vm != null)
             {
-                var properties = vm.GetType().GetProperties(Instance).Where(p => p.GetIndexParameters().Length == 0 && p.GetMethod != null).ToList();
-                foreach (var property in properties.Where(p => !typeof(ICommand).IsAssignableFrom(p.PropertyType)))
-                {
-                    text.AppendLine("  " + property.Name + " = " + Read(() => Show(property.GetValue(vm), true)));
-                }
-                var commands = properties.Where(p => typeof(ICommand).IsAssignableFrom(p.PropertyType))
-                    .Select(p => p.Name + Read(() => p.GetValue(vm) is ICommand c ? (c.CanExecute(null) ? "" : " (disabled)") : " (none)"));
-                text.AppendLine("commands: " + (commands.Any() ? string.Join(", ", commands) : "(none)"));
+                DescribeMembers(text, vm);
             }
-            foreach (var dialog in StandInHost.Dialogs)
+            var dialogs = StandInHost.Dialogs;
+            foreach (var dialog in dialogs)
             {
                 var info = StandInHost.Describe(dialog);
                 text.Append("dialog " + dialog.GetType().Name + ": " + info.Title + (info.Message == null ? "" : " | " + info.Message));
                 text.Append(info.Buttons.Count == 0 ? "" : " | buttons: " + string.Join(", ", info.Buttons.Where(b => b != null).Select(b => "[" + b + "]")));
                 text.AppendLine(info.Items.Count == 0 ? "" : " | items: " + string.Join(", ", info.Items.Select((item, i) => i + ": " + item + (i == info.CheckedItem ? " (checked)" : ""))));
+                if (dialog == dialogs.Last() && info.Fields.Count > 0)
+                {
+                    text.AppendLine("  fields: " + string.Join(", ", info.Fields.Select(f => (f.Key == null ? "" : f.Key + " = ") + "\"" + f.Value + "\"")));
+                }
+                if (dialog == dialogs.Last() && info.Rows.Count > 0)
+                {
+                    text.AppendLine("  rows: " + string.Join(", ", info.Rows.Select((row, i) => i + ": " + row)));
+                }
             }
             if (StandInHost.MenuItems.Count > 0)
             {
                 text.AppendLine("menu: " + string.Join(", ", StandInHost.MenuItems.Select((item, i) => i + ": " + item)));
             }
             return text.ToString();
+        }
+
+        /// <summary>The part of the top screen at a path, as the screen is printed; a list item by item.</summary>
+        static string DescribePart(string path)
+        {
+            var part = Resolve(path);
+            var text = new StringBuilder("part: " + path + " | " + (part?.GetType().Name ?? "null") + "\n");
+            if (part is IEnumerable list && !(part is string))
+            {
+                foreach (var (item, i) in list.Cast<object>().Select((item, i) => (item, i)))
+                {
+                    text.AppendLine("  " + i + ": " + Show(item, false));
+                }
+            }
+            else if (part != null && !IsSimple(part.GetType()) && !(part is string))
+            {
+                DescribeMembers(text, part);
+            }
+            else
+            {
+                text.AppendLine("  " + Show(part, true));
+            }
+            return text.ToString();
+        }
+
+        /// <summary>A view model's properties, then its commands (marked when they cannot run now).</summary>
+        static void DescribeMembers(StringBuilder text, object vm)
+        {
+            var properties = vm.GetType().GetProperties(Instance).Where(p => p.GetIndexParameters().Length == 0 && p.GetMethod != null).ToList();
+            foreach (var property in properties.Where(p => !typeof(ICommand).IsAssignableFrom(p.PropertyType)))
+            {
+                text.AppendLine("  " + property.Name + " = " + Read(() => Show(property.GetValue(vm), true)));
+            }
+            var commands = properties.Where(p => typeof(ICommand).IsAssignableFrom(p.PropertyType))
+                .Select(p => p.Name + Read(() => p.GetValue(vm) is ICommand c ? (c.CanExecute(null) ? "" : " (disabled)") : " (none)"));
+            text.AppendLine("commands: " + (commands.Any() ? string.Join(", ", commands) : "(none)"));
         }
 
         static string Read(Func<string> read)
@@ -237,27 +339,54 @@ namespace Quadetro.Phone.AndroidHost
 
         static IMvxViewModel RequireViewModel() => TopViewModel ?? throw new InvalidOperationException("the top screen has no view model");
 
-        static void Set(string rest)
+        /// <summary>The object at a dotted path of properties from the top view model, "[n]" after a step for the item of a list; "" is the view model.</summary>
+        static object Resolve(string path)
         {
-            var vm = RequireViewModel();
-            var parts = rest.Split(' ', 2);
-            var property = vm.GetType().GetProperties(Instance).FirstOrDefault(p => string.Equals(p.Name, parts[0], StringComparison.OrdinalIgnoreCase) && p.SetMethod?.IsPublic == true)
-                ?? throw new ArgumentException("no settable property " + parts[0] + " on " + vm.GetType().Name);
-            property.SetValue(vm, ConvertText(vm, parts.Length > 1 ? parts[1] : "", property.PropertyType, property.Name));
+            object target = RequireViewModel();
+            foreach (var step in path.Split('.', StringSplitOptions.RemoveEmptyEntries))
+            {
+                var name = step.Split('[')[0];
+                var property = target.GetType().GetProperties(Instance).FirstOrDefault(p => p.GetIndexParameters().Length == 0 && string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase))
+                    ?? throw new ArgumentException("no property " + name + " on " + target.GetType().Name);
+                target = property.GetValue(target) ?? throw new InvalidOperationException(name + " is null");
+                foreach (Match index in Regex.Matches(step, @"\[(\d+)\]"))
+                {
+                    var items = (target as IEnumerable ?? throw new ArgumentException(name + " is not a list")).Cast<object>().ToList();
+                    var n = int.Parse(index.Groups[1].Value);
+                    target = (n < items.Count ? items[n] : throw new ArgumentException(name + " has no item " + n)) ?? throw new InvalidOperationException(step + " is null");
+                }
+            }
+            return target;
         }
 
-        static async Task Do(string rest)
+        /// <summary>The object holding the member a dotted path ends in, and that member's name.</summary>
+        static (object Owner, string Name) Member(string path)
         {
-            var vm = RequireViewModel();
+            var dot = path.LastIndexOf('.');
+            return (Resolve(dot < 0 ? "" : path.Substring(0, dot)), path.Substring(dot + 1));
+        }
+
+        static void Set(string rest)
+        {
             var parts = rest.Split(' ', 2);
-            var property = vm.GetType().GetProperties(Instance).FirstOrDefault(p => typeof(ICommand).IsAssignableFrom(p.PropertyType)
-                && (string.Equals(p.Name, parts[0], StringComparison.OrdinalIgnoreCase) || string.Equals(p.Name, parts[0] + "Command", StringComparison.OrdinalIgnoreCase)))
-                ?? throw new ArgumentException("no command " + parts[0] + " on " + vm.GetType().Name);
-            var command = (ICommand)property.GetValue(vm) ?? throw new InvalidOperationException(property.Name + " is null");
+            var (owner, name) = Member(parts[0]);
+            var property = owner.GetType().GetProperties(Instance).FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase) && p.SetMethod?.IsPublic == true)
+                ?? throw new ArgumentException("no settable property " + name + " on " + owner.GetType().Name);
+            property.SetValue(owner, ConvertText(owner, parts.Length > 1 ? parts[1] : "", property.PropertyType, property.Name));
+        }
+
+        static async Task<string> Do(string rest)
+        {
+            var parts = rest.Split(' ', 2);
+            var (owner, name) = Member(parts[0]);
+            var property = owner.GetType().GetProperties(Instance).FirstOrDefault(p => typeof(ICommand).IsAssignableFrom(p.PropertyType)
+                && (string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase) || string.Equals(p.Name, name + "Command", StringComparison.OrdinalIgnoreCase)))
+                ?? throw new ArgumentException("no command " + name + " on " + owner.GetType().Name);
+            var command = (ICommand)property.GetValue(owner) ?? throw new InvalidOperationException(property.Name + " is null");
             object arg = parts.Length > 1 ? parts[1] : null;
             if (arg != null && command.GetType().IsGenericType)
             {
-                arg = ConvertText(vm, (string)arg, command.GetType().GetGenericArguments()[0], "");
+                arg = ConvertText(owner, (string)arg, command.GetType().GetGenericArguments()[0], "");
             }
             if (!command.CanExecute(arg))
             {
@@ -272,28 +401,115 @@ namespace Quadetro.Phone.AndroidHost
             {
                 command.Execute(arg);
             }
+            return null;
         }
 
         /// <summary>Calls the overload whose parameter count is nearest the number of words given; returns what it returned, if anything.</summary>
         static async Task<string> Call(string rest)
         {
-            var vm = RequireViewModel();
             var parts = rest.Split(' ', 2, StringSplitOptions.RemoveEmptyEntries);
+            var (owner, name) = Member(parts.Length > 0 ? parts[0] : "");
             var argText = parts.Length > 1 ? parts[1].Trim() : "";
             var words = argText.Split(' ', StringSplitOptions.RemoveEmptyEntries).Length;
-            var method = vm.GetType().GetMethods(Instance).Where(m => !m.IsSpecialName && parts.Length > 0 && string.Equals(m.Name, parts[0], StringComparison.OrdinalIgnoreCase))
+            var method = owner.GetType().GetMethods(Instance).Where(m => !m.IsSpecialName && string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase))
                 .OrderBy(m => Math.Abs(m.GetParameters().Length - words)).ThenBy(m => m.GetParameters().Length).FirstOrDefault()
-                ?? throw new ArgumentException("no method " + rest + " on " + vm.GetType().Name);
+                ?? throw new ArgumentException("no method " + rest + " on " + owner.GetType().Name);
             var parameters = method.GetParameters();
             var texts = parameters.Length == 0 ? new string[0] : argText.Split(' ', parameters.Length, StringSplitOptions.RemoveEmptyEntries);
-            var args = parameters.Select((p, i) => ConvertText(vm, i < texts.Length ? texts[i] : "", p.ParameterType, p.Name)).ToArray();
-            var result = method.Invoke(vm, args);
+            var args = parameters.Select((p, i) => ConvertText(owner, i < texts.Length ? texts[i] : "", p.ParameterType, p.Name)).ToArray();
+            var result = method.Invoke(owner, args);
             if (result is Task task)
             {
                 await task;
                 result = method.ReturnType.IsGenericType ? task.GetType().GetProperty("Result").GetValue(task) : null;
             }
             return method.ReturnType == typeof(void) || method.ReturnType == typeof(Task) ? null : "returned " + Show(result, true);
+        }
+
+        /// <summary>
+        /// A barcode: to the camera scanner scanning on screen, else to the open scanhead, else typed by a
+        /// keyboard wedge (digits and letters; letters come as keys without Shift) to the top activity, then Enter.
+        /// </summary>
+        static string Scan(string code)
+        {
+            if (ZXingScannerFragment.DeliverScan(code) || Honeywell.AIDC.CrossPlatform.BarcodeReader.DeliverScan(code))
+            {
+                return null;
+            }
+            var activity = StandInHost.Top ?? throw new InvalidOperationException("no screen to type into");
+            var taken = false;
+            foreach (var key in code.ToLowerInvariant().Where(char.IsAsciiLetterOrDigit).Select(c => (Keycode)(char.IsDigit(c) ? c - '0' + 7 : c - 'a' + 29)).Append(Keycode.Enter))
+            {
+                taken = activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, key));
+            }
+            return taken ? null : "no scanner on screen took " + code;
+        }
+
+        /// <summary>
+        /// Strokes ("x,y x,y ... ; x,y ...") drawn with a finger, each as Down, Move..., Up, on the signature
+        /// pad of the top screen, else on the first shown view there that handles touches; laid out first when it has no size.
+        /// </summary>
+        static string Sign(string strokes)
+        {
+            var pad = TouchView(StandInHost.Top?.Decor, v => v is SignatureCapture) ?? TouchView(StandInHost.Top?.Decor, v => v.GetType().GetMethod(nameof(View.OnTouchEvent)).DeclaringType != typeof(View));
+            if (pad == null)
+            {
+                return "no signature pad on screen";
+            }
+            if (pad.Width == 0 || pad.Height == 0)
+            {
+                pad.Layout(0, 0, pad.Resources.DisplayMetrics.WidthPixels, pad.Resources.DisplayMetrics.HeightPixels / 3);
+            }
+            float[] Point(string point) => point.Split(',').Select(n => float.Parse(n, CultureInfo.InvariantCulture)).ToArray();
+            foreach (var stroke in strokes.Split(';').Select(s => s.Split(' ', StringSplitOptions.RemoveEmptyEntries).Select(Point).ToList()).Where(s => s.Count > 0))
+            {
+                for (var i = 0; i < stroke.Count; i++)
+                {
+                    var action = i == 0 ? MotionEventActions.Down : i < stroke.Count - 1 ? MotionEventActions.Move : MotionEventActions.Up;
+                    pad.DispatchTouchEvent(MotionEvent.Obtain(0, 0, action, stroke[i][0], stroke[i][1], 0));
+                }
+                if (stroke.Count == 1)
+                {
+                    pad.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Up, stroke[0][0], stroke[0][1], 0));
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The first shown view (depth first) that matches.</summary>
+        static View TouchView(View view, Func<View, bool> match)
+        {
+            if (view == null || view.Visibility != ViewStates.Visible)
+            {
+                return null;
+            }
+            if (match(view))
+            {
+                return view;
+            }
+            var group = view as ViewGroup;
+            return Enumerable.Range(0, group?.ChildCount ?? 0).Select(i => TouchView(group.GetChildAt(i), match)).FirstOrDefault(v => v != null);
+        }
+
+        /// <summary>"key=value key=value ...": a word without '=' continues the value before it.</summary>
+        static Dictionary<string, string> Pairs(string text)
+        {
+            var pairs = new Dictionary<string, string>();
+            string key = null;
+            foreach (var word in text.Split(' ', StringSplitOptions.RemoveEmptyEntries))
+            {
+                var match = Regex.Match(word, @"^(\w+)=(.*)$");
+                if (match.Success)
+                {
+                    key = match.Groups[1].Value;
+                    pairs[key] = match.Groups[2].Value;
+                }
+                else if (key != null)
+                {
+                    pairs[key] += " " + word;
+                }
+            }
+            return pairs;
         }
 
         /// <summary>

@@ -109,11 +109,7 @@ namespace Quadetro.Phone.Tests
         public async Task Courier_scans_the_tasks_waybills_with_the_camera_and_starts_them()
         {
             await using var app = await ConfirmedRouteAsync();
-            Route(app).ConfirmedRouteViewModel.ScanTasksCommand.Execute(null);
-            await Run(app, "screen");
-
-            ZXing.Mobile.ZXingScannerFragment.DeliverScan("30000000101", ZXing.BarcodeFormat.CODE_128);
-            await Run(app, "screen");
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.ScanTasks", "scan 30000000101");
             Assert.Equal("30000000101", app.Vm<TaskScanningViewModel>().ScannedItems.Single().Waybill);
 
             await Run(app, "do Complete");
@@ -128,10 +124,7 @@ namespace Quadetro.Phone.Tests
             try
             {
                 await using var app = await ConfirmedRouteAsync();
-                Route(app).ConfirmedRouteViewModel.ScanTasksCommand.Execute(null);
-                await Run(app, "screen");
-
-                Honeywell.AIDC.CrossPlatform.BarcodeReader.DeliverScan("30000000101");
+                await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.ScanTasks", "scan 30000000101");
                 foreach (var key in "30000000103".Select(c => (Android.Views.Keycode)(c - '0' + 7)).Append(Android.Views.Keycode.Enter))
                 {
                     StandInHost.Top.DispatchKeyEvent(new Android.Views.KeyEvent(Android.Views.KeyEventActions.Up, key));
@@ -334,18 +327,13 @@ namespace Quadetro.Phone.Tests
             await SelectAsync(app, Route(app).ConfirmedRouteViewModel.Tasks.Single(t => t.Model.Reference == "30000000101"));
             Route(app).ConfirmedRouteViewModel.StartSelectedTasksCommand.Execute(null);
             await UntilAsync(app, () => app.Vm<RequiredTaskScanningViewModel>() != null);
-            ZXing.Mobile.ZXingScannerFragment.DeliverScan(waybill, ZXing.BarcodeFormat.CODE_128);
-            await Run(app, "screen", "press Yes", "do Complete");
+            await Run(app, "scan " + waybill, "press Yes", "do Complete");
         }
 
         /// <summary>Scans 30000000101 and 30000000103 (two consignees) on the task scanning screen, completes and answers the consignees question.</summary>
         private async Task ScanAndCompleteAsync(AppHarness app, string answer)
         {
-            Route(app).ConfirmedRouteViewModel.ScanTasksCommand.Execute(null);
-            await Run(app, "screen");
-            ZXing.Mobile.ZXingScannerFragment.DeliverScan("30000000101", ZXing.BarcodeFormat.CODE_128);
-            ZXing.Mobile.ZXingScannerFragment.DeliverScan("30000000103", ZXing.BarcodeFormat.CODE_128);
-            await Run(app, "do Complete");
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.ScanTasks", "scan 30000000101", "scan 30000000103", "do Complete");
             await UntilAsync(app, () => StandInHost.Dialogs.Any());
             Assert.Contains("Different consignees", await Run(app, "screen"));
             await Run(app, "press " + answer);
