@@ -53,14 +53,11 @@ namespace Quadetro.Phone.Tests
         /// <summary>Confirms the route, starts the collection from its details and picks the update action.</summary>
         private static async Task UpdateStartedCollectionAsync(AppHarness app, string reference, string action)
         {
-            app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
-            await Run(app, "press Later");
+            await Run(app, "do MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute", "press Later");
             await ShowCollectionAsync(app, reference);
             await Run(app, "call StartTask", "press Start");
             await app.Until(() => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel.ConfirmedRouteViewModel?.StartedTasks.Count == 1);
-            app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].UpdateCommand.Execute(null);
-            await Run(app, "screen");
-            await Run(app, "press " + action);
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].Update", "press " + action);
         }
 
         /// <summary>Signs on the pad as a finger would; the pad renders the image the screen stores.</summary>
@@ -137,17 +134,13 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             await UpdateStartedCollectionAsync(app, "C-70002", "Collect");
             var collect = app.Vm<CollectViewModel>();
-            await Run(app, "call ShowKYCView");
-            collect.KycList.Single().Value = "784-1990-1234567-1";
+            await Run(app, "call ShowKYCView", "set KycList[0].Value 784-1990-1234567-1");
 
-            await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901");
-            app.Vm<CollectionAddWaybillViewModel>().ScannedCollections[0].EditCommand.Execute(null);
+            await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901", "do ScannedCollections[0].Edit");
             await Run(app, "call HandleWaybill 30000000902", "do Accept", "do Accept", "do DisplayCaptureSignature");
             await SignAsync(app);
             Assert.True(collect.CanConfirm);
-            await Run(app, "call Confirm", "do Collected", "do CompleteDeliveryNegativeRating");
-            app.Vm<CollectRateCustomerViewModel>().RatingOptions[0].IsChecked = true;
-            await Run(app, "do Complete");
+            await Run(app, "call Confirm", "do Collected", "do CompleteDeliveryNegativeRating", "set RatingOptions[0].IsChecked True", "do Complete");
 
             var push = await PushedAsync(app, r => r.Task.Reference == "C-70002");
             Assert.Equal(CourierTaskStatus.Collected, push.Status);

@@ -203,10 +203,8 @@ namespace Quadetro.Phone.Tests
             var update = await UpdateDeliveryAsync(app, "30000000103");
             NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Visa"));
             var charges = app.Vm<CollectChargesViewModel>();
-            charges.SelectedCreditCardViewModel.OpenScannerCommand.Execute(null);
-            NoError(await app.Run("call QrCodeScanned PAYQR-30000000103", "call OnNavigatedTo"));
-            charges.SelectedCreditCardViewModel.ResolvePaymentCodeCommand.Execute(null);
-            NoError(await app.Run("set SelectedReceiptMethod e-Receipt"));
+            NoError(await app.Run("do SelectedCreditCardViewModel.OpenScanner", "call QrCodeScanned PAYQR-30000000103", "call OnNavigatedTo"));
+            NoError(await app.Run("do SelectedCreditCardViewModel.ResolvePaymentCode", "set SelectedReceiptMethod e-Receipt"));
             Assert.True(charges.CanAccept);
 
             NoError(await app.Run("do Accept", "call Update"));
@@ -262,9 +260,8 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             await DeliverWithCashAsync(app);
             NoError(await app.Run("do CompleteDeliveryNegativeRating"));
-            var rating = app.Vm<UpdateDeliveryRateCustomerViewModel>();
-            rating.RatingOptions.Single(o => o.Message == "Customer was late").ToggleIsCheckedCommand.Execute(null);
-            NoError(await app.Run("do Complete"));
+            var late = app.Vm<UpdateDeliveryRateCustomerViewModel>().RatingOptions.FindIndex(o => o.Message == "Customer was late");
+            NoError(await app.Run("do RatingOptions[" + late + "].ToggleIsChecked", "do Complete"));
 
             await PushedAsync(app, "30000000101");
             var answer = await ServerHoldsAsync(app, state => state.Surveys.Single(s => s.Session.ExternalId == "D-30000000101").Answers.FirstOrDefault());
@@ -278,17 +275,14 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             var update = await UpdateDeliveryAsync(app, "30000000102");
             var otp = Assert.Single(update.SmartPins);
-            otp.ResendCommand.Execute(null);
-            NoError(await app.Run("press OK"));
+            NoError(await app.Run("do SmartPins[0].Resend", "press OK"));
             string pin;
             lock (app.State.Gate)
             {
                 pin = app.State.SmartPins["30000000102"];
             }
 
-            otp.Pin = pin;
-            otp.ValidateCommand.Execute(null);
-            NoError(await app.Run("screen"));
+            NoError(await app.Run("set SmartPins[0].Pin " + pin, "do SmartPins[0].Validate"));
             Assert.True(otp.IsComplete);
             Assert.Equal(int.Parse(pin), update.CourierTasks.Single().PIN);
         }
@@ -324,10 +318,9 @@ namespace Quadetro.Phone.Tests
             await UpdateDeliveryAsync(app, "30000000103");
             NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Visa", "set SelectedReceiptMethod e-Receipt"));
             var charges = app.Vm<CollectChargesViewModel>();
-            charges.SelectedCreditCardViewModel.QrCodeScanned("PAYQR-99999999999");
-            charges.SelectedCreditCardViewModel.ResolvePaymentCodeCommand.Execute(null);
+            await app.Run("call SelectedCreditCardViewModel.QrCodeScanned PAYQR-99999999999");
 
-            Assert.Contains("No payment was found for this code.", await app.Run("screen"));
+            Assert.Contains("No payment was found for this code.", await app.Run("do SelectedCreditCardViewModel.ResolvePaymentCode"));
             Assert.False(charges.CanAccept);
         }
 
@@ -337,12 +330,9 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             var update = await UpdateDeliveryAsync(app, "30000000102");
             var otp = update.SmartPins.Single();
-            otp.ResendCommand.Execute(null);
-            await app.Run("press OK");
+            await app.Run("do SmartPins[0].Resend", "press OK", "set SmartPins[0].Pin 0000");
 
-            otp.Pin = "0000";
-            otp.ValidateCommand.Execute(null);
-            Assert.Contains("Invalid Pin", await app.Run("screen"));
+            Assert.Contains("Invalid Pin", await app.Run("do SmartPins[0].Validate"));
             Assert.False(otp.IsComplete);
             Assert.Equal(0, update.CourierTasks.Single().PIN);
         }
@@ -375,7 +365,11 @@ namespace Quadetro.Phone.Tests
             await DeliverWithCashAsync(app);
             NoError(await app.Run("do CompleteDeliveryNegativeRating"));
             var rating = app.Vm<UpdateDeliveryRateCustomerViewModel>();
-            rating.RatingOptions.SingleOrDefault(o => o.Message == checkedOption)?.ToggleIsCheckedCommand.Execute(null);
+            var option = rating.RatingOptions.FindIndex(o => o.Message == checkedOption);
+            if (option >= 0)
+            {
+                NoError(await app.Run("do RatingOptions[" + option + "].ToggleIsChecked"));
+            }
 
             Assert.Contains(message, await app.Run("do Complete"));
             Assert.Same(rating, HostShell.TopViewModel);

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Android.App;
-using Android.Widget;
 using MvvmCross;
 using MvvmCross.Plugin.File;
 using Quadetro.Phone.Core.ViewModels;
@@ -36,12 +35,9 @@ namespace Quadetro.Phone.Tests
             var confirm = Route(app).ConfirmRouteViewModel;
             Assert.Equal(new[] { "C-70001", "C-70002" }, confirm.UnorderedTasks.Select(t => t.Model.Reference));
 
-            await ShiftToEveningAsync(app, confirm.UnorderedTasks, () => confirm.ChangeTimeSlotCommand.Execute(null), "OK");
+            await ShiftToEveningAsync(app, "OK", "set MyRouteViewModel.ConfirmRouteViewModel.UnorderedTasks[0].IsSelected True", "set MyRouteViewModel.ConfirmRouteViewModel.UnorderedTasks[1].IsSelected True", "do MyRouteViewModel.ConfirmRouteViewModel.ChangeTimeSlot");
             Assert.All(app.State.Tasks.Where(r => r.Task.Guid == Collection1 || r.Task.Guid == Collection2), r => Assert.Equal(103, r.Task.TimeSlotId));
-            await Run(app, "press OK");
-
-            confirm.ConfirmRouteCommand.Execute(null);
-            await Run(app, "screen");
+            await Run(app, "press OK", "do MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute");
             Assert.Null(Route(app).ConfirmRouteViewModel);
             Assert.True(Mvx.IoCProvider.Resolve<IMyRoute>().HasConfirmedRoute);
             Assert.Equal(6, Mvx.IoCProvider.Resolve<IMyRoute>().ConfirmedRouteTasks.Count());
@@ -57,7 +53,7 @@ namespace Quadetro.Phone.Tests
             });
             var confirm = Route(app).ConfirmRouteViewModel;
 
-            var shown = await ShiftToEveningAsync(app, confirm.UnorderedTasks, () => confirm.ChangeTimeSlotCommand.Execute(null), "OK");
+            var shown = await ShiftToEveningAsync(app, "OK", "set MyRouteViewModel.ConfirmRouteViewModel.UnorderedTasks[0].IsSelected True", "set MyRouteViewModel.ConfirmRouteViewModel.UnorderedTasks[1].IsSelected True", "do MyRouteViewModel.ConfirmRouteViewModel.ChangeTimeSlot");
 
             Assert.Contains("ERROR | Evening have capacity  for 3 Shipments.", shown);
             Assert.All(app.State.Tasks.Where(r => r.Task.Guid == Collection1 || r.Task.Guid == Collection2), r => Assert.Null(r.Task.TimeSlotId));
@@ -70,8 +66,7 @@ namespace Quadetro.Phone.Tests
             await using var app = await ConfirmedRouteAsync();
             await Run(app, "gps 25.113 55.2");
 
-            await Route(app).ConfirmedRouteViewModel.OptimizeRoute();
-            await Run(app, "screen");
+            await Run(app, "call MyRouteViewModel.ConfirmedRouteViewModel.OptimizeRoute");
 
             Assert.Equal(new[] { "C-70002", "30000000104", "30000000101" }, Route(app).ConfirmedRouteViewModel.Tasks.Take(3).Select(t => t.Model.Reference));
         }
@@ -82,8 +77,8 @@ namespace Quadetro.Phone.Tests
             await using var app = await ConfirmedRouteAsync();
             var task = Route(app).ConfirmedRouteViewModel.Tasks.Single(t => t.Model.Reference == "30000000101");
 
-            await SelectAsync(app, task);
-            Route(app).ConfirmedRouteViewModel.StartSelectedTasksCommand.Execute(null);
+            await SelectAsync(app, "30000000101");
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartSelectedTasks");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
             Assert.Equal("30000000101", Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
@@ -96,11 +91,10 @@ namespace Quadetro.Phone.Tests
         public async Task Courier_moves_a_confirmed_task_to_another_time_slot()
         {
             await using var app = await ConfirmedRouteAsync();
-            var confirmed = Route(app).ConfirmedRouteViewModel;
-            var task = confirmed.Tasks.Single(t => t.Model.Reference == "30000000101");
+            var task = Route(app).ConfirmedRouteViewModel.Tasks.Single(t => t.Model.Reference == "30000000101");
 
-            await SelectAsync(app, task);
-            await ShiftToEveningAsync(app, Enumerable.Empty<SelectableTaskViewModel>(), () => confirmed.ChangeTimeSlotCommand.Execute(null), "Confirm");
+            await SelectAsync(app, "30000000101");
+            await ShiftToEveningAsync(app, "Confirm", "do MyRouteViewModel.ConfirmedRouteViewModel.ChangeTimeSlot");
 
             Assert.Equal(103, app.State.Tasks.Single(r => r.Task.Guid == task.Model.Guid).Task.TimeSlotId);
         }
@@ -144,11 +138,10 @@ namespace Quadetro.Phone.Tests
         {
             var closing = new Guid("a1000000-0000-0000-0000-000000000104");
             await using var app = await ConfirmedRouteAsync(state => state.Update(closing, r => r.Task.PrefTimeTo = DateTime.Now.AddMinutes(30)));
-            Route(app).ConfirmedRouteViewModel.ShowTasksClosingSoonCommand.Execute(null);
-            await Run(app, "screen");
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.ShowTasksClosingSoon");
 
-            app.Vm<TasksClosingSoonViewModel>().Tasks.Single(t => t.Model.Guid == closing).IsSelected = true;
-            await Run(app, "do SelectTasks");
+            var index = app.Vm<TasksClosingSoonViewModel>().Tasks.ToList().FindIndex(t => t.Model.Guid == closing);
+            await Run(app, "set Tasks[" + index + "].IsSelected True", "do SelectTasks");
 
             await UntilAsync(app, () => Route(app)?.ConfirmedRouteViewModel.HasStartedTasks == true);
             Assert.Equal("30000000104", Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
@@ -168,8 +161,7 @@ namespace Quadetro.Phone.Tests
         public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts()
         {
             await using var app = await OnTripAsync(InEveningSlot);
-            Route(app).ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
-            Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "screen"));
+            Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "do MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute", "screen"));
             var suggested = Route(app).ConfirmedRouteViewModel.SuggestedTask.Model.Reference;
 
             await Run(app, "press Confirm", "screen", "press Yes");
@@ -185,10 +177,8 @@ namespace Quadetro.Phone.Tests
             await ScanRequiredNextAsync(app, "30000000103");
 
             await Run(app, "press nextTaskMenuButton");
-            var next = app.Vm<MainPanoramaViewModel>().ScannedNextTasks.Single();
-            Assert.Equal("30000000103", next.WaybillNumber);
-            next.DeleteCommand.Execute(null);
-            await Run(app, "press Apply filter");
+            Assert.Equal("30000000103", app.Vm<MainPanoramaViewModel>().ScannedNextTasks.Single().WaybillNumber);
+            await Run(app, "do ScannedNextTasks[0].Delete", "press Apply filter");
 
             Assert.Empty(Mvx.IoCProvider.Resolve<Quadetro.Phone.ServiceLayers.Settings.ISettingsProvider>().LoadNextTasks());
         }
@@ -204,11 +194,9 @@ namespace Quadetro.Phone.Tests
             }));
             var route = Route(app).ConfirmedRouteViewModel;
 
-            await SelectAsync(app, route.Tasks.Single(t => t.Model.Reference == "30000000101"));
+            await SelectAsync(app, "30000000101");
             Assert.Equal("30000000103", route.RelatedTasks.RelatedTasks.Single().Model.Reference);
-            route.RelatedTasks.AcceptRelatedTasks.Execute(null);
-            await Run(app, "screen", "press Yes");
-            route.StartSelectedTasksCommand.Execute(null);
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.RelatedTasks.AcceptRelatedTasks", "press Yes", "do MyRouteViewModel.ConfirmedRouteViewModel.StartSelectedTasks");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
             Assert.Equal(new[] { "30000000101", "30000000103" }, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Model.Select(t => t.Reference).OrderBy(r => r));
@@ -220,8 +208,8 @@ namespace Quadetro.Phone.Tests
             await using var app = await ConfirmedRouteAsync();
             var route = Route(app).ConfirmedRouteViewModel;
 
-            await SelectAsync(app, route.Tasks.Single(t => t.Model.Reference == "30000000101"));
-            await SelectAsync(app, route.Tasks.Single(t => t.Model.Reference == "30000000103"));
+            await SelectAsync(app, "30000000101");
+            await SelectAsync(app, "30000000103");
 
             Assert.Equal(new[] { "30000000101" }, route.Tasks.Where(t => t.IsSelected).Select(t => t.Model.Reference));
         }
@@ -233,8 +221,7 @@ namespace Quadetro.Phone.Tests
             await ScanAndCompleteAsync(app, "Same stop");
             await UntilAsync(app, () => Route(app)?.ConfirmedRouteViewModel.HasStartedTasks == true);
 
-            Route(app).ConfirmedRouteViewModel.StartedTasks.Single().ShowOtherShipmentsCommand.Execute(null);
-            await Run(app, "screen");
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].ShowOtherShipments");
 
             Assert.IsType<Quadetro.Phone.Droid.Views.MyRoute.MyRouteOtherShipmentsView>(StandInHost.Top);
             Assert.Equal(new[] { "30000000101", "30000000103" }, app.Vm<Quadetro.Phone.Core.ViewModels.OtherShipments.OtherShipmentsViewModel>().Tasks.Select(t => t.Model.Reference).OrderBy(r => r));
@@ -312,7 +299,7 @@ namespace Quadetro.Phone.Tests
                 InEveningSlot(state);
                 serverSide?.Invoke(state);
             });
-            Route(app).ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
+            await Run(app, "do MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasTasks);
             if ((await Run(app, "screen")).Contains("Suggested task"))
             {
@@ -324,8 +311,8 @@ namespace Quadetro.Phone.Tests
         /// <summary>Starts 30000000101 in the new start flow, scans the given waybill on the required task scanning screen, takes it as next and completes.</summary>
         private async Task ScanRequiredNextAsync(AppHarness app, string waybill)
         {
-            await SelectAsync(app, Route(app).ConfirmedRouteViewModel.Tasks.Single(t => t.Model.Reference == "30000000101"));
-            Route(app).ConfirmedRouteViewModel.StartSelectedTasksCommand.Execute(null);
+            await SelectAsync(app, "30000000101");
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartSelectedTasks");
             await UntilAsync(app, () => app.Vm<RequiredTaskScanningViewModel>() != null);
             await Run(app, "scan " + waybill, "press Yes", "do Complete");
         }
@@ -339,27 +326,18 @@ namespace Quadetro.Phone.Tests
             await Run(app, "press " + answer);
         }
 
-        /// <summary>Selects a route task, answering yes to taking it as the next task.</summary>
-        private async Task SelectAsync(AppHarness app, SelectableTaskViewModel task)
+        /// <summary>Selects a route task by ticking its row's check box, answering yes to taking it as the next task.</summary>
+        private async Task SelectAsync(AppHarness app, string waybill)
         {
-            task.IsSelected = true;
-            await Run(app, "screen");
-            await Run(app, "press Yes");
+            await Run(app, "press " + waybill, "press Yes");
         }
 
-        /// <summary>Selects the tasks, runs the change, picks the evening slot, writes the customer message and notifies.</summary>
-        private async Task<string> ShiftToEveningAsync(AppHarness app, IEnumerable<SelectableTaskViewModel> tasks, Action change, string okButton)
+        /// <summary>Selects the tasks and runs the change (the lines given), picks the evening slot, writes the customer message and notifies.</summary>
+        private async Task<string> ShiftToEveningAsync(AppHarness app, string okButton, params string[] lines)
         {
-            foreach (var task in tasks.ToList())
-            {
-                task.IsSelected = true;
-            }
-            change();
-            await Run(app, "screen");
+            await Run(app, lines);
             var slots = StandInHost.Describe(StandInHost.Dialogs.Last()).Items;
-            await Run(app, "pick " + (slots.Count - 1), "press " + okButton);
-            var dialog = StandInHost.Describe(StandInHost.Dialogs.Last()).View;
-            dialog.FindViewById<EditText>(Quadetro.Phone.Droid.Resource.Id.message).Text = "Your shipment comes this evening";
+            await Run(app, "pick " + (slots.Count - 1), "press " + okButton, "type message Your shipment comes this evening");
             return await Run(app, "press notifyBtn");
         }
     }

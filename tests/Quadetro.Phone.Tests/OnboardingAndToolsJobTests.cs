@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Android.App;
 using MvvmCross;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.Dashboard;
@@ -161,15 +160,13 @@ namespace Quadetro.Phone.Tests
         public async Task Search_finds_tasks_by_part_of_the_waybill()
         {
             await using var app = await TripOpenAsync();
-            var route = app.Vm<MainPanoramaViewModel>().MyRouteViewModel.MyRouteSearch;
-            route.SearchTerm = " c-7000";
-            Assert.Equal(new[] { "C-70001", "C-70002" }, route.SearchResults.Select(r => r.Model.CollectionDetails.CollectionReference));
+            await app.Run("set MyRouteViewModel.MyRouteSearch.SearchTerm  c-7000");
+            Assert.Equal(new[] { "C-70001", "C-70002" }, app.Vm<MainPanoramaViewModel>().MyRouteViewModel.MyRouteSearch.SearchResults.Select(r => r.Model.CollectionDetails.CollectionReference));
 
-            await app.Run("do GoToDeliveries");
+            await app.Run("do GoToDeliveries", "set Searching.SearchTerm 0103");
             var search = app.Vm<DeliveriesViewModel>().Searching;
-            search.SearchTerm = "0103";
             Assert.Equal("30000000103", search.SearchResults.Single().Model.DeliveryDetails.Hawb);
-            search.SearchTerm = "0199";
+            await app.Run("set Searching.SearchTerm 0199");
             Assert.True(search.HasNoResults);
         }
 
@@ -178,12 +175,10 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await TripOpenAsync();
             var details = await FirstDeliveryAsync(app);
-            StandInHost.TakeIntents();
 
-            await app.Run("call StartNavigation");
+            var output = await app.Run("call StartNavigation");
 
-            var intent = StandInHost.TakeIntents().Single();
-            Assert.Equal("geo:0,0?q=25.1799,55.2386", intent.Data.ToString());
+            Assert.Equal("intent: android.intent.action.VIEW geo:0,0?q=25.1799,55.2386", Assert.Single(output.Split('\n'), l => l.StartsWith("intent:")));
             Assert.NotNull(Mvx.IoCProvider.Resolve<ITaskDataProvider>().GetTask(details.CourierTask.Guid).NavigationStartDate);
         }
 
@@ -199,12 +194,11 @@ namespace Quadetro.Phone.Tests
             Assert.Equal("25.1799,55.2386", map.Location);
 
             map.AddressSearchViewModel.SearchResultSelectedCommand.Execute(new AddressSearchItemViewModel(new AddressSearchItem { Address = "Al Wasl Road", Latitude = "25.201", Longitude = "55.256" }, ""));
-            StandInHost.TakeIntents();
-            await app.Run("call StartNavigation");
+            var output = await app.Run("call StartNavigation");
 
             Assert.False(map.AddressSearchVisible);
             Assert.Equal("25.201,55.256", map.Location);
-            Assert.Equal("geo:0,0?q=25.201,55.256", StandInHost.TakeIntents().Single().Data.ToString());
+            Assert.Equal("intent: android.intent.action.VIEW geo:0,0?q=25.201,55.256", Assert.Single(output.Split('\n'), l => l.StartsWith("intent:")));
         }
 
         [Fact]
@@ -224,17 +218,15 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await TripOpenAsync();
             var details = await FirstDeliveryAsync(app);
-            StandInHost.TakeIntents();
 
             await app.Run("call Phone");
             Assert.True(details.PhoneMobileSelectorVisible);
-            details.PhoneNumbers[1].PerformActionCommand.Execute(null);
+            var called = await app.Run("do PhoneNumbers[1].PerformAction");
             await app.Run("call ClosePhoneMobileSelector", "call Sms");
-            details.PhoneNumbers[0].PerformActionCommand.Execute(null);
-            await app.Run("screen");
+            var texted = await app.Run("do PhoneNumbers[0].PerformAction");
 
-            var intents = StandInHost.TakeIntents().Select(i => i.Action + " " + i.Data).ToList();
-            Assert.Equal(new[] { "android.intent.action.CALL tel:%2B97145550199%2C%2C%2B971501110101%23", "android.intent.action.SENDTO smsto:%2B971501110101" }, intents);
+            Assert.Contains("intent: android.intent.action.CALL tel:%2B97145550199%2C%2C%2B971501110101%23", called);
+            Assert.Contains("intent: android.intent.action.SENDTO smsto:%2B971501110101", texted);
             Assert.Equal(ContactMethod.Phone | ContactMethod.Sms, details.CourierTask.ContactedOn);
         }
 
@@ -243,14 +235,14 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await TripOpenAsync("courier3", "pass3");
             await FirstDeliveryAsync(app);
-            StandInHost.TakeIntents();
 
             var output = await app.Run("call Phone");
             Assert.Contains("Connecting the call: your phone will ring shortly.", output);
+            Assert.DoesNotContain("intent:", output);
 
             output = await app.Run("call Sms");
             Assert.Contains("SMS is not available for this task.", output);
-            Assert.Empty(StandInHost.TakeIntents());
+            Assert.DoesNotContain("intent:", output);
         }
 
         [Theory]
@@ -267,16 +259,12 @@ namespace Quadetro.Phone.Tests
                     state.Seed.TimeSlots["R01"].Clear();
                 }
             });
-            app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute();
+            await app.Run("call MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute");
             await FirstDeliveryAsync(app);
             await app.Run("call StartTask", "press Start");
             await app.Until(() => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel.ConfirmedRouteViewModel?.HasStartedTasks == true, 25, false);
 
-            var main = app.Vm<MainPanoramaViewModel>();
-            main.MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks.Single().CallCommand.Execute(null);
-            await app.Run("screen", "press Select");
-            StandInHost.LogCall("+971501110101", seconds);
-            await app.Run("call LoadLogsAsync");
+            await app.Run("do MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].Call", "press Select", "called +971501110101 " + seconds);
 
             var call = app.State.CallHistory.Single();
             Assert.Equal("D-30000000101", (string)call["ShipmentId"]);

@@ -1,10 +1,7 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
-using Android.Widget;
-using Firebase.Messaging;
 using MvvmCross;
 using MvvmCross.Platforms.Android.Binding.Views;
 using Quadetro.Phone.Core.ViewModels;
@@ -31,25 +28,12 @@ namespace Quadetro.Phone.Tests
             return output;
         }
 
-        /// <summary>Runs what a view would on a list item or in the background, then lets the app settle.</summary>
-        private static Task<string> Act(AppHarness app, Action action)
-        {
-            action();
-            return app.Run("screen");
-        }
-
         /// <summary>From the main panorama: Runsheets, a new delivery run sheet, the first open time slot, then the scans.</summary>
         private static async Task<CreateRunsheetViewModel> CreateRunsheetAsync(AppHarness app, params string[] waybills)
         {
-            await app.Run("do GoToRunsheets");
-            await Act(app, () => app.Vm<RunsheetsViewModel>().RunsheetTypes[0].NewRunsheetCommand2.Execute(null));
-            await app.Run("do OpenTimeSlot 0");
-            var create = app.Vm<CreateRunsheetViewModel>();
-            foreach (var waybill in waybills)
-            {
-                await Act(app, () => _ = create.WaybillAvailableAsync(waybill));
-            }
-            return create;
+            await app.Run("do GoToRunsheets", "do RunsheetTypes[0].NewRunsheetCommand2", "do OpenTimeSlot 0");
+            await app.Run(waybills.Select(w => "call WaybillAvailableAsync " + w).ToArray());
+            return app.Vm<CreateRunsheetViewModel>();
         }
 
         private static async Task<SubmitRunsheetViewModel> CompleteRunsheetAsync(AppHarness app, params string[] waybills)
@@ -89,9 +73,9 @@ namespace Quadetro.Phone.Tests
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app);
             var create = await CreateRunsheetAsync(app, "30000000301");
-            Assert.Contains("Do you want to proceed with this shipment?", await Act(app, () => _ = create.WaybillAvailableAsync("30000000302")));
+            Assert.Contains("Do you want to proceed with this shipment?", await app.Run("call WaybillAvailableAsync 30000000302"));
             await app.Run("press Yes");
-            var output = await Act(app, () => _ = create.WaybillAvailableAsync("30000000303"));
+            var output = await app.Run("call WaybillAvailableAsync 30000000303");
 
             Assert.Contains("Held for customs clearance", output);
             Assert.Equal(new[] { "30000000301", "30000000302" }, create.ScannedItems.Select(i => i.Waybill));
@@ -119,12 +103,8 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app, route: 1); // Jumeirah's slots hold none of the courier's tasks yet
-            await Act(app, () => app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ScanTimeSlotTasksCommand.Execute(null));
-            var timeSlots = app.Vm<TimeSlotRunsheetViewModel>();
-            await Act(app, () => timeSlots.WaybillAvailable("30000000102"));
-            await app.Run("do Complete", "pick Evening", "press OK");
-            ((EditText)StandInHost.Describe(StandInHost.Dialogs.Last()).View.FindViewById(Quadetro.Phone.Droid.Resource.Id.message)).Text = "Your parcel comes this evening";
-            await app.Run("press notifyBtn", "press OK");
+            await app.Run("do MyRouteViewModel.ConfirmRouteViewModel.ScanTimeSlotTasks", "call WaybillAvailable 30000000102");
+            await app.Run("do Complete", "pick Evening", "press OK", "type message Your parcel comes this evening", "press notifyBtn", "press OK");
 
             Assert.Equal(202, app.State.FindByHawb("30000000102").Task.TimeSlotId);
             await app.Until(() => app.Vm<MainPanoramaViewModel>() != null, 10, false); // it waits half a second before going back
@@ -165,9 +145,7 @@ namespace Quadetro.Phone.Tests
             Assert.Equal(("39999999999", "Shipment not found."), (error.Waybill, error.Error));
             Assert.Empty(app.State.Runsheets);
 
-            await app.Run("press OK");
-            await Act(app, () => error.DeleteCommand.Execute(null));
-            await app.Run("do SubmitRunsheet");
+            await app.Run("press OK", "do ItemsWithError[0].Delete", "do SubmitRunsheet");
             Assert.Equal("30000000301", app.State.Runsheets.Single().Shipments.Single().ShipmentNumber);
         }
 
@@ -179,7 +157,8 @@ namespace Quadetro.Phone.Tests
             await CompleteRunsheetAsync(app, "30000000301");
             await app.Run("do GoToRunsheets");
 
-            await Act(app, () => app.Vm<RunsheetsViewModel>().RunsheetItems.Single().OpenCommand.Execute(null));
+            Assert.Single(app.Vm<RunsheetsViewModel>().RunsheetItems);
+            await app.Run("do RunsheetItems[0].Open");
 
             var view = app.Vm<ViewRunsheetViewModel>();
             Assert.Equal("30000000301", view.RunsheetItems.Single().Waybill);
@@ -194,10 +173,11 @@ namespace Quadetro.Phone.Tests
             await CompleteRunsheetAsync(app, "30000000301");
             await app.Until(() => StandInHost.Dialogs.Count > 0, 10, false);
             await app.Run("press OK"); // the notice again, as the main panorama comes back
-            var notification = (await OpenNotificationsAsync(app)).Single(n => n.Notification.Type == NotificationType.Runsheet);
+            var notifications = (await OpenNotificationsAsync(app)).ToList();
+            var notification = notifications.Single(n => n.Notification.Type == NotificationType.Runsheet);
             Assert.Equal("Runsheet sent", notification.Type);
 
-            await Act(app, () => notification.OpenNotificationCommand.Execute(null));
+            await app.Run("do Notifications.Notifications[" + notifications.IndexOf(notification) + "].OpenNotification");
 
             Assert.Equal("30000000301", app.Vm<ViewRunsheetViewModel>().RunsheetItems.Single().Waybill);
             Assert.False(notification.IsNew);
@@ -216,9 +196,8 @@ namespace Quadetro.Phone.Tests
             Assert.Equal(("Dispatch", "Good morning! Please load the van at bay 3 before 09:00."), (message.ReceivedFrom, message.ReceivedText));
             Assert.True(message.Model.MessageDetails.IsRead);
 
-            message.ReplyCommand.Execute(null);
-            operations.MessageText = "Loaded at bay 3";
-            var output = await Act(app, operations.SendMessage);
+            Assert.Single(operations.Messages);
+            var output = await app.Run("do OperationMessages.Messages[0].Reply", "set OperationMessages.MessageText Loaded at bay 3", "call OperationMessages.SendMessage");
             await app.Until(() => operations.Messages.Single().HasSent, 10, false);
 
             Assert.Contains("| 1 message sent", output);
@@ -237,8 +216,7 @@ namespace Quadetro.Phone.Tests
             Assert.Equal("Same-day delivery is now offered in Al Barsha. Tell your customers!", messaging.MarketingMessages.Messages.Single().ReceivedText);
             Assert.DoesNotContain(messaging.OperationMessages.Messages, m => m.Model.MessageDetails.IsMarketing);
 
-            messaging.MarketingMessages.MessageText = "Two shops on my route want the flyer";
-            await Act(app, messaging.MarketingMessages.SendMessage);
+            await app.Run("set MarketingMessages.MessageText Two shops on my route want the flyer", "call MarketingMessages.SendMessage");
             await app.Until(() => messaging.MarketingMessages.Messages.Last().HasSent, 10, false);
 
             Assert.Contains(app.State.Tasks, t => t.Courier == "courier1" && t.Task.MessageDetails?.Body == "Two shops on my route want the flyer");
@@ -264,12 +242,7 @@ namespace Quadetro.Phone.Tests
             var guid = Guid.Parse("a1000000-0000-0000-0000-000000000101");
             app.State.Update(guid, r => r.Task.Address = "Villa 99, Street 7");
 
-            var output = await Act(app, () => FirebaseMessagingService.Deliver(new RemoteMessage(new Dictionary<string, string>
-            {
-                ["title"] = "Quadetro",
-                ["message"] = "Delivery address changed",
-                ["payload"] = "{\"Identifier\":1,\"Guid\":\"" + guid + "\",\"ActionId\":3,\"Type\":2,\"UpdateDescription\":\"Address changed\"}",
-            })));
+            var output = await app.Run("push title=Quadetro message=Delivery address changed payload={\"Identifier\":1,\"Guid\":\"" + guid + "\",\"ActionId\":3,\"Type\":2,\"UpdateDescription\":\"Address changed\"}");
             Assert.Contains("Delivery address changed | buttons: [Confirm]", output);
             await app.Run("press Confirm");
 

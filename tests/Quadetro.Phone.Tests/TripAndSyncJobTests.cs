@@ -65,13 +65,11 @@ namespace Quadetro.Phone.Tests
         public async Task Closing_the_trip_after_confirming_closes_it_on_the_server_and_clears_the_day()
         {
             await using var app = await OnTripAsync();
-            var closing = app.Vm<MainPanoramaViewModel>().DoCloseTrip();
-            Assert.Contains("Close trip", await app.Run("screen"));
+            Assert.Contains("Close trip", await app.Run("call DoCloseTrip"));
             // Unread messages count as unsynced work; the courier closes anyway.
             Assert.Contains("Some tasks have not been synced yet.", await app.Run("press OK"));
             await app.Run("press OK");
 
-            Assert.True(await closing);
             Assert.NotNull(Assert.Single(app.State.Trips).Closed);
             Assert.False(Session.HasTripId);
             Assert.True(Session.Route.IsDefault);
@@ -88,15 +86,13 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             app.State.Seed.Entities.First(e => e.EntityCode == "DXB").PreventClosingIncompleteTrips = preventIncomplete;
 
-            var closing = app.Vm<MainPanoramaViewModel>().DoCloseTrip();
-            string shown = await app.Run("screen"), screen = shown;
+            string shown = await app.Run("call DoCloseTrip"), screen = shown;
             foreach (var button in presses.Split(','))
             {
                 screen = shown;
                 shown = await app.Run("press " + button);
             }
 
-            Assert.False(await closing);
             Assert.Contains(lastDialog, screen);
             Assert.Null(Assert.Single(app.State.Trips).Closed);
             Assert.True(Session.HasTripId);
