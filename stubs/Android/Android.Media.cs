@@ -84,11 +84,10 @@ namespace Android.Media
     public class ImageReader : Java.Lang.Object
     {
         readonly System.Collections.Concurrent.ConcurrentQueue<Image> _images = new System.Collections.Concurrent.ConcurrentQueue<Image>();
-        IOnImageAvailableListener _listener;
-        Handler _handler;
-
         readonly int _width;
         readonly int _height;
+        IOnImageAvailableListener _listener;
+        Handler _handler;
 
         ImageReader(int width, int height, ImageFormatType format)
         {

@@ -659,8 +659,6 @@ namespace Android.App
         {
             internal DialogInfo(Dialog dialog, string title, string message, IReadOnlyList<string> buttons, IReadOnlyList<string> items, int checkedItem, View view, IReadOnlyList<KeyValuePair<string, string>> fields, IReadOnlyList<string> rows)
             {
-                Fields = fields;
-                Rows = rows;
                 Dialog = dialog;
                 Title = title;
                 Message = message;
@@ -668,6 +666,8 @@ namespace Android.App
                 Items = items;
                 CheckedItem = checkedItem;
                 View = view;
+                Fields = fields;
+                Rows = rows;
             }
 
             public Dialog Dialog { get; }
