@@ -556,7 +556,9 @@ namespace Android.App
 
         static int IndexOf(IReadOnlyList<string> items, string textOrIndex)
         {
-            var index = items.ToList().FindIndex(i => string.Equals(i?.Trim(), textOrIndex?.Trim(), StringComparison.OrdinalIgnoreCase));
+            // By its text, or its first line (a time slot's "Evening\n (0 Shipments)" is picked as Evening).
+            var index = items.ToList().FindIndex(i => string.Equals(i?.Trim(), textOrIndex?.Trim(), StringComparison.OrdinalIgnoreCase)
+                || string.Equals(i?.Split('\n')[0].Trim(), textOrIndex?.Trim(), StringComparison.OrdinalIgnoreCase));
             return index >= 0 ? index : int.TryParse(textOrIndex, out var number) && number >= 0 && number < items.Count ? number : -1;
         }
 
