@@ -188,6 +188,23 @@ namespace Quadetro.Phone.Droid.Controls.CameraCapture
         }
 
         /// <summary>
+        /// The shutter: locks the focus; CameraCaptureListener takes the picture once it holds.
+        /// </summary>
+        public void TakePicture()
+        {
+            try
+            {
+                PreviewRequestBuilder.Set(CaptureRequest.ControlAfTrigger, (int)ControlAFTrigger.Start);
+                State = STATE_WAITING_LOCK;
+                CaptureSession.Capture(PreviewRequestBuilder.Build(), CaptureCallback, BackgroundHandler);
+            }
+            catch (CameraAccessException e)
+            {
+                e.PrintStackTrace();
+            }
+        }
+
+        /// <summary>
         /// Takes one picture into the surfaces the subclass added (the preview surface, the first
         /// one, is left out); CameraCaptureStillPictureSessionCallback then unlocks the focus.
         /// </summary>
