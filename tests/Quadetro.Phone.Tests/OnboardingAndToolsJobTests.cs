@@ -128,21 +128,20 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
-        public async Task Courier_sees_dashboard_ratings_and_keeps_a_profile_picture()
+        public async Task Courier_sees_dashboard_ratings_and_their_details_and_keeps_a_profile_picture()
         {
             await using var app = await AppHarness.SignedOnAsync();
-            await app.Run("do GoToProfile", "call GoToDetails");
+            await app.Run("do GoToProfile");
             var dashboard = app.Vm<DashboardViewModel>();
-            Assert.NotNull(dashboard);
+            Assert.Equal(("84%", "59%", "98%", "94%"), (dashboard.OverallRate, dashboard.KPIRate, dashboard.PerfRate, dashboard.TimeRate));
 
-            var overall = (await dashboard.LoadRating()).Overall;
             await app.Run("call StoreProfilePic " + Convert.ToBase64String(Jpeg));
             Assert.Equal(Jpeg, app.State.CourierImages["courier1"]);
             Assert.Equal(Jpeg, await dashboard.LoadProfilePic());
 
-            await app.Run("set OverallRate " + overall + "%", "call GoToDetails", "call LoadRating 2");
+            await app.Run("press dashboardDetailsButton");
             var details = app.Vm<DashboardDetailsViewModel>();
-            Assert.Equal(overall, details.OverallRate);
+            Assert.Equal("84", details.OverallRate);
             Assert.Equal(5, details.ProductivityDetails.Count);
             Assert.Equal("Scanner Usage", details.PerformanceDetails[0].Name);
             Assert.Equal("94", details.TimeDetails.Single().Compliance);
