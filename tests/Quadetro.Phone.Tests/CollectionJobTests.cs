@@ -50,17 +50,14 @@ namespace Quadetro.Phone.Tests
             await Run(app, "call ShowTask " + index);
         }
 
-        /// <summary>Confirms the route, starts the collection from its details and picks the update action.</summary>
+        /// <summary>Confirms the route, starts the collection from its details and picks the update action of its started task.</summary>
         private static async Task UpdateStartedCollectionAsync(AppHarness app, string reference, string action)
         {
-            app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
-            await Run(app, "press Later");
+            await Run(app, "press confirmRouteButton", "press Later");
             await ShowCollectionAsync(app, reference);
             await Run(app, "call StartTask", "press Start");
             await app.Until(() => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel.ConfirmedRouteViewModel?.StartedTasks.Count == 1);
-            app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].UpdateCommand.Execute(null);
-            await Run(app, "screen");
-            await Run(app, "press " + action);
+            await Run(app, "press updateTaskButton", "press " + action);
         }
 
         /// <summary>Signs on the pad as a finger would; the pad renders the image the screen stores.</summary>

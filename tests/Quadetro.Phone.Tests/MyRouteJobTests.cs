@@ -36,12 +36,11 @@ namespace Quadetro.Phone.Tests
             var confirm = Route(app).ConfirmRouteViewModel;
             Assert.Equal(new[] { "C-70001", "C-70002" }, confirm.UnorderedTasks.Select(t => t.Model.Reference));
 
-            await ShiftToEveningAsync(app, confirm.UnorderedTasks, () => confirm.ChangeTimeSlotCommand.Execute(null), "OK");
+            await ShiftToEveningAsync(app, confirm.UnorderedTasks, "changeTimeSlotButton", "OK");
             Assert.All(app.State.Tasks.Where(r => r.Task.Guid == Collection1 || r.Task.Guid == Collection2), r => Assert.Equal(103, r.Task.TimeSlotId));
             await Run(app, "press OK");
 
-            confirm.ConfirmRouteCommand.Execute(null);
-            await Run(app, "screen");
+            await Run(app, "press confirmRouteButton");
             Assert.Null(Route(app).ConfirmRouteViewModel);
             Assert.True(Mvx.IoCProvider.Resolve<IMyRoute>().HasConfirmedRoute);
             Assert.Equal(6, Mvx.IoCProvider.Resolve<IMyRoute>().ConfirmedRouteTasks.Count());
@@ -57,7 +56,7 @@ namespace Quadetro.Phone.Tests
             });
             var confirm = Route(app).ConfirmRouteViewModel;
 
-            var shown = await ShiftToEveningAsync(app, confirm.UnorderedTasks, () => confirm.ChangeTimeSlotCommand.Execute(null), "OK");
+            var shown = await ShiftToEveningAsync(app, confirm.UnorderedTasks, "changeTimeSlotButton", "OK");
 
             Assert.Contains("ERROR | Evening have capacity  for 3 Shipments.", shown);
             Assert.All(app.State.Tasks.Where(r => r.Task.Guid == Collection1 || r.Task.Guid == Collection2), r => Assert.Null(r.Task.TimeSlotId));
@@ -70,8 +69,7 @@ namespace Quadetro.Phone.Tests
             await using var app = await ConfirmedRouteAsync();
             await Run(app, "gps 25.113 55.2");
 
-            await Route(app).ConfirmedRouteViewModel.OptimizeRoute();
-            await Run(app, "screen");
+            await Run(app, "press optimizeConfirmedRouteButton");
 
             Assert.Equal(new[] { "C-70002", "30000000104", "30000000101" }, Route(app).ConfirmedRouteViewModel.Tasks.Take(3).Select(t => t.Model.Reference));
         }
@@ -83,7 +81,7 @@ namespace Quadetro.Phone.Tests
             var task = Route(app).ConfirmedRouteViewModel.Tasks.Single(t => t.Model.Reference == "30000000101");
 
             await SelectAsync(app, task);
-            Route(app).ConfirmedRouteViewModel.StartSelectedTasksCommand.Execute(null);
+            await Run(app, "press startSelectedTasksButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
             Assert.Equal("30000000101", Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
@@ -100,7 +98,7 @@ namespace Quadetro.Phone.Tests
             var task = confirmed.Tasks.Single(t => t.Model.Reference == "30000000101");
 
             await SelectAsync(app, task);
-            await ShiftToEveningAsync(app, Enumerable.Empty<SelectableTaskViewModel>(), () => confirmed.ChangeTimeSlotCommand.Execute(null), "Confirm");
+            await ShiftToEveningAsync(app, Enumerable.Empty<SelectableTaskViewModel>(), "changeConfirmedTimeSlotButton", "Confirm");
 
             Assert.Equal(103, app.State.Tasks.Single(r => r.Task.Guid == task.Model.Guid).Task.TimeSlotId);
         }
@@ -109,8 +107,7 @@ namespace Quadetro.Phone.Tests
         public async Task Courier_scans_the_tasks_waybills_with_the_camera_and_starts_them()
         {
             await using var app = await ConfirmedRouteAsync();
-            Route(app).ConfirmedRouteViewModel.ScanTasksCommand.Execute(null);
-            await Run(app, "screen");
+            await Run(app, "press scanTasksButton");
 
             ZXing.Mobile.ZXingScannerFragment.DeliverScan("30000000101", ZXing.BarcodeFormat.CODE_128);
             await Run(app, "screen");
@@ -128,8 +125,7 @@ namespace Quadetro.Phone.Tests
             try
             {
                 await using var app = await ConfirmedRouteAsync();
-                Route(app).ConfirmedRouteViewModel.ScanTasksCommand.Execute(null);
-                await Run(app, "screen");
+                await Run(app, "press scanTasksButton");
 
                 Honeywell.AIDC.CrossPlatform.BarcodeReader.DeliverScan("30000000101");
                 foreach (var key in "30000000103".Select(c => (Android.Views.Keycode)(c - '0' + 7)).Append(Android.Views.Keycode.Enter))
@@ -151,8 +147,7 @@ namespace Quadetro.Phone.Tests
         {
             var closing = new Guid("a1000000-0000-0000-0000-000000000104");
             await using var app = await ConfirmedRouteAsync(state => state.Update(closing, r => r.Task.PrefTimeTo = DateTime.Now.AddMinutes(30)));
-            Route(app).ConfirmedRouteViewModel.ShowTasksClosingSoonCommand.Execute(null);
-            await Run(app, "screen");
+            await Run(app, "press tasksClosingSoonButton");
 
             app.Vm<TasksClosingSoonViewModel>().Tasks.Single(t => t.Model.Guid == closing).IsSelected = true;
             await Run(app, "do SelectTasks");
@@ -175,8 +170,7 @@ namespace Quadetro.Phone.Tests
         public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts()
         {
             await using var app = await OnTripAsync(InEveningSlot);
-            Route(app).ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
-            Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "screen"));
+            Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "press confirmRouteButton"));
             var suggested = Route(app).ConfirmedRouteViewModel.SuggestedTask.Model.Reference;
 
             await Run(app, "press Confirm", "screen", "press Yes");
@@ -215,7 +209,7 @@ namespace Quadetro.Phone.Tests
             Assert.Equal("30000000103", route.RelatedTasks.RelatedTasks.Single().Model.Reference);
             route.RelatedTasks.AcceptRelatedTasks.Execute(null);
             await Run(app, "screen", "press Yes");
-            route.StartSelectedTasksCommand.Execute(null);
+            await Run(app, "press startSelectedTasksButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
             Assert.Equal(new[] { "30000000101", "30000000103" }, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Model.Select(t => t.Reference).OrderBy(r => r));
@@ -240,8 +234,7 @@ namespace Quadetro.Phone.Tests
             await ScanAndCompleteAsync(app, "Same stop");
             await UntilAsync(app, () => Route(app)?.ConfirmedRouteViewModel.HasStartedTasks == true);
 
-            Route(app).ConfirmedRouteViewModel.StartedTasks.Single().ShowOtherShipmentsCommand.Execute(null);
-            await Run(app, "screen");
+            await Run(app, "press otherShipmentsButton");
 
             Assert.IsType<Quadetro.Phone.Droid.Views.MyRoute.MyRouteOtherShipmentsView>(StandInHost.Top);
             Assert.Equal(new[] { "30000000101", "30000000103" }, app.Vm<Quadetro.Phone.Core.ViewModels.OtherShipments.OtherShipmentsViewModel>().Tasks.Select(t => t.Model.Reference).OrderBy(r => r));
@@ -319,7 +312,7 @@ namespace Quadetro.Phone.Tests
                 InEveningSlot(state);
                 serverSide?.Invoke(state);
             });
-            Route(app).ConfirmRouteViewModel.ConfirmRouteCommand.Execute(null);
+            await Run(app, "press confirmRouteButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasTasks);
             if ((await Run(app, "screen")).Contains("Suggested task"))
             {
@@ -332,7 +325,7 @@ namespace Quadetro.Phone.Tests
         private async Task ScanRequiredNextAsync(AppHarness app, string waybill)
         {
             await SelectAsync(app, Route(app).ConfirmedRouteViewModel.Tasks.Single(t => t.Model.Reference == "30000000101"));
-            Route(app).ConfirmedRouteViewModel.StartSelectedTasksCommand.Execute(null);
+            await Run(app, "press startSelectedTasksButton");
             await UntilAsync(app, () => app.Vm<RequiredTaskScanningViewModel>() != null);
             ZXing.Mobile.ZXingScannerFragment.DeliverScan(waybill, ZXing.BarcodeFormat.CODE_128);
             await Run(app, "screen", "press Yes", "do Complete");
@@ -341,8 +334,7 @@ namespace Quadetro.Phone.Tests
         /// <summary>Scans 30000000101 and 30000000103 (two consignees) on the task scanning screen, completes and answers the consignees question.</summary>
         private async Task ScanAndCompleteAsync(AppHarness app, string answer)
         {
-            Route(app).ConfirmedRouteViewModel.ScanTasksCommand.Execute(null);
-            await Run(app, "screen");
+            await Run(app, "press scanTasksButton");
             ZXing.Mobile.ZXingScannerFragment.DeliverScan("30000000101", ZXing.BarcodeFormat.CODE_128);
             ZXing.Mobile.ZXingScannerFragment.DeliverScan("30000000103", ZXing.BarcodeFormat.CODE_128);
             await Run(app, "do Complete");
@@ -359,15 +351,14 @@ namespace Quadetro.Phone.Tests
             await Run(app, "press Yes");
         }
 
-        /// <summary>Selects the tasks, runs the change, picks the evening slot, writes the customer message and notifies.</summary>
-        private async Task<string> ShiftToEveningAsync(AppHarness app, IEnumerable<SelectableTaskViewModel> tasks, Action change, string okButton)
+        /// <summary>Selects the tasks, presses the change button, picks the evening slot, writes the customer message and notifies.</summary>
+        private async Task<string> ShiftToEveningAsync(AppHarness app, IEnumerable<SelectableTaskViewModel> tasks, string changeButton, string okButton)
         {
             foreach (var task in tasks.ToList())
             {
                 task.IsSelected = true;
             }
-            change();
-            await Run(app, "screen");
+            await Run(app, "press " + changeButton);
             var slots = StandInHost.Describe(StandInHost.Dialogs.Last()).Items;
             await Run(app, "pick " + (slots.Count - 1), "press " + okButton);
             var dialog = StandInHost.Describe(StandInHost.Dialogs.Last()).View;

@@ -119,7 +119,7 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app, route: 1); // Jumeirah's slots hold none of the courier's tasks yet
-            await Act(app, () => app.Vm<MainPanoramaViewModel>().MyRouteViewModel.ConfirmRouteViewModel.ScanTimeSlotTasksCommand.Execute(null));
+            await app.Run("press scanTimeSlotTasksButton");
             var timeSlots = app.Vm<TimeSlotRunsheetViewModel>();
             await Act(app, () => timeSlots.WaybillAvailable("30000000102"));
             await app.Run("do Complete", "pick Evening", "press OK");
