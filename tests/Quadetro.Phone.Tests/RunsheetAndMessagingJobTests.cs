@@ -3,17 +3,17 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
+using Android.Views;
 using Android.Widget;
 using Firebase.Messaging;
 using MvvmCross;
-using MvvmCross.Platforms.Android.Binding.Views;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.Messaging;
 using Quadetro.Phone.Core.ViewModels.Runsheet;
 using Quadetro.Phone.Model;
+using Quadetro.Phone.ServiceLayers.Notifications;
 using Quadetro.Phone.ServiceLayers.TaskData;
 using Quadetro.Phone.ServiceLayers.UserSession;
-using Quadetro.Phone.ViewModels.DataTemplate;
 using Xunit;
 
 namespace Quadetro.Phone.Tests
@@ -21,6 +21,8 @@ namespace Quadetro.Phone.Tests
     [Collection("Mvx")]
     public class RunsheetAndMessagingJobTests
     {
+        private static IEnumerable<Model.Notification> History => Mvx.IoCProvider.Resolve<INotificationService>().History;
+
         /// <summary>Open Trip on the default route leads to Change Route; picking a route there opens the trip.</summary>
         private static async Task<string> OpenTripAsync(AppHarness app, int route = 0)
         {
@@ -60,13 +62,16 @@ namespace Quadetro.Phone.Tests
             return app.Vm<SubmitRunsheetViewModel>();
         }
 
-        /// <summary>The notification badge of the screen: its popup's list.</summary>
-        private static async Task<NotificationViewModel[]> OpenNotificationsAsync(AppHarness app)
+        /// <summary>The notification badge of the screen: the rows of its popup, as they read.</summary>
+        private static async Task<string[]> OpenNotificationsAsync(AppHarness app)
         {
             await app.Run("press txtAssignedNotificationBadge");
-            var list = (MvxListView)StandInHost.Describe(StandInHost.Dialogs.Last()).View;
-            return list.ItemsSource.Cast<NotificationViewModel>().ToArray();
+            var list = (ViewGroup)StandInHost.Describe(StandInHost.Dialogs.Last()).View;
+            return Enumerable.Range(0, list.ChildCount).Select(i => Text(list.GetChildAt(i))).ToArray();
         }
+
+        private static string Text(View view) =>
+            view is TextView text ? text.Text : view is ViewGroup group ? string.Join(" ", Enumerable.Range(0, group.ChildCount).Select(i => Text(group.GetChildAt(i)))) : "";
 
         [Fact]
         public async Task Runsheets_on_the_default_route_go_through_change_route_first()
@@ -183,7 +188,7 @@ namespace Quadetro.Phone.Tests
 
             var view = app.Vm<ViewRunsheetViewModel>();
             Assert.Equal("30000000301", view.RunsheetItems.Single().Waybill);
-            Assert.False(Mvx.IoCProvider.Resolve<Quadetro.Phone.ServiceLayers.Notifications.INotificationService>().History.Single(n => n.Type == NotificationType.Runsheet).IsNew);
+            Assert.False(History.Single(n => n.Type == NotificationType.Runsheet).IsNew);
         }
 
         [Fact]
@@ -194,13 +199,12 @@ namespace Quadetro.Phone.Tests
             await CompleteRunsheetAsync(app, "30000000301");
             await app.Until(() => StandInHost.Dialogs.Count > 0, 10, false);
             await app.Run("press OK"); // the notice again, as the main panorama comes back
-            var notification = (await OpenNotificationsAsync(app)).Single(n => n.Notification.Type == NotificationType.Runsheet);
-            Assert.Equal("Runsheet sent", notification.Type);
+            Assert.Contains("Runsheet sent 1", await OpenNotificationsAsync(app));
 
-            await Act(app, () => notification.OpenNotificationCommand.Execute(null));
+            await app.Run("press Runsheet sent");
 
             Assert.Equal("30000000301", app.Vm<ViewRunsheetViewModel>().RunsheetItems.Single().Waybill);
-            Assert.False(notification.IsNew);
+            Assert.False(History.Single(n => n.Type == NotificationType.Runsheet).IsNew);
         }
 
         [Fact]
@@ -252,8 +256,8 @@ namespace Quadetro.Phone.Tests
             var output = await OpenTripAsync(app);
             Assert.Contains("| 4 deliveries received", output);
 
-            var shown = (await OpenNotificationsAsync(app)).Select(n => (n.Type, n.Count, n.IsNew)).OrderBy(n => n.Type);
-            Assert.Equal(new[] { ("Collections received", 2, true), ("Deliveries received", 4, true), ("Messages received", 2, true) }, shown);
+            Assert.Equal(new[] { "Collections received 2", "Deliveries received 4", "Messages received 2" }, (await OpenNotificationsAsync(app)).OrderBy(r => r));
+            Assert.All(History, n => Assert.True(n.IsNew));
         }
 
         [Fact]
