@@ -208,7 +208,7 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
-        public async Task Operation_message_is_read_and_the_reply_is_pushed_to_the_server()
+        public async Task Operation_message_is_read_its_reply_reaches_the_server_and_the_panorama_counts_it_read()
         {
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app);
@@ -228,6 +228,9 @@ namespace Quadetro.Phone.Tests
             Assert.Contains("| 1 message sent", output);
             Assert.Equal("Loaded at bay 3", app.State.Tasks.Single(t => t.Task.Reference == "Loading").Task.MessageDetails.CourierReply);
             Assert.True(operations.Messages.Single().HasSent);
+
+            await app.Run("back");
+            Assert.Equal(0, app.Vm<MainPanoramaViewModel>().UnreadMessagesCount);
         }
 
         [Fact]

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.App;
 using MvvmCross;
-using MvvmCross.Navigation;
 using Quadetro.Phone.AndroidHost;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Model;
@@ -28,12 +28,13 @@ namespace Quadetro.Phone.Tests
         private static ITaskDataProvider Store => Mvx.IoCProvider.Resolve<ITaskDataProvider>();
         private static IUserSession Session => Mvx.IoCProvider.Resolve<IUserSession>();
 
-        /// <summary>Signs on, opens the trip from the panorama through Change Route and waits for the trip's first sync.</summary>
+        /// <summary>Signs on, opens the trip from the panorama through Change Route, waits for the trip's first sync and takes note of the spot-delivery notice.</summary>
         private static async Task<AppHarness> OnTripAsync()
         {
             var app = await AppHarness.SignedOnAsync();
             await app.Run(AppHarness.OpenTrip());
-            await app.Until(() => Session.HasTripId && Store.GetAll().Count() == 8 && !Mvx.IoCProvider.Resolve<ITaskAutoSync>().IsSyncing);
+            await app.Until(() => Session.HasTripId && Store.GetAll().Count() == 8 && !Mvx.IoCProvider.Resolve<ITaskAutoSync>().IsSyncing && StandInHost.Dialogs.Count > 0);
+            await app.Run("press OK");
             return app;
         }
 
@@ -65,13 +66,11 @@ namespace Quadetro.Phone.Tests
         public async Task Closing_the_trip_after_confirming_closes_it_on_the_server_and_clears_the_day()
         {
             await using var app = await OnTripAsync();
-            var closing = app.Vm<MainPanoramaViewModel>().DoCloseTrip();
-            Assert.Contains("Close trip", await app.Run("screen"));
+            Assert.Contains("Close trip", await app.Run("press closeTripButton"));
             // Unread messages count as unsynced work; the courier closes anyway.
             Assert.Contains("Some tasks have not been synced yet.", await app.Run("press OK"));
             await app.Run("press OK");
 
-            Assert.True(await closing);
             Assert.NotNull(Assert.Single(app.State.Trips).Closed);
             Assert.False(Session.HasTripId);
             Assert.True(Session.Route.IsDefault);
@@ -88,15 +87,13 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             app.State.Seed.Entities.First(e => e.EntityCode == "DXB").PreventClosingIncompleteTrips = preventIncomplete;
 
-            var closing = app.Vm<MainPanoramaViewModel>().DoCloseTrip();
-            string shown = await app.Run("screen"), screen = shown;
+            string shown = await app.Run("press closeTripButton"), screen = shown;
             foreach (var button in presses.Split(','))
             {
                 screen = shown;
                 shown = await app.Run("press " + button);
             }
 
-            Assert.False(await closing);
             Assert.Contains(lastDialog, screen);
             Assert.Null(Assert.Single(app.State.Trips).Closed);
             Assert.True(Session.HasTripId);
@@ -271,9 +268,7 @@ namespace Quadetro.Phone.Tests
         public async Task Task_log_lists_the_days_deliveries_and_collections_through_its_filters()
         {
             await using var app = await OnTripAsync();
-            // Nothing in the app opens the task log (its panorama page is missing): navigate as that page would.
-            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<TaskLogViewModel>();
-            await app.Run("screen");
+            await app.Run("press taskLogButton");
             var log = app.Vm<TaskLogViewModel>();
             Assert.Equal(4, log.Tasks.Count());
 

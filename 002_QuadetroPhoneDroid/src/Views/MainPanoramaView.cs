@@ -8,14 +8,17 @@ using Quadetro.Phone.Core.ViewModels.MyRoute;
 using Quadetro.Phone.Droid.Controls;
 using Quadetro.Phone.Droid.Support;
 using Quadetro.Phone.Droid.Views.MyRoute;
+using MvvmCross;
+using MvvmCross.Navigation;
 using MvvmCross.Platforms.Android.Views;
 
 namespace Quadetro.Phone.Droid.Views
 {
     /// <summary>
     /// The courier's main screen: the route (MyRouteFragment) under the hamburger menu, with the
-    /// task search popup, the next task dialogs and pull to refresh for a sync. The route fragment
-    /// calls the Setup methods once its view exists. Fixed to portrait like the other screens.
+    /// task search popup, the next task dialogs, pull to refresh for a sync, close trip and the
+    /// task log. The route fragment calls the Setup methods once its view exists. Fixed to
+    /// portrait like the other screens.
     /// </summary>
     [Activity(Label = "My route", Theme = "@style/AppRedTheme", ScreenOrientation = ScreenOrientation.Portrait)]
     public class MainPanoramaView : MvxActivity<MainPanoramaViewModel>
@@ -47,6 +50,9 @@ namespace Quadetro.Phone.Droid.Views
                 }
             };
 
+            FindViewById(Resource.Id.closeTripButton).Click += async (sender, args) => await ViewModel.DoCloseTrip();
+            FindViewById(Resource.Id.taskLogButton).Click += async (sender, args) => await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<TaskLogViewModel>();
+
             FindViewById(Resource.Id.txtAssignedNotificationBadge).Click += (sender, args) =>
             {
                 var df = new NotificationsDialogFragment();
@@ -66,6 +72,9 @@ namespace Quadetro.Phone.Droid.Views
 
             // While paused, incoming push notifications only sync; they show nothing.
             ViewModel.isPaused = false;
+
+            // Messages read on another screen lower the unread count.
+            ViewModel.UpdateCounts();
 
             // Back from a call started on the route, the call is logged against its task.
             ViewModel.LoadLogsAsync();
