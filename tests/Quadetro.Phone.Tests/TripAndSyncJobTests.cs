@@ -252,6 +252,16 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task App_started_again_with_its_session_signed_on_opens_the_main_panorama()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+
+            await HostShell.StartAsync(app.DataFolder);
+
+            Assert.Equal("SAM CARTER", app.Vm<MainPanoramaViewModel>()?.FullName);
+        }
+
+        [Fact]
         public async Task Settings_screen_update_fetches_the_back_office_settings()
         {
             await using var app = await AppHarness.SignedOnAsync();
