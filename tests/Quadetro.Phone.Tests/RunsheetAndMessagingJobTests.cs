@@ -208,7 +208,7 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
-        public async Task Operation_message_is_read_its_reply_reaches_the_server_and_the_panorama_counts_it_read()
+        public async Task Operation_message_is_read_and_the_reply_is_pushed_to_the_server()
         {
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app);
@@ -228,8 +228,17 @@ namespace Quadetro.Phone.Tests
             Assert.Contains("| 1 message sent", output);
             Assert.Equal("Loaded at bay 3", app.State.Tasks.Single(t => t.Task.Reference == "Loading").Task.MessageDetails.CourierReply);
             Assert.True(operations.Messages.Single().HasSent);
+        }
 
-            await app.Run("back");
+        [Fact]
+        public async Task Messages_read_on_the_messaging_screen_are_no_longer_counted_unread_back_on_the_panorama()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            Assert.Equal(2, app.Vm<MainPanoramaViewModel>().UnreadMessagesCount);
+
+            await app.Run("do GoToMessaging", "back");
+
             Assert.Equal(0, app.Vm<MainPanoramaViewModel>().UnreadMessagesCount);
         }
 
