@@ -35,9 +35,9 @@ namespace Quadetro.Phone.Tests
             var confirm = Route(app).ConfirmRouteViewModel;
             Assert.Equal(new[] { "30000000111", "C-70011" }, confirm.UnorderedTasks.Select(t => t.Model.Reference).OrderBy(r => r));
 
-            await ShiftToEveningAsync(app, "OK", "set MyRouteViewModel.ConfirmRouteViewModel.UnorderedTasks[0].IsSelected True", "set MyRouteViewModel.ConfirmRouteViewModel.UnorderedTasks[1].IsSelected True", "do MyRouteViewModel.ConfirmRouteViewModel.ChangeTimeSlot");
+            await ShiftToEveningAsync(app, "OK", "set MyRouteViewModel.ConfirmRouteViewModel.UnorderedTasks[0].IsSelected True", "set MyRouteViewModel.ConfirmRouteViewModel.UnorderedTasks[1].IsSelected True", "press changeTimeSlotButton");
             Assert.All(app.State.Tasks.Where(r => r.Courier == "courier2"), r => Assert.Equal(301, r.Task.TimeSlotId));
-            await Run(app, "press OK", "do MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute");
+            await Run(app, "press OK", "press confirmRouteButton");
             Assert.Null(Route(app).ConfirmRouteViewModel);
             Assert.True(Mvx.IoCProvider.Resolve<IMyRoute>().HasConfirmedRoute);
             Assert.Equal(2, Mvx.IoCProvider.Resolve<IMyRoute>().ConfirmedRouteTasks.Count());
@@ -52,12 +52,12 @@ namespace Quadetro.Phone.Tests
             var afternoon = confirm.ScanOrderRoute.Select((t, i) => (t.Model.Guid, t.Model.TimeSlotId, Line: "set MyRouteViewModel.ConfirmRouteViewModel.ScanOrderRoute[" + i + "].IsSelected ")).Where(t => t.TimeSlotId == 102).ToList();
             Func<IEnumerable<int?>> slotsOnServer = () => afternoon.Select(t => app.State.Tasks.Single(r => r.Task.Guid == t.Guid).Task.TimeSlotId);
 
-            var shown = await ShiftToEveningAsync(app, "OK", afternoon[0].Line + "True", afternoon[1].Line + "True", "do MyRouteViewModel.ConfirmRouteViewModel.ChangeTimeSlot");
+            var shown = await ShiftToEveningAsync(app, "OK", afternoon[0].Line + "True", afternoon[1].Line + "True", "press changeTimeSlotButton");
             Assert.Contains("ERROR | Evening have capacity  for 5 Shipments.", shown);
             Assert.Equal(new int?[] { 102, 102 }, slotsOnServer());
 
             await Run(app, "press OK");
-            shown = await ShiftToEveningAsync(app, "OK", afternoon[1].Line + "False", "do MyRouteViewModel.ConfirmRouteViewModel.ChangeTimeSlot");
+            shown = await ShiftToEveningAsync(app, "OK", afternoon[1].Line + "False", "press changeTimeSlotButton");
             Assert.DoesNotContain("ERROR", shown);
             Assert.Equal(new int?[] { 103, 102 }, slotsOnServer());
         }
@@ -68,7 +68,7 @@ namespace Quadetro.Phone.Tests
             await using var app = await ConfirmedRouteAsync();
             await Run(app, "gps 25.113 55.2");
 
-            await Run(app, "call MyRouteViewModel.ConfirmedRouteViewModel.OptimizeRoute");
+            await Run(app, "press optimizeConfirmedRouteButton");
 
             Assert.Equal(new[] { "C-70002", "30000000104", "30000000101" }, Route(app).ConfirmedRouteViewModel.Tasks.Take(3).Select(t => t.Model.Reference));
         }
@@ -80,7 +80,7 @@ namespace Quadetro.Phone.Tests
             var task = Route(app).ConfirmedRouteViewModel.Tasks.Single(t => t.Model.Reference == "30000000101");
 
             await SelectAsync(app, "30000000101");
-            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartSelectedTasks");
+            await Run(app, "press startSelectedTasksButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
             Assert.Equal("30000000101", Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
@@ -96,7 +96,7 @@ namespace Quadetro.Phone.Tests
             var task = Route(app).ConfirmedRouteViewModel.Tasks.Single(t => t.Model.Reference == "30000000101");
 
             await SelectAsync(app, "30000000101");
-            await ShiftToEveningAsync(app, "Confirm", "do MyRouteViewModel.ConfirmedRouteViewModel.ChangeTimeSlot");
+            await ShiftToEveningAsync(app, "Confirm", "press changeConfirmedTimeSlotButton");
 
             Assert.Equal(103, app.State.Tasks.Single(r => r.Task.Guid == task.Model.Guid).Task.TimeSlotId);
         }
@@ -105,7 +105,7 @@ namespace Quadetro.Phone.Tests
         public async Task Courier_scans_the_tasks_waybills_with_the_camera_and_starts_them()
         {
             await using var app = await ConfirmedRouteAsync();
-            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.ScanTasks", "scan 30000000101");
+            await Run(app, "press scanTasksButton", "scan 30000000101");
             Assert.Equal("30000000101", app.Vm<TaskScanningViewModel>().ScannedItems.Single().Waybill);
 
             await Run(app, "do Complete");
@@ -117,7 +117,7 @@ namespace Quadetro.Phone.Tests
         public async Task An_unknown_waybill_on_the_task_scanning_screen_opens_a_new_runsheet_of_the_picked_type()
         {
             await using var app = await ConfirmedRouteAsync();
-            Assert.Contains("No task found", await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.ScanTasks", "scan 30000000301"));
+            Assert.Contains("No task found", await Run(app, "press scanTasksButton", "scan 30000000301"));
             await Run(app, "press Create runsheet", "pick 0");
 
             // While a slot of the day is still open the runsheet starts on its timeline, after the last one on creation.
@@ -131,7 +131,7 @@ namespace Quadetro.Phone.Tests
             try
             {
                 await using var app = await ConfirmedRouteAsync();
-                await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.ScanTasks", "scan 30000000101");
+                await Run(app, "press scanTasksButton", "scan 30000000101");
                 foreach (var key in "30000000103".Select(c => (Android.Views.Keycode)(c - '0' + 7)).Append(Android.Views.Keycode.Enter))
                 {
                     StandInHost.Top.DispatchKeyEvent(new Android.Views.KeyEvent(Android.Views.KeyEventActions.Up, key));
@@ -151,7 +151,7 @@ namespace Quadetro.Phone.Tests
         {
             var closing = new Guid("a1000000-0000-0000-0000-000000000104");
             await using var app = await ConfirmedRouteAsync(state => state.Update(closing, r => r.Task.PrefTimeTo = DateTime.Now.AddMinutes(30)));
-            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.ShowTasksClosingSoon");
+            await Run(app, "press tasksClosingSoonButton");
 
             var index = app.Vm<TasksClosingSoonViewModel>().Tasks.ToList().FindIndex(t => t.Model.Guid == closing);
             await Run(app, "set Tasks[" + index + "].IsSelected True", "do SelectTasks");
@@ -174,7 +174,7 @@ namespace Quadetro.Phone.Tests
         public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts()
         {
             await using var app = await OnTripAsync();
-            Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "do MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute", "screen"));
+            Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "press confirmRouteButton", "screen"));
             var suggested = Route(app).ConfirmedRouteViewModel.SuggestedTask.Model.Reference;
 
             await Run(app, "press Confirm", "screen", "press Yes");
@@ -209,7 +209,7 @@ namespace Quadetro.Phone.Tests
 
             await SelectAsync(app, "30000000101");
             Assert.Equal("30000000103", route.RelatedTasks.RelatedTasks.Single().Model.Reference);
-            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.RelatedTasks.AcceptRelatedTasks", "press Yes", "do MyRouteViewModel.ConfirmedRouteViewModel.StartSelectedTasks");
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.RelatedTasks.AcceptRelatedTasks", "press Yes", "press startSelectedTasksButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
             Assert.Equal(new[] { "30000000101", "30000000103" }, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Model.Select(t => t.Reference).OrderBy(r => r));
@@ -234,7 +234,7 @@ namespace Quadetro.Phone.Tests
             await ScanAndCompleteAsync(app, "Same stop");
             await UntilAsync(app, () => Route(app)?.ConfirmedRouteViewModel.HasStartedTasks == true);
 
-            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].ShowOtherShipments");
+            await Run(app, "press otherShipmentsButton");
 
             Assert.IsType<Quadetro.Phone.Droid.Views.MyRoute.MyRouteOtherShipmentsView>(StandInHost.Top);
             Assert.Equal(new[] { "30000000101", "30000000103" }, app.Vm<Quadetro.Phone.Core.ViewModels.OtherShipments.OtherShipmentsViewModel>().Tasks.Select(t => t.Model.Reference).OrderBy(r => r));
@@ -294,7 +294,7 @@ namespace Quadetro.Phone.Tests
         private async Task<AppHarness> ConfirmedRouteAsync(Action<ServerState> serverSide = null)
         {
             var app = await OnTripAsync(serverSide: serverSide);
-            await Run(app, "do MyRouteViewModel.ConfirmRouteViewModel.ConfirmRoute");
+            await Run(app, "press confirmRouteButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasTasks);
             if ((await Run(app, "screen")).Contains("Suggested task"))
             {
@@ -307,7 +307,7 @@ namespace Quadetro.Phone.Tests
         private async Task ScanRequiredNextAsync(AppHarness app, string waybill)
         {
             await SelectAsync(app, "30000000101");
-            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartSelectedTasks");
+            await Run(app, "press startSelectedTasksButton");
             await UntilAsync(app, () => app.Vm<RequiredTaskScanningViewModel>() != null);
             await Run(app, "scan " + waybill, "press Yes", "do Complete");
         }
@@ -315,7 +315,7 @@ namespace Quadetro.Phone.Tests
         /// <summary>Scans 30000000101 and 30000000103 (two consignees) on the task scanning screen, completes and answers the consignees question.</summary>
         private async Task ScanAndCompleteAsync(AppHarness app, string answer)
         {
-            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.ScanTasks", "scan 30000000101", "scan 30000000103", "do Complete");
+            await Run(app, "press scanTasksButton", "scan 30000000101", "scan 30000000103", "do Complete");
             await UntilAsync(app, () => StandInHost.Dialogs.Any());
             Assert.Contains("Different consignees", await Run(app, "screen"));
             await Run(app, "press " + answer);

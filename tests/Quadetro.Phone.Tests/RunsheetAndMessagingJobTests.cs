@@ -1,16 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
 using MvvmCross;
-using MvvmCross.Platforms.Android.Binding.Views;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.Messaging;
 using Quadetro.Phone.Core.ViewModels.Runsheet;
 using Quadetro.Phone.Model;
+using Quadetro.Phone.ServiceLayers.Notifications;
 using Quadetro.Phone.ServiceLayers.TaskData;
 using Quadetro.Phone.ServiceLayers.UserSession;
-using Quadetro.Phone.ViewModels.DataTemplate;
 using Xunit;
 
 namespace Quadetro.Phone.Tests
@@ -18,6 +18,8 @@ namespace Quadetro.Phone.Tests
     [Collection("Mvx")]
     public class RunsheetAndMessagingJobTests
     {
+        private static IEnumerable<Model.Notification> History => Mvx.IoCProvider.Resolve<INotificationService>().History;
+
         /// <summary>Open Trip on the default route leads to Change Route; picking a route there opens the trip.</summary>
         private static async Task<string> OpenTripAsync(AppHarness app, int route = 0)
         {
@@ -44,12 +46,11 @@ namespace Quadetro.Phone.Tests
             return app.Vm<SubmitRunsheetViewModel>();
         }
 
-        /// <summary>The notification badge of the screen: its popup's list.</summary>
-        private static async Task<NotificationViewModel[]> OpenNotificationsAsync(AppHarness app)
+        /// <summary>The notification badge of the screen: the rows of its popup, as they read.</summary>
+        private static async Task<string[]> OpenNotificationsAsync(AppHarness app)
         {
             await app.Run("press txtAssignedNotificationBadge");
-            var list = (MvxListView)StandInHost.Describe(StandInHost.Dialogs.Last()).View;
-            return list.ItemsSource.Cast<NotificationViewModel>().ToArray();
+            return StandInHost.Describe(StandInHost.Dialogs.Last()).Rows.ToArray();
         }
 
         [Fact]
@@ -103,7 +104,7 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app, route: 1); // Jumeirah's slots hold none of the courier's tasks yet
-            await app.Run("do MyRouteViewModel.ConfirmRouteViewModel.ScanTimeSlotTasks", "call WaybillAvailable 30000000102");
+            await app.Run("press scanTimeSlotTasksButton", "call WaybillAvailable 30000000102");
             await app.Run("do Complete", "pick Evening", "press OK", "type message Your parcel comes this evening", "press notifyBtn", "press OK");
 
             Assert.Equal(202, app.State.FindByHawb("30000000102").Task.TimeSlotId);
@@ -162,7 +163,7 @@ namespace Quadetro.Phone.Tests
 
             var view = app.Vm<ViewRunsheetViewModel>();
             Assert.Equal("30000000301", view.RunsheetItems.Single().Waybill);
-            Assert.False(Mvx.IoCProvider.Resolve<Quadetro.Phone.ServiceLayers.Notifications.INotificationService>().History.Single(n => n.Type == NotificationType.Runsheet).IsNew);
+            Assert.False(History.Single(n => n.Type == NotificationType.Runsheet).IsNew);
         }
 
         [Fact]
@@ -173,14 +174,12 @@ namespace Quadetro.Phone.Tests
             await CompleteRunsheetAsync(app, "30000000301");
             await app.Until(() => StandInHost.Dialogs.Count > 0, 10, false);
             await app.Run("press OK"); // the notice again, as the main panorama comes back
-            var notifications = (await OpenNotificationsAsync(app)).ToList();
-            var notification = notifications.Single(n => n.Notification.Type == NotificationType.Runsheet);
-            Assert.Equal("Runsheet sent", notification.Type);
+            Assert.Contains("Runsheet sent 1", await OpenNotificationsAsync(app));
 
-            await app.Run("do Notifications.Notifications[" + notifications.IndexOf(notification) + "].OpenNotification");
+            await app.Run("press Runsheet sent");
 
             Assert.Equal("30000000301", app.Vm<ViewRunsheetViewModel>().RunsheetItems.Single().Waybill);
-            Assert.False(notification.IsNew);
+            Assert.False(History.Single(n => n.Type == NotificationType.Runsheet).IsNew);
         }
 
         [Fact]
@@ -203,6 +202,18 @@ namespace Quadetro.Phone.Tests
             Assert.Contains("| 1 message sent", output);
             Assert.Equal("Loaded at bay 3", app.State.Tasks.Single(t => t.Task.Reference == "Loading").Task.MessageDetails.CourierReply);
             Assert.True(operations.Messages.Single().HasSent);
+        }
+
+        [Fact]
+        public async Task Messages_read_on_the_messaging_screen_are_no_longer_counted_unread_back_on_the_panorama()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            Assert.Equal(2, app.Vm<MainPanoramaViewModel>().UnreadMessagesCount);
+
+            await app.Run("do GoToMessaging", "back");
+
+            Assert.Equal(0, app.Vm<MainPanoramaViewModel>().UnreadMessagesCount);
         }
 
         [Fact]
@@ -230,8 +241,8 @@ namespace Quadetro.Phone.Tests
             var output = await OpenTripAsync(app);
             Assert.Contains("| 4 deliveries received", output);
 
-            var shown = (await OpenNotificationsAsync(app)).Select(n => (n.Type, n.Count, n.IsNew)).OrderBy(n => n.Type);
-            Assert.Equal(new[] { ("Collections received", 2, true), ("Deliveries received", 4, true), ("Messages received", 2, true) }, shown);
+            Assert.Equal(new[] { "Collections received 2", "Deliveries received 4", "Messages received 2" }, (await OpenNotificationsAsync(app)).OrderBy(r => r));
+            Assert.All(History, n => Assert.True(n.IsNew));
         }
 
         [Fact]
