@@ -26,7 +26,7 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
     /// Layouts inflated here have their MvxBind clauses ("Target Path; Target Path") applied from
     /// the data context, again on each of its PropertyChanged: a registered custom target binding
     /// or a writable view property of that name gets the value (strings get its text); "Click"
-    /// runs the command at the path; "Visibility Visibility(Path)" shows the view for a true or non-null value. As MvvmCross's
+    /// runs the command at the path when it can execute; "Visibility Visibility(Path)" shows the view for a true or non-null value. As MvvmCross's
     /// defaults are, Text of an EditText and Checked of a CompoundButton are two way: a change made on the view sets the property at the path.
     /// </summary>
     public class MvxAndroidBindingContext : IMvxAndroidBindingContext
@@ -78,7 +78,11 @@ namespace MvvmCross.Platforms.Android.Binding.BindingContext
                     var (name, path) = (clause[0], clause[1].Trim());
                     if (name == "Click")
                     {
-                        target.Click += (sender, args) => (Evaluate(_dataContext, path) as ICommand)?.Execute(null);
+                        target.Click += (sender, args) =>
+                        {
+                            if (Evaluate(_dataContext, path) is ICommand command && command.CanExecute(null))
+                                command.Execute(null);
+                        };
                         continue;
                     }
                     IMvxTargetBinding custom = null;
