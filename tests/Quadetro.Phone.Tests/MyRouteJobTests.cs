@@ -56,7 +56,7 @@ namespace Quadetro.Phone.Tests
             Assert.Contains("ERROR | Evening have capacity  for 5 Shipments.", shown);
             Assert.Equal(new int?[] { 102, 102 }, slotsOnServer());
 
-            await Run(app, "press OK");
+            await Run(app, "press OK", "press OK"); // the error, then the notice that the customer was told
             shown = await ShiftToEveningAsync(app, "OK", afternoon[1].Line + "False", "press changeTimeSlotButton");
             Assert.DoesNotContain("ERROR", shown);
             Assert.Equal(new int?[] { 103, 102 }, slotsOnServer());
