@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using Android.Views;
-using IxvoRia.Phone.SignatureCapture.Droid;
-using Newtonsoft.Json;
+using Android.App;
 using Quadetro.Phone.AndroidHost;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.Deliveries;
@@ -25,6 +23,12 @@ namespace Quadetro.Phone.Tests
         {
             var app = await AppHarness.SignedOnAsync(user, password);
             await app.Run(AppHarness.OpenTrip());
+            if (user == "courier1")
+            {
+                // The spot-delivery notice of courier1's trip would cover the screens' buttons.
+                await app.Until(() => StandInHost.Dialogs.Count > 0);
+                await app.Run("press OK");
+            }
             return app;
         }
 
@@ -44,36 +48,12 @@ namespace Quadetro.Phone.Tests
 
         private static void NoError(string output) => Assert.DoesNotContain("error:", output);
 
-        /// <summary>Signs on the pad as a finger would; the smoother keeps the points and the pad renders the image.</summary>
-        private static async Task SignAsync(AppHarness app)
-        {
-            var pad = new SignatureCapture(HostShell.TopActivity);
-            pad.Layout(0, 0, 400, 200);
-            var points = new[] { (10f, 100f), (40f, 60f), (80f, 120f), (120f, 70f), (160f, 110f), (200f, 80f), (240f, 100f) };
-            for (var i = 0; i < points.Length; i++)
-            {
-                var action = i == 0 ? MotionEventActions.Down : i == points.Length - 1 ? MotionEventActions.Up : MotionEventActions.Move;
-                pad.DispatchTouchEvent(MotionEvent.Obtain(0, 0, action, points[i].Item1, points[i].Item2, 0));
-            }
-            app.Vm<SignatureCaptureViewModel>().Accept(JsonConvert.SerializeObject(pad.StrokesList), pad.SignatureAsJpegBase64);
-            NoError(await app.Run("screen"));
-        }
-
         /// <summary>30000000101 delivered: cash collected, recipient named, signed, then Complete.</summary>
         private static async Task DeliverWithCashAsync(AppHarness app)
         {
             await UpdateDeliveryAsync(app, "30000000101");
-            NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Cash", "do Accept", "call Update", "set To Mariam Saleh", "do DisplayCaptureSignature"));
-            await SignAsync(app);
-            NoError(await app.Run("call Complete"));
-        }
-
-        /// <summary>A camera picture: a 640x480 image as the camera hands it over.</summary>
-        private static byte[] Picture()
-        {
-            using var stream = new System.IO.MemoryStream();
-            Android.Graphics.Bitmap.CreateBitmap(640, 480, Android.Graphics.Bitmap.Config.Argb8888).Compress(Android.Graphics.Bitmap.CompressFormat.Png, 100, stream);
-            return stream.ToArray();
+            NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Cash", "do Accept", "call Update", "set To Mariam Saleh", "do DisplayCaptureSignature",
+                "sign 10,100 40,60 80,120 120,70 160,110 200,80 240,100", "press acceptSignatureButton", "call Complete"));
         }
 
         /// <summary>What the server holds once the app's sync has reached it (read under the server's lock).</summary>
@@ -182,11 +162,7 @@ namespace Quadetro.Phone.Tests
             NoError(await app.Run("set Status Refused by consignee", "set ProblemCode 1", "set Comment Box crushed"));
             Assert.False(update.CanComplete);
 
-            NoError(await app.Run("do DisplayCapturePhoto"));
-            var stored = app.Vm<PhotoCaptureViewModel>().StorePhoto(Picture());
-            NoError(await app.Run("pick 1", "press Ok"));
-            Assert.True(await stored);
-            NoError(await app.Run("do Cancel", "call Update"));
+            NoError(await app.Run("do DisplayCapturePhoto", "photo", "pick 1", "press Ok", "call Update"));
             Assert.True(update.HasPhotographs);
             Assert.True(update.CanComplete);
 
@@ -233,11 +209,7 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync("courier4", "pass4");
             var update = await UpdateDeliveryAsync(app, "30000000131");
-            NoError(await app.Run("set Status Left at the door step", "do DisplayCapturePhoto"));
-            var stored = app.Vm<PhotoCaptureViewModel>().StorePhoto(Picture());
-            await app.Run("pick 1", "press Ok");
-            await stored;
-            NoError(await app.Run("do Cancel", "call Update"));
+            NoError(await app.Run("set Status Left at the door step", "do DisplayCapturePhoto", "photo", "pick 1", "press Ok", "call Update"));
             Assert.True(update.IsDoorStepShipment);
             Assert.True(update.CanComplete);
 
