@@ -2,9 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
-using Android.Views;
-using IxvoRia.Phone.SignatureCapture.Droid;
-using Newtonsoft.Json;
 using Quadetro.Phone.AndroidHost;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.Collection;
@@ -60,20 +57,8 @@ namespace Quadetro.Phone.Tests
             await Run(app, "press updateTaskButton", "press " + action);
         }
 
-        /// <summary>Signs on the pad as a finger would; the pad renders the image the screen stores.</summary>
-        private static async Task SignAsync(AppHarness app)
-        {
-            var pad = new SignatureCapture(HostShell.TopActivity);
-            pad.Layout(0, 0, 400, 200);
-            var points = new[] { (10f, 100f), (60f, 50f), (110f, 120f), (160f, 60f), (210f, 100f) };
-            for (var i = 0; i < points.Length; i++)
-            {
-                var action = i == 0 ? MotionEventActions.Down : i == points.Length - 1 ? MotionEventActions.Up : MotionEventActions.Move;
-                pad.DispatchTouchEvent(MotionEvent.Obtain(0, 0, action, points[i].Item1, points[i].Item2, 0));
-            }
-            app.Vm<CollectionSignatureCaptureViewModel>().Accept(JsonConvert.SerializeObject(pad.StrokesList), pad.SignatureAsJpegBase64);
-            await Run(app, "call Update");
-        }
+        /// <summary>The customer signs on the signature screen's pad and the courier accepts; back on the collect screen it shows again.</summary>
+        private static readonly string[] Sign = { "sign 10,100 60,50 110,120 160,60 210,100", "press acceptSignatureButton", "call Update" };
 
         private static async Task<PushCourierTask> PushedAsync(AppHarness app, Func<TaskRecord, bool> which)
         {
@@ -118,7 +103,7 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done");
             await Run(app, "set SelectedGroup DOM", "do AddWaybillNumbers", "call HandleWaybill 30000000999", "do Accept", "do DisplayCaptureSignature");
-            await SignAsync(app);
+            await Run(app, Sign);
             await Run(app, "call Confirm");
 
             var push = await PushedAsync(app, r => r.Task.Customer == "Acme Test");
@@ -138,7 +123,7 @@ namespace Quadetro.Phone.Tests
 
             await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901", "do ScannedCollections[0].Edit");
             await Run(app, "call HandleWaybill 30000000902", "do Accept", "do Accept", "do DisplayCaptureSignature");
-            await SignAsync(app);
+            await Run(app, Sign);
             Assert.True(collect.CanConfirm);
             await Run(app, "call Confirm", "do Collected", "do CompleteDeliveryNegativeRating", "set RatingOptions[0].IsChecked True", "do Complete");
 
@@ -233,7 +218,7 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             await UpdateStartedCollectionAsync(app, "C-70001", "Collect");
             await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901", "do Accept", "do DisplayCaptureSignature");
-            await SignAsync(app);
+            await Run(app, Sign);
             await Run(app, "call Confirm");
 
             Assert.Equal("Insufficient cash", StandInHost.Describe(StandInHost.Dialogs.Last()).Title);
