@@ -36,13 +36,11 @@ namespace Quadetro.Phone.Tests
             return app.Vm<DeliveryDetailsViewModel>();
         }
 
-        /// <summary>Takes a document photo on the add-photo screen; the app drops a second opening of one screen within 1.5 s.</summary>
+        /// <summary>Takes a document or vehicle photo with the add-photo screen's camera; the app drops a second opening of one screen within 1.5 s.</summary>
         private static async Task AddPhoto(AppHarness app, string key)
         {
             await Task.Delay(1500);
-            await app.Run("do AddPhoto " + key);
-            app.Vm<AddPhotoViewModel>().StorePhoto(Jpeg, Jpeg);
-            await app.Run("screen");
+            await app.Run("do AddPhoto " + key, "photo");
         }
 
         private static async Task<AppHarness> PersonalDetailsAsync(string country)
