@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
@@ -17,7 +18,7 @@ namespace Quadetro.Phone.Tests
     /// <summary>
     /// Trip, session, sync, settings, task log and location jobs, driven from the main panorama.
     /// What other screens change on a task before a sync is staged through the task store calls
-    /// those screens make (Close, StorePhoto, StoreSurveyAnswers); the panorama's Sync then runs.
+    /// those screens make (Close, StoreSurveyAnswers), a photo on the delivery's photo screen; the panorama's Sync then runs.
     /// </summary>
     [Collection("Mvx")]
     public class TripAndSyncJobTests
@@ -201,17 +202,18 @@ namespace Quadetro.Phone.Tests
         public async Task Sync_uploads_the_photo_of_a_closed_task_once()
         {
             await using var app = await OnTripAsync();
-            var task = Store.GetTask(Delivery102);
-            // The header of a 640 x 480 PNG: all the photo resizer reads.
-            var png = new byte[] { 0x89, 0x50, 0x4E, 0x47, 13, 10, 26, 10, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 2, 128, 0, 0, 1, 224, 8, 2, 0, 0, 0 };
-            Store.StorePhoto(task, png, Mvx.IoCProvider.Resolve<ISettingsProvider>().GetQuadetroSettings().DeliveryAttachmentTypes[1]);
+            // The camera's picture: the header of a 640 x 480 JPEG is all the photo resizer reads.
+            var jpeg = new byte[] { 0xff, 0xd8, 0xff, 0xc0, 0x00, 0x11, 0x08, 0x01, 0xe0, 0x02, 0x80, 0x03, 0x01, 0x22, 0x00, 0x02, 0x11, 0x01, 0x03, 0x11, 0x01, 0xff, 0xd9 };
+            var picture = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".jpg");
+            File.WriteAllBytes(picture, jpeg);
+            await app.Run("do GoToDeliveries", "call ShowTask 1", "do UpdateDelivery", "do DisplayCapturePhoto", "photo " + picture, "pick 1", "press Ok", "back", "back", "back");
 
-            await CloseAndSync(app, task);
+            await CloseAndSync(app, Store.GetTask(Delivery102));
             await app.Until(() => app.State.Photos.ContainsKey(Delivery102));
             await app.Run("do Sync");
 
             var photo = Assert.Single(app.State.Photos[Delivery102]);
-            Assert.Equal(Convert.ToBase64String(png), (string)photo["ImagesBase64Array"][0]);
+            Assert.Equal(Convert.ToBase64String(jpeg), (string)photo["ImagesBase64Array"][0]);
             Assert.Equal("SH361", (string)photo["PINumber"]);
         }
 
