@@ -163,10 +163,10 @@ namespace Quadetro.Phone.Tests
         [Fact]
         public async Task In_the_new_start_flow_the_courier_scans_the_required_next_tasks_after_starting_one()
         {
-            await using var app = await ConfirmedRouteAsync(state => state.Seed.Entities.Single(e => e.EntityCode == "DXB").StartTaskNewFlow = true);
-            await ScanRequiredNextAsync(app, "30000000103");
+            await using var app = await NewStartFlowRouteAsync();
+            await ScanRequiredNextAsync(app, "30000000121", "30000000122");
 
-            Assert.Equal(new[] { "30000000103" }, Mvx.IoCProvider.Resolve<Quadetro.Phone.ServiceLayers.Settings.ISettingsProvider>().LoadNextTasks().Select(t => t.Reference));
+            Assert.Equal(new[] { "30000000122" }, Mvx.IoCProvider.Resolve<Quadetro.Phone.ServiceLayers.Settings.ISettingsProvider>().LoadNextTasks().Select(t => t.Reference));
             Assert.NotNull(app.Vm<MainPanoramaViewModel>());
         }
 
@@ -186,11 +186,11 @@ namespace Quadetro.Phone.Tests
         [Fact]
         public async Task Courier_reviews_the_next_tasks_scanned_for_later_and_drops_one()
         {
-            await using var app = await ConfirmedRouteAsync(state => state.Seed.Entities.Single(e => e.EntityCode == "DXB").StartTaskNewFlow = true);
-            await ScanRequiredNextAsync(app, "30000000103");
+            await using var app = await NewStartFlowRouteAsync();
+            await ScanRequiredNextAsync(app, "30000000121", "30000000122");
 
             await Run(app, "press nextTaskMenuButton");
-            Assert.Equal("30000000103", app.Vm<MainPanoramaViewModel>().ScannedNextTasks.Single().WaybillNumber);
+            Assert.Equal("30000000122", app.Vm<MainPanoramaViewModel>().ScannedNextTasks.Single().WaybillNumber);
             await Run(app, "do ScannedNextTasks[0].Delete", "press Apply filter");
 
             Assert.Empty(Mvx.IoCProvider.Resolve<Quadetro.Phone.ServiceLayers.Settings.ISettingsProvider>().LoadNextTasks());
@@ -199,20 +199,15 @@ namespace Quadetro.Phone.Tests
         [Fact]
         public async Task Selecting_a_task_offers_the_same_consignees_task_in_its_slot_and_both_start_as_one_stop()
         {
-            var related = new Guid("a1000000-0000-0000-0000-000000000103");
-            await using var app = await ConfirmedRouteAsync(state => state.Update(related, r =>
-            {
-                r.Task.Phone = r.Task.Mobile = "+971501110101";
-                r.Task.TimeSlotId = 101;
-            }));
+            await using var app = await NewStartFlowRouteAsync();
             var route = Route(app).ConfirmedRouteViewModel;
 
-            await SelectAsync(app, "30000000101");
-            Assert.Equal("30000000103", route.RelatedTasks.RelatedTasks.Single().Model.Reference);
+            await SelectAsync(app, "30000000121");
+            Assert.Equal("30000000122", route.RelatedTasks.RelatedTasks.Single().Model.Reference);
             await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.RelatedTasks.AcceptRelatedTasks", "press Yes", "press startSelectedTasksButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
-            Assert.Equal(new[] { "30000000101", "30000000103" }, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Model.Select(t => t.Reference).OrderBy(r => r));
+            Assert.Equal(new[] { "30000000121", "30000000122" }, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Model.Select(t => t.Reference).OrderBy(r => r));
         }
 
         [Fact]
@@ -291,9 +286,9 @@ namespace Quadetro.Phone.Tests
         }
 
         /// <summary>A trip with its route confirmed; the suggested task is left for later.</summary>
-        private async Task<AppHarness> ConfirmedRouteAsync(Action<ServerState> serverSide = null)
+        private async Task<AppHarness> ConfirmedRouteAsync(Action<ServerState> serverSide = null, string user = "courier1", string password = "pass1", int route = 0)
         {
-            var app = await OnTripAsync(serverSide: serverSide);
+            var app = await OnTripAsync(user, password, route, serverSide);
             await Run(app, "press confirmRouteButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasTasks);
             if ((await Run(app, "screen")).Contains("Suggested task"))
@@ -303,10 +298,13 @@ namespace Quadetro.Phone.Tests
             return app;
         }
 
-        /// <summary>Starts 30000000101 in the new start flow, scans the given waybill on the required task scanning screen, takes it as next and completes.</summary>
-        private async Task ScanRequiredNextAsync(AppHarness app, string waybill)
+        /// <summary>Courier3's route (Mussafah Industrial, R03) confirmed: its entity starts tasks in the new flow, and its two deliveries go to one consignee in one slot.</summary>
+        private Task<AppHarness> NewStartFlowRouteAsync() => ConfirmedRouteAsync(null, "courier3", "pass3", 2);
+
+        /// <summary>Starts the first waybill in the new start flow, scans the second on the required task scanning screen, takes it as next and completes.</summary>
+        private async Task ScanRequiredNextAsync(AppHarness app, string started, string waybill)
         {
-            await SelectAsync(app, "30000000101");
+            await SelectAsync(app, started);
             await Run(app, "press startSelectedTasksButton");
             await UntilAsync(app, () => app.Vm<RequiredTaskScanningViewModel>() != null);
             await Run(app, "scan " + waybill, "press Yes", "do Complete");

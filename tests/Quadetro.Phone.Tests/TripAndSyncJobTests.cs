@@ -29,12 +29,12 @@ namespace Quadetro.Phone.Tests
         private static ITaskDataProvider Store => Mvx.IoCProvider.Resolve<ITaskDataProvider>();
         private static IUserSession Session => Mvx.IoCProvider.Resolve<IUserSession>();
 
-        /// <summary>Signs on, opens the trip from the panorama through Change Route, waits for the trip's first sync and takes note of the spot-delivery notice.</summary>
-        private static async Task<AppHarness> OnTripAsync()
+        /// <summary>Signs on, opens the trip from the panorama through Change Route, waits for the trip's first sync (its tasks pulled) and takes note of the spot-delivery notice courier1's trip brings up.</summary>
+        private static async Task<AppHarness> OnTripAsync(string user = "courier1", string password = "pass1", int tasks = 8)
         {
-            var app = await AppHarness.SignedOnAsync();
+            var app = await AppHarness.SignedOnAsync(user, password);
             await app.Run(AppHarness.OpenTrip());
-            await app.Until(() => Session.HasTripId && Store.GetAll().Count() == 8 && !Mvx.IoCProvider.Resolve<ITaskAutoSync>().IsSyncing && StandInHost.Dialogs.Count > 0);
+            await app.Until(() => Session.HasTripId && Store.GetAll().Count() == tasks && !Mvx.IoCProvider.Resolve<ITaskAutoSync>().IsSyncing && (user != "courier1" || StandInHost.Dialogs.Count > 0));
             await app.Run("press OK");
             return app;
         }
@@ -82,11 +82,11 @@ namespace Quadetro.Phone.Tests
         [Theory]
         [InlineData(false, "Cancel", "Close trip")]
         [InlineData(false, "OK,Cancel", "Some tasks have not been synced yet.")]
-        [InlineData(true, "OK,OK", "Please read all messages before closing the trip.")]
+        [InlineData(true, "OK", "Please read all messages before closing the trip.")]
         public async Task Trip_stays_open_when_the_courier_cancels_or_the_back_office_forbids_closing_with_unread_messages(bool preventIncomplete, string presses, string lastDialog)
         {
-            await using var app = await OnTripAsync();
-            app.State.Seed.Entities.First(e => e.EntityCode == "DXB").PreventClosingIncompleteTrips = preventIncomplete;
+            // Courier3's entity prevents closing incomplete trips; courier3 has an unread message.
+            await using var app = preventIncomplete ? await OnTripAsync("courier3", "pass3", 3) : await OnTripAsync();
 
             string shown = await app.Run("press closeTripButton"), screen = shown;
             foreach (var button in presses.Split(','))
