@@ -132,6 +132,7 @@ namespace Quadetro.Phone.Tests
             {
                 await using var app = await ConfirmedRouteAsync();
                 await Run(app, "press scanTasksButton", "scan 30000000101");
+                // The host's scan goes to the open scanhead here; the wedge's screens always have it or the camera scanner open, so the wedge's keys are typed by hand.
                 foreach (var key in "30000000103".Select(c => (Android.Views.Keycode)(c - '0' + 7)).Append(Android.Views.Keycode.Enter))
                 {
                     StandInHost.Top.DispatchKeyEvent(new Android.Views.KeyEvent(Android.Views.KeyEventActions.Up, key));
