@@ -162,7 +162,7 @@ namespace Quadetro.Phone.Tests
             NoError(await app.Run("set Status Refused by consignee", "set ProblemCode 1", "set Comment Box crushed"));
             Assert.False(update.CanComplete);
 
-            NoError(await app.Run("do DisplayCapturePhoto", "photo", "pick 1", "press Ok", "call Update"));
+            NoError(await app.Run("do DisplayCapturePhoto", "photo", "pick 1", "press Ok"));
             Assert.True(update.HasPhotographs);
             Assert.True(update.CanComplete);
 
@@ -209,7 +209,7 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync("courier4", "pass4");
             var update = await UpdateDeliveryAsync(app, "30000000131");
-            NoError(await app.Run("set Status Left at the door step", "do DisplayCapturePhoto", "photo", "pick 1", "press Ok", "call Update"));
+            NoError(await app.Run("set Status Left at the door step", "do DisplayCapturePhoto", "photo", "pick 1", "press Ok"));
             Assert.True(update.IsDoorStepShipment);
             Assert.True(update.CanComplete);
 
