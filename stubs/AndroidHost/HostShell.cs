@@ -57,6 +57,7 @@ namespace Quadetro.Phone.AndroidHost
         const BindingFlags Instance = BindingFlags.Public | BindingFlags.Instance;
         static readonly ConcurrentQueue<Exception> _errors = new ConcurrentQueue<Exception>();
         static readonly HostContext _context = new HostContext();
+        static readonly object _mainThread = new object();
 
         public bool Quit { get; private set; }
 
@@ -563,21 +564,25 @@ namespace Quadetro.Phone.AndroidHost
             return 0;
         });
 
+        /// <summary>Runs app work as on Android's main thread: one piece at a time, the input's and the posted continuations alike.</summary>
         static T Run<T>(Func<T> action)
         {
-            var previous = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(_context);
-            try
+            lock (_mainThread)
             {
-                return action();
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(previous);
+                var previous = SynchronizationContext.Current;
+                SynchronizationContext.SetSynchronizationContext(_context);
+                try
+                {
+                    return action();
+                }
+                finally
+                {
+                    SynchronizationContext.SetSynchronizationContext(previous);
+                }
             }
         }
 
-        /// <summary>Runs continuations on the thread pool, keeping the exceptions that would end the process (those of async void work).</summary>
+        /// <summary>Runs continuations on the thread pool, one at a time (see Run), keeping the exceptions that would end the process (those of async void work).</summary>
         sealed class HostContext : SynchronizationContext
         {
             public override void Post(SendOrPostCallback callback, object state)
