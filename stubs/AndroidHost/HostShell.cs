@@ -56,7 +56,7 @@ namespace Quadetro.Phone.AndroidHost
 
         const BindingFlags Instance = BindingFlags.Public | BindingFlags.Instance;
         static readonly ConcurrentQueue<Exception> _errors = new ConcurrentQueue<Exception>();
-        static readonly HostContext _context = new HostContext();
+        static HostContext _context = new HostContext();
         static readonly object _mainThread = new object();
 
         public bool Quit { get; private set; }
@@ -70,6 +70,8 @@ namespace Quadetro.Phone.AndroidHost
         /// <summary>Launches the app (SplashScreen, which runs Setup and App) with the given data folder.</summary>
         public static async Task<HostShell> StartAsync(string dataFolder)
         {
+            // A new process: work the last app left waiting (on a dialog that went with it) is not this one's.
+            _context = new HostContext();
             Run(() => StandInHost.Start(typeof(Quadetro.Phone.Droid.Setup).Assembly, dataFolder));
             await SettleAsync();
             return new HostShell();
@@ -174,8 +176,9 @@ namespace Quadetro.Phone.AndroidHost
         }
 
         /// <summary>
-        /// Runs the posted work until the top screen has not changed for 200 ms and its view model is
-        /// not busy, for at most five seconds.
+        /// Runs the posted work until the top screen has not changed for 200 ms, its view model is not
+        /// busy and the app's work (async void commands and handlers, posted continuations) has ended
+        /// or waits on an open dialog or popup menu, for at most five seconds.
         /// </summary>
         public static Task SettleAsync() => SettleAsync(null);
 
@@ -199,13 +202,14 @@ namespace Quadetro.Phone.AndroidHost
                     _errors.Enqueue(e);
                 }
                 var now = Describe();
+                var asking = StandInHost.Dialogs.Count > 0 || StandInHost.MenuItems.Count > 0;
                 if (now != last)
                 {
                     last = now;
                     since = clock.ElapsedMilliseconds;
                 }
                 else if (clock.ElapsedMilliseconds - since >= 200
-                    && (work == null ? !(TopViewModel?.GetType().GetProperty("IsBusy")?.GetValue(TopViewModel) is true) : StandInHost.Dialogs.Count > 0 || StandInHost.MenuItems.Count > 0))
+                    && (work == null ? !(TopViewModel?.GetType().GetProperty("IsBusy")?.GetValue(TopViewModel) is true) && (_context.Idle || asking) : asking))
                 {
                     return;
                 }
@@ -582,11 +586,20 @@ namespace Quadetro.Phone.AndroidHost
             }
         }
 
-        /// <summary>Runs continuations on the thread pool, one at a time (see Run), keeping the exceptions that would end the process (those of async void work).</summary>
+        /// <summary>
+        /// Runs continuations on the thread pool, one at a time (see Run), keeping the exceptions that
+        /// would end the process (those of async void work); counts the work not yet ended: posted
+        /// continuations and async void methods (which tell their context when they start and end).
+        /// </summary>
         sealed class HostContext : SynchronizationContext
         {
+            int _running;
+
+            public bool Idle => Volatile.Read(ref _running) == 0;
+
             public override void Post(SendOrPostCallback callback, object state)
             {
+                OperationStarted();
                 ThreadPool.QueueUserWorkItem(_ =>
                 {
                     try
@@ -597,8 +610,16 @@ namespace Quadetro.Phone.AndroidHost
                     {
                         _errors.Enqueue(e);
                     }
+                    finally
+                    {
+                        OperationCompleted();
+                    }
                 });
             }
+
+            public override void OperationStarted() => Interlocked.Increment(ref _running);
+
+            public override void OperationCompleted() => Interlocked.Decrement(ref _running);
 
             public override SynchronizationContext CreateCopy() => this;
         }
