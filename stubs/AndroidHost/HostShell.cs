@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Diagnostics.Metrics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -58,6 +59,8 @@ namespace Quadetro.Phone.AndroidHost
         static readonly ConcurrentQueue<Exception> _errors = new ConcurrentQueue<Exception>();
         static HostContext _context = new HostContext();
         static readonly object _mainThread = new object();
+        static readonly MeterListener _http = ListenToHttp();
+        static int _requests;
 
         public bool Quit { get; private set; }
 
@@ -177,8 +180,9 @@ namespace Quadetro.Phone.AndroidHost
 
         /// <summary>
         /// Runs the posted work until the top screen has not changed for 200 ms, its view model is not
-        /// busy and the app's work (async void commands and handlers, posted continuations) has ended
-        /// or waits on an open dialog or popup menu, for at most five seconds.
+        /// busy, no request of the app to a server is in flight and the app's work (async void commands
+        /// and handlers, posted continuations) has ended or waits on an open dialog or popup menu, for
+        /// at most five seconds.
         /// </summary>
         public static Task SettleAsync() => SettleAsync(null);
 
@@ -209,12 +213,30 @@ namespace Quadetro.Phone.AndroidHost
                     since = clock.ElapsedMilliseconds;
                 }
                 else if (clock.ElapsedMilliseconds - since >= 200
-                    && (work == null ? !(TopViewModel?.GetType().GetProperty("IsBusy")?.GetValue(TopViewModel) is true) && (_context.Idle || asking) : asking))
+                    && (work == null ? !(TopViewModel?.GetType().GetProperty("IsBusy")?.GetValue(TopViewModel) is true) && Volatile.Read(ref _requests) <= 0 && (_context.Idle || asking) : asking))
                 {
                     return;
                 }
                 await (work == null ? Task.Delay(20) : Task.WhenAny(work, Task.Delay(20)));
             }
+        }
+
+        /// <summary>Counts the HTTP requests the app has in flight, as .NET's HttpClient reports them (its active requests).</summary>
+        static MeterListener ListenToHttp()
+        {
+            var listener = new MeterListener
+            {
+                InstrumentPublished = (instrument, l) =>
+                {
+                    if (instrument.Meter.Name == "System.Net.Http" && instrument.Name == "http.client.active_requests")
+                    {
+                        l.EnableMeasurementEvents(instrument);
+                    }
+                }
+            };
+            listener.SetMeasurementEventCallback<long>((instrument, change, tags, state) => Interlocked.Add(ref _requests, (int)change));
+            listener.Start();
+            return listener;
         }
 
         /// <summary>
