@@ -49,7 +49,7 @@ namespace Quadetro.Phone.AndroidHost
             "gps <lat> <lng>          a location fix\n" +
             "scan <code>              the camera scanner on screen reads a barcode, else the open scanhead, else a keyboard wedge types it and Enter\n" +
             "photo [file]             the open camera takes a picture: the JPEG file, or a small one it draws\n" +
-            "sign x,y x,y ; x,y ...   strokes of a finger on the signature pad (the touch view) on screen, ';' between strokes\n" +
+            "sign x,y x,y ; x,y ...   strokes of a finger on the signature pad on screen, ';' between strokes\n" +
             "push key=value ...       a Firebase message arrives (e.g. title=... message=... payload=...)\n" +
             "called <number> <secs>   a finished call enters the call log and the courier is back in the app\n" +
             "screen [path]            print the top screen again, or the part of it at the path\n" +
@@ -474,11 +474,11 @@ namespace Quadetro.Phone.AndroidHost
 
         /// <summary>
         /// Strokes ("x,y x,y ... ; x,y ...") drawn with a finger, each as Down, Move..., Up, on the signature
-        /// pad of the top screen, else on the first shown view there that handles touches; laid out first when it has no size.
+        /// pad of the top screen; laid out first when it has no size.
         /// </summary>
         static string Sign(string strokes)
         {
-            var pad = TouchView(StandInHost.Top?.Decor, v => v is SignatureCapture) ?? TouchView(StandInHost.Top?.Decor, v => v.GetType().GetMethod(nameof(View.OnTouchEvent)).DeclaringType != typeof(View));
+            var pad = Pad(StandInHost.Top?.Decor);
             if (pad == null)
             {
                 return "no signature pad on screen";
@@ -503,19 +503,15 @@ namespace Quadetro.Phone.AndroidHost
             return null;
         }
 
-        /// <summary>The first shown view (depth first) that matches.</summary>
-        static View TouchView(View view, Func<View, bool> match)
+        /// <summary>The first shown signature pad (depth first).</summary>
+        static SignatureCapture Pad(View view)
         {
             if (view == null || view.Visibility != ViewStates.Visible)
             {
                 return null;
             }
-            if (match(view))
-            {
-                return view;
-            }
             var group = view as ViewGroup;
-            return Enumerable.Range(0, group?.ChildCount ?? 0).Select(i => TouchView(group.GetChildAt(i), match)).FirstOrDefault(v => v != null);
+            return view as SignatureCapture ?? Enumerable.Range(0, group?.ChildCount ?? 0).Select(i => Pad(group.GetChildAt(i))).FirstOrDefault(v => v != null);
         }
 
         /// <summary>"key=value key=value ...": a word without '=' continues the value before it.</summary>
