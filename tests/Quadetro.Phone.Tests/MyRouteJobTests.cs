@@ -63,9 +63,13 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
-        public async Task Optimizing_the_confirmed_route_orders_it_by_distance_from_the_courier()
+        public async Task Optimizing_the_route_orders_it_by_distance_from_the_courier_before_and_after_it_is_confirmed()
         {
-            await using var app = await ConfirmedRouteAsync();
+            await using var app = await OnTripAsync();
+            Assert.Contains("Route optimization complete", await Run(app, "gps 25.1587 55.2311", "press optimizeRouteButton"));
+            Assert.Equal(new[] { "30000000101", "30000000103", "C-70001", "30000000102" }, Route(app).ConfirmRouteViewModel.OptimizedRoute.Take(4).Select(t => t.Model.Reference));
+
+            await ConfirmAsync(app);
             await Run(app, "gps 25.113 55.2");
 
             await Run(app, "press optimizeConfirmedRouteButton");
@@ -289,7 +293,12 @@ namespace Quadetro.Phone.Tests
         /// <summary>A trip with its route confirmed; the suggested task is left for later.</summary>
         private async Task<AppHarness> ConfirmedRouteAsync(Action<ServerState> serverSide = null, string user = "courier1", string password = "pass1", int route = 0)
         {
-            var app = await OnTripAsync(user, password, route, serverSide);
+            return await ConfirmAsync(await OnTripAsync(user, password, route, serverSide));
+        }
+
+        /// <summary>Confirms the open trip's route; the suggested task is left for later.</summary>
+        private async Task<AppHarness> ConfirmAsync(AppHarness app)
+        {
             await Run(app, "press confirmRouteButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasTasks);
             if ((await Run(app, "screen")).Contains("Suggested task"))

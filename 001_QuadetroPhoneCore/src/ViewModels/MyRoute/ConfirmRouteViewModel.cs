@@ -104,6 +104,9 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                 UnorderedTasks = _myRoute.UnconfirmedRoute.UnorderedTasks.Select(t => new SelectableTaskViewModel(t, TaskSelected, _translationService, _messageBoxService, _navigationService)).ToList();
                 ScanOrderRoute = _myRoute.UnconfirmedRoute.ScanOrderRoute.Select(t => new SelectableTaskViewModel(t, TaskSelected, _translationService, _messageBoxService, _navigationService)).OrderBy(t => t.Model.OriginalSeq).ToList();
                 OptimizedRoute = null;
+                // Runs after the lists are rebuilt and before the property notifications, so the
+                // view sees the final split. An optimized route has no ScanOrderRoute to split.
+                RefreshUnorderTasks();
             }
             else
             {
@@ -111,9 +114,6 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                 OptimizedRoute = _myRoute.UnconfirmedRoute.OptimizedRoute.Select(t => new SelectableTaskViewModel(t, TaskSelected, _translationService, _messageBoxService, _navigationService)).ToList();
                 ScanOrderRoute = null;
             }
-            // Must run after the lists are rebuilt and before the property notifications, so the
-            // view sees the final split.
-            RefreshUnorderTasks();
             RaisePropertyChanged(() => UnorderedTasks);
             RaisePropertyChanged(() => ScanOrderRoute);
             RaisePropertyChanged(() => OptimizedRoute);
