@@ -176,16 +176,16 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
-        public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts()
+        public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts_with_its_related_task_as_one_stop()
         {
-            await using var app = await OnTripAsync();
+            await using var app = await OnTripAsync("courier3", "pass3", 2);
             Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "press confirmRouteButton", "screen"));
-            var suggested = Route(app).ConfirmedRouteViewModel.SuggestedTask.Model.Reference;
+            Assert.Equal("30000000121", Route(app).ConfirmedRouteViewModel.SuggestedTask.Model.Reference);
 
-            await Run(app, "press Confirm", "screen", "press Yes");
+            await Run(app, "press Confirm", "press Yes", "press Yes"); // to the suggested task and to its related 30000000122
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
-            Assert.Equal(suggested, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
+            Assert.Equal(new[] { "30000000121", "30000000122" }, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Model.Select(t => t.Reference).OrderBy(r => r));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -124,17 +125,21 @@ namespace Quadetro.Phone.Droid.Controls
         {
             // Related tasks are accepted before the suggested task is selected and started, so
             // they are part of the same start.
-            if (_vm.ConfirmedRouteViewModel.RelatedTasks.HasRelatedTasks)
+            var route = _vm.ConfirmedRouteViewModel;
+            var answers = 1;
+            if (route.RelatedTasks.HasRelatedTasks)
             {
-                _vm.ConfirmedRouteViewModel.RelatedTasks.AcceptRelatedTasks.Execute(null);
+                answers += route.Tasks.Count(t => route.RelatedTasks.RelatedTasks.Any(r => r.Model == t.Model));
+                route.RelatedTasks.AcceptRelatedTasks.Execute(null);
             }
 
-            // The selection asks the courier first and lands later, so the start waits for it.
-            var route = _vm.ConfirmedRouteViewModel;
+            // Each selection (the related tasks' and the suggested task's) asks the courier first
+            // and lands later, changing CanStartSelectedTasks once answered, so the start waits
+            // for every answer and starts the tasks the courier took as one stop.
             PropertyChangedEventHandler startWhenSelected = null;
             startWhenSelected = (s, e) =>
             {
-                if (e.PropertyName == nameof(route.CanStartSelectedTasks))
+                if (e.PropertyName == nameof(route.CanStartSelectedTasks) && --answers == 0)
                 {
                     route.PropertyChanged -= startWhenSelected;
                     if (route.CanStartSelectedTasks)
