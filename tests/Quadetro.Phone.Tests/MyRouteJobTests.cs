@@ -112,7 +112,7 @@ namespace Quadetro.Phone.Tests
             await Run(app, "press scanTasksButton", "scan 30000000101");
             Assert.Equal("30000000101", app.Vm<TaskScanningViewModel>().ScannedItems.Single().Waybill);
 
-            await Run(app, "do Complete");
+            await Run(app, "press completeButton");
             await UntilAsync(app, () => Route(app)?.ConfirmedRouteViewModel.HasStartedTasks == true);
             Assert.Equal("30000000101", Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
         }
@@ -317,13 +317,13 @@ namespace Quadetro.Phone.Tests
             await SelectAsync(app, started);
             await Run(app, "press startSelectedTasksButton");
             await UntilAsync(app, () => app.Vm<RequiredTaskScanningViewModel>() != null);
-            await Run(app, "scan " + waybill, "press Yes", "do Complete");
+            await Run(app, "scan " + waybill, "press Yes", "press completeButton");
         }
 
         /// <summary>Scans 30000000101 and 30000000103 (two consignees) on the task scanning screen, completes and answers the consignees question.</summary>
         private async Task ScanAndCompleteAsync(AppHarness app, string answer)
         {
-            await Run(app, "press scanTasksButton", "scan 30000000101", "scan 30000000103", "do Complete");
+            await Run(app, "press scanTasksButton", "scan 30000000101", "scan 30000000103", "press completeButton");
             await UntilAsync(app, () => StandInHost.Dialogs.Any());
             Assert.Contains("Different consignees", await Run(app, "screen"));
             await Run(app, "press " + answer);
