@@ -216,6 +216,15 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Courier_searches_the_route_for_a_waybill_and_opens_its_task()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            await Run(app, "press searchButton", "type searchEditText 30000000103", "press searchTaskRow");
+
+            Assert.Equal("30000000103", app.Vm<Quadetro.Phone.Core.ViewModels.Deliveries.DeliveryDetailsViewModel>().Waybill);
+        }
+
+        [Fact]
         public async Task A_task_from_another_time_slot_cannot_join_the_selection()
         {
             await using var app = await ConfirmedRouteAsync();

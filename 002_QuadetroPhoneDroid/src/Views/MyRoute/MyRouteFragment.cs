@@ -116,6 +116,9 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
             var nextTaskMenuButton = root.FindViewById<Button>(Resource.Id.nextTaskMenuButton);
             nextTaskMenuButton.Click += (sender, args) => ((MainPanoramaView)Activity).ShowNextTaskDialog();
 
+            // The route's search popup opens over the route; MainPanoramaView shows it while searching.
+            root.FindViewById<Button>(Resource.Id.searchButton).Click += (sender, args) => _vm.MyRouteViewModel.ConfirmedRouteViewModel.Search();
+
             _confirmedRouteRecyclerView = root.FindViewById<RecyclerView>(Resource.Id.confirmedRouteRecyclerView);
             _confirmedRouteRecyclerView.SetLayoutManager(new LinearLayoutManager(Activity) { Orientation = LinearLayoutManager.Vertical });
 
