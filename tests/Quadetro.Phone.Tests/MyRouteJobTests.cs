@@ -63,9 +63,13 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
-        public async Task Optimizing_the_confirmed_route_orders_it_by_distance_from_the_courier()
+        public async Task Optimizing_the_route_orders_it_by_distance_from_the_courier_before_and_after_it_is_confirmed()
         {
-            await using var app = await ConfirmedRouteAsync();
+            await using var app = await OnTripAsync();
+            Assert.Contains("Route optimization complete", await Run(app, "gps 25.1587 55.2311", "press optimizeRouteButton"));
+            Assert.Equal(new[] { "30000000101", "30000000103", "C-70001", "30000000102" }, Route(app).ConfirmRouteViewModel.OptimizedRoute.Take(4).Select(t => t.Model.Reference));
+
+            await ConfirmAsync(app);
             await Run(app, "gps 25.113 55.2");
 
             await Run(app, "press optimizeConfirmedRouteButton");
@@ -108,7 +112,7 @@ namespace Quadetro.Phone.Tests
             await Run(app, "press scanTasksButton", "scan 30000000101");
             Assert.Equal("30000000101", app.Vm<TaskScanningViewModel>().ScannedItems.Single().Waybill);
 
-            await Run(app, "do Complete");
+            await Run(app, "press completeButton");
             await UntilAsync(app, () => Route(app)?.ConfirmedRouteViewModel.HasStartedTasks == true);
             Assert.Equal("30000000101", Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
         }
@@ -172,16 +176,16 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
-        public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts()
+        public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts_with_its_related_task_as_one_stop()
         {
-            await using var app = await OnTripAsync();
+            await using var app = await OnTripAsync("courier3", "pass3", 2);
             Assert.Contains("dialog AlertDialog: Suggested task", await Run(app, "press confirmRouteButton", "screen"));
-            var suggested = Route(app).ConfirmedRouteViewModel.SuggestedTask.Model.Reference;
+            Assert.Equal("30000000121", Route(app).ConfirmedRouteViewModel.SuggestedTask.Model.Reference);
 
-            await Run(app, "press Confirm", "screen", "press Yes");
+            await Run(app, "press Confirm", "press Yes", "press Yes"); // to the suggested task and to its related 30000000122
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
-            Assert.Equal(suggested, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
+            Assert.Equal(new[] { "30000000121", "30000000122" }, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Model.Select(t => t.Reference).OrderBy(r => r));
         }
 
         [Fact]
@@ -209,6 +213,15 @@ namespace Quadetro.Phone.Tests
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
 
             Assert.Equal(new[] { "30000000121", "30000000122" }, Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Model.Select(t => t.Reference).OrderBy(r => r));
+        }
+
+        [Fact]
+        public async Task Courier_searches_the_route_for_a_waybill_and_opens_its_task()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            await Run(app, "press searchButton", "type searchEditText 30000000103", "press searchTaskRow");
+
+            Assert.Equal("30000000103", app.Vm<Quadetro.Phone.Core.ViewModels.Deliveries.DeliveryDetailsViewModel>().Waybill);
         }
 
         [Fact]
@@ -289,7 +302,12 @@ namespace Quadetro.Phone.Tests
         /// <summary>A trip with its route confirmed; the suggested task is left for later.</summary>
         private async Task<AppHarness> ConfirmedRouteAsync(Action<ServerState> serverSide = null, string user = "courier1", string password = "pass1", int route = 0)
         {
-            var app = await OnTripAsync(user, password, route, serverSide);
+            return await ConfirmAsync(await OnTripAsync(user, password, route, serverSide));
+        }
+
+        /// <summary>Confirms the open trip's route; the suggested task is left for later.</summary>
+        private async Task<AppHarness> ConfirmAsync(AppHarness app)
+        {
             await Run(app, "press confirmRouteButton");
             await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasTasks);
             if ((await Run(app, "screen")).Contains("Suggested task"))
@@ -308,13 +326,13 @@ namespace Quadetro.Phone.Tests
             await SelectAsync(app, started);
             await Run(app, "press startSelectedTasksButton");
             await UntilAsync(app, () => app.Vm<RequiredTaskScanningViewModel>() != null);
-            await Run(app, "scan " + waybill, "press Yes", "do Complete");
+            await Run(app, "scan " + waybill, "press Yes", "press completeButton");
         }
 
         /// <summary>Scans 30000000101 and 30000000103 (two consignees) on the task scanning screen, completes and answers the consignees question.</summary>
         private async Task ScanAndCompleteAsync(AppHarness app, string answer)
         {
-            await Run(app, "press scanTasksButton", "scan 30000000101", "scan 30000000103", "do Complete");
+            await Run(app, "press scanTasksButton", "scan 30000000101", "scan 30000000103", "press completeButton");
             await UntilAsync(app, () => StandInHost.Dialogs.Any());
             Assert.Contains("Different consignees", await Run(app, "screen"));
             await Run(app, "press " + answer);
