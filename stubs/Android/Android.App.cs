@@ -83,6 +83,7 @@ namespace Android.App
         }
 
         public Intent Intent { get; set; }
+        public string Title { get; set; }
         public bool IsFinishing { get; internal set; }
         public bool IsDestroyed => State == ActivityState.Destroyed;
         public LayoutInflater LayoutInflater => (LayoutInflater)GetSystemService(LayoutInflaterService);

@@ -261,6 +261,7 @@ namespace Quadetro.Phone.AndroidHost
             var activity = StandInHost.Top;
             var vm = TopViewModel;
             text.Append("screen: " + (activity == null ? "(none)" : activity.GetType() == typeof(MvxActivity) ? "MvxActivity (stand-in, no view in the app)" : activity.GetType().Name));
+            text.Append(activity?.Title == null ? "" : " | title: \"" + activity.Title + "\"");
             text.AppendLine(" | view model: " + (vm?.GetType().Name ?? "(none)") + " | stack: " + string.Join(" > ", StandInHost.Stack.Select(a => a.GetType().Name)));
             if (vm != null)
             {

@@ -79,7 +79,7 @@ namespace Quadetro.Phone.Tests
         public T Vm<T>() where T : class => HostShell.ViewModel<T>();
 
         /// <summary>Opening a trip from the main panorama: the route chosen at sign-on is the default one, so the app asks for a route first.</summary>
-        public static string[] OpenTrip(int route = 0) => new[] { "do OpenTrip", "call LoadRoutes", "set SelectedRoute " + route, "call ChangeRoute" };
+        public static string[] OpenTrip(int route = 0) => new[] { "do OpenTrip", "set SelectedRoute " + route, "call ChangeRoute" };
 
         /// <summary>
         /// Shows the screen until the condition holds, at most the given number of times (work the

@@ -271,10 +271,9 @@ namespace Quadetro.Phone.Tests
         public async Task Spot_delivery_lists_the_shipments_the_server_dispatched_to_the_spot()
         {
             await using var app = await OnTripAsync();
-            NoError(await app.Run("do SpotDelivery"));
-            var output = await app.Run("call LoadBranch");
+            var output = await app.Run("do SpotDelivery");
 
-            Assert.Contains("returned \"Al Quoz pickup point\"", output);
+            Assert.Contains("title: \"Al Quoz pickup point\"", output);
             Assert.Equal(new[] { "30000000401", "30000000402" }, app.Vm<SpotDeliveryViewModel>().RunsheetItems.Select(i => i.Model.ShipmentNumber));
         }
 

@@ -60,7 +60,7 @@ namespace Quadetro.Phone.Tests
 
             await app.Run("do GoToRunsheets");
             Assert.NotNull(app.Vm<ChangeRouteViewModel>());
-            await app.Run("call LoadRoutes", "set SelectedRoute 1", "call ChangeRoute");
+            await app.Run("set SelectedRoute 1", "call ChangeRoute");
 
             var runsheets = app.Vm<RunsheetsViewModel>();
             Assert.Equal(new[] { "Create Delivery run sheet", "Create Return run sheet" }, runsheets.RunsheetTypes.Select(t => t.DescriptionText));

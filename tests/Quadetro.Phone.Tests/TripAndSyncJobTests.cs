@@ -55,7 +55,7 @@ namespace Quadetro.Phone.Tests
             await app.Run("do OpenTrip");
             Assert.NotNull(app.Vm<ChangeRouteViewModel>());
 
-            await app.Run("call LoadRoutes", "set SelectedRoute 1", "call ChangeRoute");
+            await app.Run("set SelectedRoute 1", "call ChangeRoute");
             await app.Until(() => Store.GetAll().Count() == 8);
 
             var trip = Assert.Single(app.State.Trips);
