@@ -52,7 +52,7 @@ namespace Quadetro.Phone.Tests
         private static async Task DeliverWithCashAsync(AppHarness app)
         {
             await UpdateDeliveryAsync(app, "30000000101");
-            NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Cash", "do Accept", "call Update", "set To Mariam Saleh", "do DisplayCaptureSignature",
+            NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Cash", "do Accept", "set To Mariam Saleh", "do DisplayCaptureSignature",
                 "sign 10,100 40,60 80,120 120,70 160,110 200,80 240,100", "press acceptSignatureButton", "call Complete"));
         }
 
@@ -138,9 +138,9 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync();
             var update = await UpdateDeliveryAsync(app, "30000000104");
-            NoError(await app.Run("set Comment Left with the guard", "call ExtendComment GATE-7"));
+            NoError(await app.Run("set Comment Left with the guard", "scan 7000700"));
 
-            Assert.Equal("Left with the guard | GATE-7", update.CourierTasks.Single().Comments1);
+            Assert.Equal("Left with the guard | 7000700", update.CourierTasks.Single().Comments1);
         }
 
         [Fact]
@@ -148,10 +148,10 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync();
             var update = await UpdateDeliveryAsync(app, "30000000104");
-            NoError(await app.Run("set Comment Parcel checked", "do DisplayCommentScanner", "set ScannedComment SEAL-0042", "do Complete"));
+            NoError(await app.Run("set Comment Parcel checked", "do DisplayCommentScanner", "scan 40000042", "do Complete"));
 
             Assert.Same(update, HostShell.TopViewModel);
-            Assert.Equal("Parcel checked | SEAL-0042", update.Comment);
+            Assert.Equal("Parcel checked | 40000042", update.Comment);
         }
 
         [Fact]
@@ -182,7 +182,7 @@ namespace Quadetro.Phone.Tests
             NoError(await app.Run("do SelectedCreditCardViewModel.ResolvePaymentCode", "set SelectedReceiptMethod e-Receipt"));
             Assert.True(charges.CanAccept);
 
-            NoError(await app.Run("do Accept", "call Update"));
+            NoError(await app.Run("do Accept"));
             Assert.True(update.ChargesAreCollected);
             var payment = update.CourierTasks.Single().DeliveryDetails.Payment;
             Assert.Equal(("A48213", "RRN000451203", 320m), (payment.AuthorizationNumber, payment.ReferenceNumber, payment.Amount));
@@ -199,7 +199,7 @@ namespace Quadetro.Phone.Tests
 
             NoError(await app.Run("do Refresh"));
             Assert.True(charges.CanAccept);
-            NoError(await app.Run("do Accept", "call Update"));
+            NoError(await app.Run("do Accept"));
             Assert.True(update.ChargesAreCollected);
             Assert.Equal("Already paid", update.CourierTasks.Single().DeliveryDetails.PaymentType);
         }
@@ -215,7 +215,7 @@ namespace Quadetro.Phone.Tests
 
             NoError(await app.Run("call Complete"));
             Assert.IsType<Quadetro.Phone.Core.ViewModels.Runsheet.ValidateDeliveryViewModel>(HostShell.TopViewModel);
-            NoError(await app.Run("call WaybillAvailable 30000000131"));
+            NoError(await app.Run("scan 30000000131"));
 
             Assert.Equal("SH597", (await PushedAsync(app, "30000000131")).DeliveryUpdateDocument.PINumber);
             Assert.Single(await ServerHoldsAsync(app, state => state.Photos.GetValueOrDefault(update.CourierTasks.Single().Guid)));
@@ -262,7 +262,7 @@ namespace Quadetro.Phone.Tests
             NoError(await app.Run("set Status Not delivered", "set ProblemCode 0"));
             Assert.True(update.RequiresDoorknob);
 
-            NoError(await app.Run("do ScanDoorknob", "call WaybillAvailable 90000012345", "call Update"));
+            NoError(await app.Run("do ScanDoorknob", "scan 90000012345"));
             Assert.Same(update, HostShell.TopViewModel);
             Assert.Equal("90000012345", update.DoorknobReference);
         }

@@ -34,7 +34,7 @@ namespace Quadetro.Phone.Tests
         private static async Task<CreateRunsheetViewModel> CreateRunsheetAsync(AppHarness app, params string[] waybills)
         {
             await app.Run("do GoToRunsheets", "do RunsheetTypes[0].NewRunsheetCommand2", "do OpenTimeSlot 0");
-            await app.Run(waybills.Select(w => "call WaybillAvailableAsync " + w).ToArray());
+            await app.Run(waybills.Select(w => "scan " + w).ToArray());
             return app.Vm<CreateRunsheetViewModel>();
         }
 
@@ -74,9 +74,9 @@ namespace Quadetro.Phone.Tests
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app);
             var create = await CreateRunsheetAsync(app, "30000000301");
-            Assert.Contains("Do you want to proceed with this shipment?", await app.Run("call WaybillAvailableAsync 30000000302"));
+            Assert.Contains("Do you want to proceed with this shipment?", await app.Run("scan 30000000302"));
             await app.Run("press Yes");
-            var output = await app.Run("call WaybillAvailableAsync 30000000303");
+            var output = await app.Run("scan 30000000303");
 
             Assert.Contains("Held for customs clearance", output);
             Assert.Equal(new[] { "30000000301", "30000000302" }, create.ScannedItems.Select(i => i.Waybill));
@@ -104,7 +104,7 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app, route: 1); // Jumeirah's slots hold none of the courier's tasks yet
-            await app.Run("press scanTimeSlotTasksButton", "call WaybillAvailable 30000000102");
+            await app.Run("press scanTimeSlotTasksButton", "scan 30000000102");
             await app.Run("do Complete", "pick Evening", "press OK", "type message Your parcel comes this evening", "press notifyBtn", "press OK");
 
             Assert.Equal(202, app.State.FindByHawb("30000000102").Task.TimeSlotId);
