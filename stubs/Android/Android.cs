@@ -114,10 +114,11 @@ namespace Android.Database
 
 namespace Android.Bluetooth
 {
-    /// <summary>The host's Bluetooth: nothing is paired with it.</summary>
+    /// <summary>The host's Bluetooth, switched on: nothing is paired with it.</summary>
     public sealed class BluetoothAdapter : Java.Lang.Object
     {
         public static BluetoothAdapter DefaultAdapter { get; } = new BluetoothAdapter();
+        public bool IsEnabled => true;
         public System.Collections.Generic.ICollection<BluetoothDevice> BondedDevices => new System.Collections.Generic.List<BluetoothDevice>();
     }
 

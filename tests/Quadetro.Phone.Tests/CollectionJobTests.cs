@@ -57,8 +57,8 @@ namespace Quadetro.Phone.Tests
             await Run(app, "press updateTaskButton", "press " + action);
         }
 
-        /// <summary>The customer signs on the signature screen's pad and the courier accepts; back on the collect screen it shows again.</summary>
-        private static readonly string[] Sign = { "sign 10,100 60,50 110,120 160,60 210,100", "press acceptSignatureButton", "call Update" };
+        /// <summary>The customer signs on the signature screen's pad and the courier accepts; back on the collect screen it shows.</summary>
+        private static readonly string[] Sign = { "sign 10,100 60,50 110,120 160,60 210,100", "press acceptSignatureButton" };
 
         private static async Task<PushCourierTask> PushedAsync(AppHarness app, Func<TaskRecord, bool> which)
         {
@@ -102,7 +102,7 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync();
             await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done");
-            await Run(app, "set SelectedGroup DOM", "do AddWaybillNumbers", "call HandleWaybill 30000000999", "do Accept", "do DisplayCaptureSignature");
+            await Run(app, "set SelectedGroup DOM", "do AddWaybillNumbers", "scan 30000000999", "do Accept", "do DisplayCaptureSignature");
             await Run(app, Sign);
             await Run(app, "call Confirm");
 
@@ -119,10 +119,11 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             await UpdateStartedCollectionAsync(app, "C-70002", "Collect");
             var collect = app.Vm<CollectViewModel>();
-            await Run(app, "call ShowKYCView", "set KycList[0].Value 784-1990-1234567-1");
+            Assert.True(collect.ShowkycRequired);
+            await Run(app, "set KycList[0].Value 784-1990-1234567-1");
 
-            await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901", "do ScannedCollections[0].Edit");
-            await Run(app, "call HandleWaybill 30000000902", "do Accept", "do Accept", "do DisplayCaptureSignature");
+            await Run(app, "do AddWaybillNumbers", "scan 30000000901", "do ScannedCollections[0].Edit");
+            await Run(app, "scan 30000000902", "do Accept", "do Accept", "do DisplayCaptureSignature");
             await Run(app, Sign);
             Assert.True(collect.CanConfirm);
             await Run(app, "call Confirm", "do Collected", "do CompleteDeliveryNegativeRating", "set RatingOptions[0].IsChecked True", "do Complete");
@@ -133,7 +134,8 @@ namespace Quadetro.Phone.Tests
             var shipment = Assert.Single(push.CollectionUpdateDocument.Shipments);
             Assert.Equal("30000000901", shipment.Hawb);
             Assert.Equal(new[] { "30000000902" }, shipment.DummyAWBs);
-            Assert.Equal("784-1990-1234567-1", Assert.Single(push.CollectionUpdateDocument.KYCDetails).PropertyValue);
+            var kyc = Assert.Single(push.CollectionUpdateDocument.KYCDetails);
+            Assert.Equal(("Emirates ID number", "784-1990-1234567-1"), (kyc.PropertyName, kyc.PropertyValue));
             await app.Until(() =>
             {
                 lock (app.State.Gate)
@@ -206,7 +208,7 @@ namespace Quadetro.Phone.Tests
         public async Task Waybill_outside_the_seeded_shipment_scheme_is_refused(string waybill)
         {
             await using var app = await OnTripAsync();
-            await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done", "set SelectedGroup DOM", "do AddWaybillNumbers", "call HandleWaybill " + waybill);
+            await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done", "set SelectedGroup DOM", "do AddWaybillNumbers", "scan " + waybill);
 
             Assert.Equal("Waybill " + waybill + " is not valid.", StandInHost.Describe(StandInHost.Dialogs.Last()).Message);
             Assert.Empty(app.Vm<CollectionAddWaybillViewModel>().ScannedCollections);
@@ -217,7 +219,7 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync();
             await UpdateStartedCollectionAsync(app, "C-70001", "Collect");
-            await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901", "do Accept", "do DisplayCaptureSignature");
+            await Run(app, "do AddWaybillNumbers", "scan 30000000901", "do Accept", "do DisplayCaptureSignature");
             await Run(app, Sign);
             await Run(app, "call Confirm");
 

@@ -178,7 +178,7 @@ namespace Quadetro.Phone.Tests
             var update = await UpdateDeliveryAsync(app, "30000000103");
             NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Visa"));
             var charges = app.Vm<CollectChargesViewModel>();
-            NoError(await app.Run("do SelectedCreditCardViewModel.OpenScanner", "call QrCodeScanned PAYQR-30000000103", "call OnNavigatedTo"));
+            NoError(await app.Run("do SelectedCreditCardViewModel.OpenScanner", "scan 4800000103"));
             NoError(await app.Run("do SelectedCreditCardViewModel.ResolvePaymentCode", "set SelectedReceiptMethod e-Receipt"));
             Assert.True(charges.CanAccept);
 

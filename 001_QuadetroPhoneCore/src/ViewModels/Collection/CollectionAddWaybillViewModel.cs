@@ -323,10 +323,9 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
 
                         OnAcceptPrint?.Invoke(this, new EventArgs());
                             
-                        // Busy-waits until the print handler sets BluetoothEnabled to a non-zero
-                        // value; 1 means printing may go ahead, and any other non-zero value skips
-                        // printing. If no handler ever sets it, this scan never finishes and
-                        // IsBusy stays true.
+                        // Busy-waits until the print handler (the screen's view) sets
+                        // BluetoothEnabled from the device's Bluetooth: 1 (on) means printing may
+                        // go ahead, and any other non-zero value skips printing.
                         while (BluetoothEnabled == 0)
                         {
                             await Task.Delay(100);
