@@ -114,12 +114,44 @@ namespace Android.Database
 
 namespace Android.Bluetooth
 {
-    /// <summary>The host's Bluetooth, switched on: nothing is paired with it.</summary>
+    /// <summary>
+    /// The host's Bluetooth, switched on: paired with the printers the host pairs, each a file of the data
+    /// folder's bluetooth folder, which keeps what the app writes to it.
+    /// </summary>
     public sealed class BluetoothAdapter : Java.Lang.Object
     {
+        static readonly System.Collections.Concurrent.ConcurrentQueue<string> _printed = new System.Collections.Concurrent.ConcurrentQueue<string>();
+
         public static BluetoothAdapter DefaultAdapter { get; } = new BluetoothAdapter();
         public bool IsEnabled => true;
-        public System.Collections.Generic.ICollection<BluetoothDevice> BondedDevices => new System.Collections.Generic.List<BluetoothDevice>();
+        public System.Collections.Generic.ICollection<BluetoothDevice> BondedDevices =>
+            Directory.Exists(Folder) ? Array.ConvertAll(Directory.GetFiles(Folder), f => new BluetoothDevice(f)) : new BluetoothDevice[0];
+
+        static string Folder => Path.Combine(Android.App.StandInHost.DataFolder, "bluetooth");
+
+        /// <summary>Pairs a printer (an imaging-class device) of that name.</summary>
+        public static void PairPrinter(string name)
+        {
+            Directory.CreateDirectory(Folder);
+            File.AppendAllText(Path.Combine(Folder, name), "");
+        }
+
+        /// <summary>What the app wrote to the printers since the last call: "name: text" each.</summary>
+        public static System.Collections.Generic.List<string> TakePrinted()
+        {
+            var printed = new System.Collections.Generic.List<string>();
+            while (_printed.TryDequeue(out var text))
+            {
+                printed.Add(text);
+            }
+            return printed;
+        }
+
+        internal static void Print(string file, byte[] data)
+        {
+            File.AppendAllBytes(file, data);
+            _printed.Enqueue(Path.GetFileName(file) + ": " + System.Text.Encoding.UTF8.GetString(data));
+        }
     }
 
     public enum MajorDeviceClass
@@ -127,29 +159,49 @@ namespace Android.Bluetooth
         Imaging = 0x600
     }
 
+    /// <summary>A printer's: the only devices paired here.</summary>
     public sealed class BluetoothClass : Java.Lang.Object
     {
-        public MajorDeviceClass MajorDeviceClass { get; }
+        public MajorDeviceClass MajorDeviceClass => MajorDeviceClass.Imaging;
     }
 
     public sealed class BluetoothDevice : Java.Lang.Object
     {
-        public BluetoothClass BluetoothClass { get; }
-        public BluetoothSocket CreateRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket();
+        readonly string _file;
+
+        internal BluetoothDevice(string file)
+        {
+            _file = file;
+        }
+
+        public BluetoothClass BluetoothClass { get; } = new BluetoothClass();
+        public BluetoothSocket CreateRfcommSocketToServiceRecord(Java.Util.UUID uuid) => new BluetoothSocket(_file);
     }
 
-    /// <summary>No radio here: connecting fails.</summary>
+    /// <summary>What is written reaches the printer when the socket closes.</summary>
     public sealed class BluetoothSocket : Java.Lang.Object
     {
-        internal BluetoothSocket()
+        readonly string _file;
+        readonly MemoryStream _written = new MemoryStream();
+
+        internal BluetoothSocket(string file)
+        {
+            _file = file;
+        }
+
+        public Stream OutputStream => _written;
+
+        public void Connect()
         {
         }
 
-        public Stream OutputStream => throw new Java.IO.IOException("socket not connected");
-        public void Connect() => throw new Java.IO.IOException("read failed, socket might closed or timeout");
-
         public void Close()
         {
+            if (_written.Length > 0)
+            {
+                BluetoothAdapter.Print(_file, _written.ToArray());
+                _written.SetLength(0);
+            }
         }
     }
 }

@@ -52,6 +52,7 @@ namespace Quadetro.Phone.AndroidHost
             "sign x,y x,y ; x,y ...   strokes of a finger on the signature pad on screen, ';' between strokes\n" +
             "push key=value ...       a Firebase message arrives (e.g. title=... message=... payload=...)\n" +
             "called <number> <secs>   a finished call enters the call log and the courier is back in the app\n" +
+            "pair <name>              a Bluetooth printer of that name is paired; what the app prints on it is shown (and kept in the data folder's bluetooth/<name>)\n" +
             "screen [path]            print the top screen again, or the part of it at the path\n" +
             "help, quit\n";
 
@@ -143,6 +144,9 @@ namespace Quadetro.Phone.AndroidHost
                         var call = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
                         Run(() => StandInHost.LogCall(call[0], int.Parse(call[1])));
                         break;
+                    case "pair":
+                        Android.Bluetooth.BluetoothAdapter.PairPrinter(rest);
+                        break;
                     default:
                         return "unknown input; type help\n";
                 }
@@ -168,6 +172,10 @@ namespace Quadetro.Phone.AndroidHost
             foreach (var intent in StandInHost.TakeIntents())
             {
                 output.AppendLine("intent: " + intent.Action + (intent.Data == null ? "" : " " + intent.Data));
+            }
+            foreach (var printed in Android.Bluetooth.BluetoothAdapter.TakePrinted())
+            {
+                output.AppendLine("printer " + printed);
             }
             while (_errors.TryDequeue(out var error))
             {

@@ -31,12 +31,15 @@ namespace Quadetro.Phone.Tests
             }
         }
 
-        private static async Task<AppHarness> OnTripAsync()
+        private static async Task<AppHarness> OnTripAsync(string user = "courier1", string password = "pass1")
         {
-            var app = await AppHarness.SignedOnAsync();
+            var app = await AppHarness.SignedOnAsync(user, password);
             await Run(app, AppHarness.OpenTrip());
-            await app.Until(() => app.Vm<MainPanoramaViewModel>()?.CanSync == true && StandInHost.Dialogs.Count > 0);
-            await Run(app, "press OK");
+            await app.Until(() => app.Vm<MainPanoramaViewModel>()?.CanSync == true && (user != "courier1" || StandInHost.Dialogs.Count > 0));
+            if (user == "courier1")
+            {
+                await Run(app, "press OK"); // the spot-delivery notice of courier1's trip
+            }
             return app;
         }
 
@@ -143,6 +146,20 @@ namespace Quadetro.Phone.Tests
                     return app.State.Surveys.Any(s => s.Session.ExternalId == "c1000000-0000-0000-0000-000000000202" && s.Answers.Count == 1);
                 }
             });
+        }
+
+        [Fact]
+        public async Task CIR_pickup_label_is_printed_on_the_paired_printer()
+        {
+            await using var app = await OnTripAsync("courier4", "pass4");
+            await UpdateStartedCollectionAsync(app, "C-70041", "Collect");
+            await Run(app, "do AddWaybillNumbers", "scan 30000000142");
+            Assert.Contains("Printer error", await app.Run("press Yes"));
+
+            await Run(app, "press OK", "back", "pair zebra", "scan 30000000141");
+            Assert.Contains("printer zebra: ^XA^CF0,30^FO40,40^FDPalm Leaf Florist^FS^FO40,80^FDShop 2, Al Wahda Street Sharjah^FS^FO40,130^BY3^BCN,120,Y,N,N^FD30000000141^FS^XZ", await app.Run("press Yes"));
+            var printed = app.Vm<CollectionAddWaybillViewModel>().ScannedCollections.Single(c => c.Model.LabelPrinted);
+            Assert.Equal("30000000141", printed.WaybillNumber);
         }
 
         [Fact]
