@@ -31,12 +31,15 @@ namespace Quadetro.Phone.Tests
             }
         }
 
-        private static async Task<AppHarness> OnTripAsync()
+        private static async Task<AppHarness> OnTripAsync(string user = "courier1", string password = "pass1")
         {
-            var app = await AppHarness.SignedOnAsync();
+            var app = await AppHarness.SignedOnAsync(user, password);
             await Run(app, AppHarness.OpenTrip());
-            await app.Until(() => app.Vm<MainPanoramaViewModel>()?.CanSync == true && StandInHost.Dialogs.Count > 0);
-            await Run(app, "press OK");
+            await app.Until(() => app.Vm<MainPanoramaViewModel>()?.CanSync == true && (user != "courier1" || StandInHost.Dialogs.Count > 0));
+            if (user == "courier1")
+            {
+                await Run(app, "press OK"); // the spot-delivery notice of courier1's trip
+            }
             return app;
         }
 
@@ -57,8 +60,8 @@ namespace Quadetro.Phone.Tests
             await Run(app, "press updateTaskButton", "press " + action);
         }
 
-        /// <summary>The customer signs on the signature screen's pad and the courier accepts; back on the collect screen it shows again.</summary>
-        private static readonly string[] Sign = { "sign 10,100 60,50 110,120 160,60 210,100", "press acceptSignatureButton", "call Update" };
+        /// <summary>The customer signs on the signature screen's pad and the courier accepts; back on the collect screen it shows.</summary>
+        private static readonly string[] Sign = { "sign 10,100 60,50 110,120 160,60 210,100", "press acceptSignatureButton" };
 
         private static async Task<PushCourierTask> PushedAsync(AppHarness app, Func<TaskRecord, bool> which)
         {
@@ -102,7 +105,7 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync();
             await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done");
-            await Run(app, "set SelectedGroup DOM", "do AddWaybillNumbers", "call HandleWaybill 30000000999", "do Accept", "do DisplayCaptureSignature");
+            await Run(app, "set SelectedGroup DOM", "do AddWaybillNumbers", "scan 30000000999", "do Accept", "do DisplayCaptureSignature");
             await Run(app, Sign);
             await Run(app, "call Confirm");
 
@@ -119,10 +122,11 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             await UpdateStartedCollectionAsync(app, "C-70002", "Collect");
             var collect = app.Vm<CollectViewModel>();
-            await Run(app, "call ShowKYCView", "set KycList[0].Value 784-1990-1234567-1");
+            Assert.True(collect.ShowkycRequired);
+            await Run(app, "set KycList[0].Value 784-1990-1234567-1");
 
-            await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901", "do ScannedCollections[0].Edit");
-            await Run(app, "call HandleWaybill 30000000902", "do Accept", "do Accept", "do DisplayCaptureSignature");
+            await Run(app, "do AddWaybillNumbers", "scan 30000000901", "do ScannedCollections[0].Edit");
+            await Run(app, "scan 30000000902", "do Accept", "do Accept", "do DisplayCaptureSignature");
             await Run(app, Sign);
             Assert.True(collect.CanConfirm);
             await Run(app, "call Confirm", "do Collected", "do CompleteDeliveryNegativeRating", "set RatingOptions[0].IsChecked True", "do Complete");
@@ -133,7 +137,8 @@ namespace Quadetro.Phone.Tests
             var shipment = Assert.Single(push.CollectionUpdateDocument.Shipments);
             Assert.Equal("30000000901", shipment.Hawb);
             Assert.Equal(new[] { "30000000902" }, shipment.DummyAWBs);
-            Assert.Equal("784-1990-1234567-1", Assert.Single(push.CollectionUpdateDocument.KYCDetails).PropertyValue);
+            var kyc = Assert.Single(push.CollectionUpdateDocument.KYCDetails);
+            Assert.Equal(("Emirates ID number", "784-1990-1234567-1"), (kyc.PropertyName, kyc.PropertyValue));
             await app.Until(() =>
             {
                 lock (app.State.Gate)
@@ -141,6 +146,20 @@ namespace Quadetro.Phone.Tests
                     return app.State.Surveys.Any(s => s.Session.ExternalId == "c1000000-0000-0000-0000-000000000202" && s.Answers.Count == 1);
                 }
             });
+        }
+
+        [Fact]
+        public async Task CIR_pickup_label_is_printed_on_the_paired_printer()
+        {
+            await using var app = await OnTripAsync("courier4", "pass4");
+            await UpdateStartedCollectionAsync(app, "C-70041", "Collect");
+            await Run(app, "do AddWaybillNumbers", "scan 30000000142");
+            Assert.Contains("Printer error", await app.Run("press Yes"));
+
+            await Run(app, "press OK", "back", "pair zebra", "scan 30000000141");
+            Assert.Contains("printer zebra: ^XA^CF0,30^FO40,40^FDPalm Leaf Florist^FS^FO40,80^FDShop 2, Al Wahda Street Sharjah^FS^FO40,130^BY3^BCN,120,Y,N,N^FD30000000141^FS^XZ", await app.Run("press Yes"));
+            var printed = app.Vm<CollectionAddWaybillViewModel>().ScannedCollections.Single(c => c.Model.LabelPrinted);
+            Assert.Equal("30000000141", printed.WaybillNumber);
         }
 
         [Fact]
@@ -206,7 +225,7 @@ namespace Quadetro.Phone.Tests
         public async Task Waybill_outside_the_seeded_shipment_scheme_is_refused(string waybill)
         {
             await using var app = await OnTripAsync();
-            await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done", "set SelectedGroup DOM", "do AddWaybillNumbers", "call HandleWaybill " + waybill);
+            await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done", "set SelectedGroup DOM", "do AddWaybillNumbers", "scan " + waybill);
 
             Assert.Equal("Waybill " + waybill + " is not valid.", StandInHost.Describe(StandInHost.Dialogs.Last()).Message);
             Assert.Empty(app.Vm<CollectionAddWaybillViewModel>().ScannedCollections);
@@ -217,7 +236,7 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync();
             await UpdateStartedCollectionAsync(app, "C-70001", "Collect");
-            await Run(app, "do AddWaybillNumbers", "call HandleWaybill 30000000901", "do Accept", "do DisplayCaptureSignature");
+            await Run(app, "do AddWaybillNumbers", "scan 30000000901", "do Accept", "do DisplayCaptureSignature");
             await Run(app, Sign);
             await Run(app, "call Confirm");
 
