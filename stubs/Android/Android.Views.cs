@@ -775,7 +775,14 @@ namespace Android.Views
 
     public enum Keycode
     {
-        Enter = 66
+        Enter = 66,
+        Minus = 69
+    }
+
+    [Flags]
+    public enum MetaKeyStates
+    {
+        ShiftOn = 1
     }
 
     public enum KeyEventActions
@@ -791,11 +798,18 @@ namespace Android.Views
             KeyCode = code;
         }
 
+        public KeyEvent(long downTime, long eventTime, KeyEventActions action, Keycode code, int repeat, MetaKeyStates metaState) : this(action, code)
+        {
+            MetaState = metaState;
+        }
+
         public KeyEventActions Action { get; }
         public Keycode KeyCode { get; }
+        public MetaKeyStates MetaState { get; }
 
-        /// <summary>The character of a digit key (codes 7-16) or a letter key (29-54, lower case: no meta state here), else 0.</summary>
-        public int UnicodeChar => KeyCode >= (Keycode)7 && KeyCode <= (Keycode)16 ? '0' + (int)KeyCode - 7 : KeyCode >= (Keycode)29 && KeyCode <= (Keycode)54 ? 'a' + (int)KeyCode - 29 : 0;
+        /// <summary>The character of a digit key (codes 7-16), a letter key (29-54, upper case with Shift) or the minus key, else 0.</summary>
+        public int UnicodeChar => KeyCode >= (Keycode)7 && KeyCode <= (Keycode)16 ? '0' + (int)KeyCode - 7
+            : KeyCode >= (Keycode)29 && KeyCode <= (Keycode)54 ? (MetaState.HasFlag(MetaKeyStates.ShiftOn) ? 'A' : 'a') + (int)KeyCode - 29 : KeyCode == Keycode.Minus ? '-' : 0;
     }
 
     public interface IMenuItem : IJavaObject

@@ -464,7 +464,7 @@ namespace Quadetro.Phone.AndroidHost
 
         /// <summary>
         /// A barcode: to the camera scanner scanning on screen, else to the open scanhead, else typed by a
-        /// keyboard wedge (digits and letters; letters come as keys without Shift) to the top activity, then Enter.
+        /// keyboard wedge (digits, letters, upper case ones with Shift, and '-') to the top activity, then Enter.
         /// </summary>
         static string Scan(string code)
         {
@@ -474,9 +474,10 @@ namespace Quadetro.Phone.AndroidHost
             }
             var activity = StandInHost.Top ?? throw new InvalidOperationException("no screen to type into");
             var taken = false;
-            foreach (var key in code.ToLowerInvariant().Where(char.IsAsciiLetterOrDigit).Select(c => (Keycode)(char.IsDigit(c) ? c - '0' + 7 : c - 'a' + 29)).Append(Keycode.Enter))
+            foreach (var c in code.Where(c => char.IsAsciiLetterOrDigit(c) || c == '-').Append('\n'))
             {
-                taken = activity.DispatchKeyEvent(new KeyEvent(KeyEventActions.Up, key));
+                var key = c == '\n' ? Keycode.Enter : c == '-' ? Keycode.Minus : (Keycode)(char.IsDigit(c) ? c - '0' + 7 : char.ToLowerInvariant(c) - 'a' + 29);
+                taken = activity.DispatchKeyEvent(new KeyEvent(0, 0, KeyEventActions.Up, key, 0, char.IsAsciiLetterUpper(c) ? MetaKeyStates.ShiftOn : 0));
             }
             return taken ? null : "no scanner on screen took " + code;
         }

@@ -138,9 +138,9 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync();
             var update = await UpdateDeliveryAsync(app, "30000000104");
-            NoError(await app.Run("set Comment Left with the guard", "scan 7000700"));
+            NoError(await app.Run("set Comment Left with the guard", "scan GATE-7"));
 
-            Assert.Equal("Left with the guard | 7000700", update.CourierTasks.Single().Comments1);
+            Assert.Equal("Left with the guard | GATE-7", update.CourierTasks.Single().Comments1);
         }
 
         [Fact]
@@ -148,10 +148,10 @@ namespace Quadetro.Phone.Tests
         {
             await using var app = await OnTripAsync();
             var update = await UpdateDeliveryAsync(app, "30000000104");
-            NoError(await app.Run("set Comment Parcel checked", "do DisplayCommentScanner", "scan 40000042", "do Complete"));
+            NoError(await app.Run("set Comment Parcel checked", "do DisplayCommentScanner", "scan SEAL-0042", "do Complete"));
 
             Assert.Same(update, HostShell.TopViewModel);
-            Assert.Equal("Parcel checked | 40000042", update.Comment);
+            Assert.Equal("Parcel checked | SEAL-0042", update.Comment);
         }
 
         [Fact]
@@ -178,7 +178,7 @@ namespace Quadetro.Phone.Tests
             var update = await UpdateDeliveryAsync(app, "30000000103");
             NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Visa"));
             var charges = app.Vm<CollectChargesViewModel>();
-            NoError(await app.Run("do SelectedCreditCardViewModel.OpenScanner", "scan 4800000103"));
+            NoError(await app.Run("do SelectedCreditCardViewModel.OpenScanner", "scan PAYQR-30000000103"));
             NoError(await app.Run("do SelectedCreditCardViewModel.ResolvePaymentCode", "set SelectedReceiptMethod e-Receipt"));
             Assert.True(charges.CanAccept);
 
@@ -284,7 +284,7 @@ namespace Quadetro.Phone.Tests
             await UpdateDeliveryAsync(app, "30000000103");
             NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Visa", "set SelectedReceiptMethod e-Receipt"));
             var charges = app.Vm<CollectChargesViewModel>();
-            await app.Run("call SelectedCreditCardViewModel.QrCodeScanned PAYQR-99999999999");
+            NoError(await app.Run("do SelectedCreditCardViewModel.OpenScanner", "scan PAYQR-99999999999"));
 
             Assert.Contains("No payment was found for this code.", await app.Run("do SelectedCreditCardViewModel.ResolvePaymentCode"));
             Assert.False(charges.CanAccept);
