@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
 using MvvmCross;
@@ -130,7 +131,9 @@ namespace Quadetro.Phone.Tests
             var dashboard = app.Vm<DashboardViewModel>();
             Assert.Equal(("84%", "59%", "98%", "94%"), (dashboard.OverallRate, dashboard.KPIRate, dashboard.PerfRate, dashboard.TimeRate));
 
-            await app.Run("call StoreProfilePic " + Convert.ToBase64String(Jpeg));
+            var picture = Path.Combine(app.DataFolder, "me.jpg");
+            File.WriteAllBytes(picture, Jpeg);
+            await app.Run("photo " + picture);
             Assert.Equal(Jpeg, app.State.CourierImages["courier1"]);
             Assert.Equal(Jpeg, await dashboard.LoadProfilePic());
 

@@ -1,5 +1,7 @@
+using System;
 using Android.App;
 using Android.Content.PM;
+using Quadetro.Phone.Droid.Controls.CameraCapture;
 using Quadetro.Phone.Core.ViewModels.Dashboard;
 using MvvmCross.Platforms.Android.Views;
 
@@ -7,6 +9,7 @@ namespace Quadetro.Phone.Droid.Views.Dashboard
 {
     /// <summary>
     /// The courier's rates, loaded from the server on start; the details open once they are in.
+    /// The camera on it takes the courier's profile picture, stored on the server.
     /// </summary>
     [Activity(Label = "Dashboard", Theme = "@style/AppRedTheme", ScreenOrientation = ScreenOrientation.Portrait)]
     public class DashboardView : MvxActivity<DashboardViewModel>
@@ -15,6 +18,9 @@ namespace Quadetro.Phone.Droid.Views.Dashboard
         {
             SetContentView(Resource.Layout.ViewDashboard);
             FindViewById(Resource.Id.dashboardDetailsButton).Click += (sender, args) => ViewModel.GoToDetails();
+            var camera = new PhotoCaptureFragment();
+            camera.PhotoTaken += photo => ViewModel.StoreProfilePic(Convert.ToBase64String(photo));
+            SupportFragmentManager.BeginTransaction().Replace(Resource.Id.profilePicCapture, camera).Commit();
 
             // LoadRating leaves the rates to its caller; null means the rating could not be had.
             var rating = await ViewModel.LoadRating();
