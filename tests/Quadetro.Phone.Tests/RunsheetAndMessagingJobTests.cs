@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using Android.App;
 using MvvmCross;
 using Quadetro.Phone.Core.ViewModels;
+using Quadetro.Phone.Core.ViewModels.Deliveries;
 using Quadetro.Phone.Core.ViewModels.Messaging;
 using Quadetro.Phone.Core.ViewModels.Runsheet;
 using Quadetro.Phone.Model;
@@ -243,6 +244,10 @@ namespace Quadetro.Phone.Tests
 
             Assert.Equal(new[] { "Collections received 2", "Deliveries received 4", "Messages received 2" }, (await OpenNotificationsAsync(app)).OrderBy(r => r));
             Assert.All(History, n => Assert.True(n.IsNew));
+
+            await app.Run("press Deliveries received");
+            Assert.NotNull(app.Vm<DeliveriesViewModel>());
+            Assert.False(History.Single(n => n.Type == NotificationType.DeliveriesPulled).IsNew);
         }
 
         [Fact]

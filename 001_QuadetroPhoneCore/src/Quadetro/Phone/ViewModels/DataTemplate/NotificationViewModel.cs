@@ -134,9 +134,8 @@ namespace Quadetro.Phone.ViewModels.DataTemplate
             // not afterwards.
             UpdateOpacity();
 
-            // A notification with empty Data does nothing when tapped: nothing is marked read and
-            // there is no navigation.
-            if (!string.IsNullOrEmpty(Notification?.Data))
+            // Every category opens its screen, with or without Data (the sync's notifications carry none).
+            if (Notification != null)
             {
                 switch (Notification?.Type)
                 {
@@ -162,8 +161,7 @@ namespace Quadetro.Phone.ViewModels.DataTemplate
                         break;
                     case NotificationType.DepartureRunsheetSent:
                         _notificationService.MarkAsRead(NotificationType.DepartureRunsheetSent);
-                        // Only the runsheet notification passes its Data on to the next screen;
-                        // the other types use Data only as a non-empty check.
+                        // Only the runsheet notification passes its Data on to the next screen.
                         await _navigationService.Navigate<ViewRunsheetViewModel, object>(new ViewRunsheetViewModel.ViewRunsheetParams(Notification?.Data));
                         break;
                 }
