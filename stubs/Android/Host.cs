@@ -175,7 +175,8 @@ namespace Android.App
 
         /// <summary>
         /// Presses, in the top dialog when one is open (else on the top screen), the button whose text is the
-        /// given one (ignoring case), else the view whose text or id name it is. False when there is none.
+        /// given one (ignoring case), else the shown view whose text or id name it is. False when there is none
+        /// (a hidden view, or one in a hidden parent, is not pressed).
         /// </summary>
         public static bool Press(string textOrId)
         {
@@ -194,7 +195,7 @@ namespace Android.App
                 var view = FindByText(root, textOrId);
                 var id = AppResources.ResolveReference("@id/" + textOrId);
                 view ??= id == null ? null : root?.FindViewById(id.Value);
-                pressed = view != null ? Tap(view) : dialog == null && Top != null && SelectMenuItem(Top.Decor, textOrId, id);
+                pressed = view != null ? view.IsShown && Tap(view) : dialog == null && Top != null && SelectMenuItem(Top.Decor, textOrId, id);
             }
             RunPending();
             return pressed;

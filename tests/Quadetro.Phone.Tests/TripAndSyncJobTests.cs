@@ -77,6 +77,7 @@ namespace Quadetro.Phone.Tests
             Assert.True(Session.Route.IsDefault);
             Assert.Empty(Store.GetAll());
             Assert.True(app.Vm<MainPanoramaViewModel>().CanOpenTrip);
+            Assert.Contains("nothing to press: closeTripButton", await app.Run("press closeTripButton"));
         }
 
         [Theory]
