@@ -213,6 +213,7 @@ namespace Quadetro.Phone.Tests
 
             Assert.Equal(new[] { "Street 4b", "Al Wasl Road" }, app.Vm<ViewOtherAddressesViewModel>().CourierTask.OtherAddresses.Select(a => a.Street));
             Assert.Equal(new[] { "25.1802,55.239", "25.201,55.256" }, app.Vm<ViewOtherAddressesViewModel>().OtherAddresses.Select(a => a.Location));
+            Assert.Contains("+971501110101 " + Environment.NewLine + "Ext: 12", app.Vm<ViewOtherAddressesViewModel>().OtherAddresses.ElementAt(1).AddressFormatted);
         }
 
         [Fact]

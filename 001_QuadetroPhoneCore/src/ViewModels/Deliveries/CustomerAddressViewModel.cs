@@ -85,9 +85,9 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                 // Settings are resolved on every read of this property rather than once in the
                 // constructor.
                 var settingsProvider = Mvx.IoCProvider.Resolve<ISettingsProvider>();
-                // The phone number and extension are appended only when this flag is exactly true;
-                // a null flag behaves as false.
-                if (settingsProvider.GetQuadetroSettings().EntityInformation.HidePhoneNumber == true)
+                // The phone number and extension are appended only when the entity does not hide
+                // phone numbers.
+                if (!settingsProvider.GetQuadetroSettings().EntityInformation.HidePhoneNumber)
                 {
                     if (!string.IsNullOrWhiteSpace(_address.PhoneNumber))
                         sb.AppendLine(_address.PhoneNumber + " ");
