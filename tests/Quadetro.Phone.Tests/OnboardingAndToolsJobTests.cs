@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using Android.App;
 using MvvmCross;
+using Quadetro.Phone.AndroidHost;
 using Quadetro.Phone.Core.ViewModels;
 using Quadetro.Phone.Core.ViewModels.Dashboard;
 using Quadetro.Phone.Core.ViewModels.Deliveries;
@@ -135,7 +137,6 @@ namespace Quadetro.Phone.Tests
             File.WriteAllBytes(picture, Jpeg);
             await app.Run("photo " + picture);
             Assert.Equal(Jpeg, app.State.CourierImages["courier1"]);
-            Assert.Equal(Jpeg, await dashboard.LoadProfilePic());
 
             await app.Run("press dashboardDetailsButton");
             var details = app.Vm<DashboardDetailsViewModel>();
@@ -143,6 +144,10 @@ namespace Quadetro.Phone.Tests
             Assert.Equal(5, details.ProductivityDetails.Count);
             Assert.Equal("Scanner Usage", details.PerformanceDetails[0].Name);
             Assert.Equal("94", details.TimeDetails.Single().Compliance);
+
+            // Started again, the main panorama's drawer header loads the picture from the server.
+            await HostShell.StartAsync(app.DataFolder);
+            await app.Until(() => StandInHost.Top?.FindViewById<Android.Widget.ImageView>(Quadetro.Phone.Droid.Resource.Id.MenuProfileImage)?.Drawable != null);
         }
 
         [Fact]
