@@ -2,6 +2,7 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using AndroidX.ViewPager.Widget;
+using Quadetro.Phone.Core.ViewModels.Messaging;
 using Quadetro.Phone.Droid.Support;
 using MvvmCross.Platforms.Android.Binding.BindingContext;
 using MvvmCross.Platforms.Android.Views.Fragments;
@@ -23,7 +24,10 @@ namespace Quadetro.Phone.Droid.Views.Messaging
             }
 
             base.OnCreateView(inflater, container, savedInstanceState);
-            return this.BindingInflate(Resource.Layout.fragment_operations_messaging, null);
+            var root = this.BindingInflate(Resource.Layout.fragment_operations_messaging, null);
+            // SendMessage is a method, not a command, so the button runs it here; its Enabled is bound to CanSendMessage.
+            root.FindViewById(Resource.Id.sendButton).Click += (sender, args) => ((MessagingViewModel)ViewModel).OperationMessages.SendMessage();
+            return root;
         }
     }
 }
