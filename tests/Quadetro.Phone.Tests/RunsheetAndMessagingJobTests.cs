@@ -196,12 +196,15 @@ namespace Quadetro.Phone.Tests
             Assert.Equal(("Dispatch", "Good morning! Please load the van at bay 3 before 09:00."), (message.ReceivedFrom, message.ReceivedText));
             Assert.True(message.Model.MessageDetails.IsRead);
 
-            Assert.Single(operations.Messages);
-            var output = await app.Run("do OperationMessages.Messages[0].Reply", "set OperationMessages.MessageText Loaded at bay 3", "call OperationMessages.SendMessage");
+            var reply = () => app.State.Tasks.Single(t => t.Task.Reference == "Loading").Task.MessageDetails.CourierReply;
+            Assert.Contains("nothing to press: Send", await app.Run("press Reply", "press Send")); // disabled while the field is empty
+            Assert.Null(reply());
+            var output = await app.Run("type messageField Loaded at bay 3", "press Send");
             await app.Until(() => operations.Messages.Single().HasSent, 10, false);
 
             Assert.Contains("| 1 message sent", output);
-            Assert.Equal("Loaded at bay 3", app.State.Tasks.Single(t => t.Task.Reference == "Loading").Task.MessageDetails.CourierReply);
+            Assert.Equal("Loaded at bay 3", reply());
+            Assert.Equal("Loaded at bay 3", operations.Messages.Single().SentText);
             Assert.True(operations.Messages.Single().HasSent);
         }
 
