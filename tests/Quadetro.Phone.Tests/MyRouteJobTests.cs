@@ -68,6 +68,10 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             Assert.Contains("Route optimization complete", await Run(app, "gps 25.1587 55.2311", "press optimizeRouteButton"));
             Assert.Equal(new[] { "30000000101", "30000000103", "C-70001", "30000000102" }, Route(app).ConfirmRouteViewModel.OptimizedRoute.Take(4).Select(t => t.Model.Reference));
+            // The list shows that order within its time slots (morning, afternoon, evening).
+            Assert.Equal(new[] { "30000000101", "30000000103", "30000000102", "C-70001", "30000000104", "C-70002" }, RouteRows());
+            await Run(app, "press 30000000103");
+            Assert.Equal("30000000103", Route(app).ConfirmRouteViewModel.Tasks.Single(t => t.IsSelected).Model.Reference);
 
             await ConfirmAsync(app);
             await Run(app, "gps 25.113 55.2");
@@ -283,6 +287,13 @@ namespace Quadetro.Phone.Tests
                 await Task.Delay(200);
                 await Run(app, "screen");
             }
+        }
+
+        /// <summary>The waybills the unconfirmed route's list shows, row by row (its check boxes; the time-slot headers are left out).</summary>
+        private static string[] RouteRows()
+        {
+            var list = StandInHost.Top.FindViewById<Android.Views.ViewGroup>(Quadetro.Phone.Droid.Resource.Id.timeSlotsRouteRecycler);
+            return Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).OfType<Android.Widget.CheckBox>().Select(c => c.Text).ToArray();
         }
 
         private static MyRouteViewModel Route(AppHarness app) => app.Vm<MainPanoramaViewModel>()?.MyRouteViewModel;

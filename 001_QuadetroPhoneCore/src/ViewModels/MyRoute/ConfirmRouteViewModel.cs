@@ -97,23 +97,23 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
         {
             //timeslot editing code
             RefreshTimeSlots();
-            // ScanOrderRoute and OptimizedRoute are exclusive, so exactly one of them is null
-            // after this point.
+            // OptimizedRoute is null unless the route is optimized. ScanOrderRoute is the list the
+            // screen shows and splits into time slots: the scan order, or a copy of OptimizedRoute.
             if (_myRoute.UnconfirmedRoute.OptimizedRoute == null)
             {
                 UnorderedTasks = _myRoute.UnconfirmedRoute.UnorderedTasks.Select(t => new SelectableTaskViewModel(t, TaskSelected, _translationService, _messageBoxService, _navigationService)).ToList();
                 ScanOrderRoute = _myRoute.UnconfirmedRoute.ScanOrderRoute.Select(t => new SelectableTaskViewModel(t, TaskSelected, _translationService, _messageBoxService, _navigationService)).OrderBy(t => t.Model.OriginalSeq).ToList();
                 OptimizedRoute = null;
-                // Runs after the lists are rebuilt and before the property notifications, so the
-                // view sees the final split. An optimized route has no ScanOrderRoute to split.
-                RefreshUnorderTasks();
             }
             else
             {
                 UnorderedTasks = _myRoute.UnconfirmedRoute.UnorderedTasks.Select(t => new SelectableTaskViewModel(t, TaskSelected, _translationService, _messageBoxService, _navigationService)).ToList();
                 OptimizedRoute = _myRoute.UnconfirmedRoute.OptimizedRoute.Select(t => new SelectableTaskViewModel(t, TaskSelected, _translationService, _messageBoxService, _navigationService)).ToList();
-                ScanOrderRoute = null;
+                ScanOrderRoute = OptimizedRoute.ToList();
             }
+            // Must run after the lists are rebuilt and before the property notifications, so the
+            // view sees the final split.
+            RefreshUnorderTasks();
             RaisePropertyChanged(() => UnorderedTasks);
             RaisePropertyChanged(() => ScanOrderRoute);
             RaisePropertyChanged(() => OptimizedRoute);
