@@ -68,11 +68,14 @@ namespace Quadetro.Phone.Tests
             await using var app = await OnTripAsync();
             Assert.Contains("Route optimization complete", await Run(app, "gps 25.1587 55.2311", "press optimizeRouteButton"));
             Assert.Equal(new[] { "30000000101", "30000000103", "C-70001", "30000000102" }, Route(app).ConfirmRouteViewModel.OptimizedRoute.Take(4).Select(t => t.Model.Reference));
-            // The list shows that order within its time slots (morning, afternoon, evening).
+            // The list shows that order within its time slots (morning, afternoon, evening); Revert brings back the scan order.
             Assert.Equal(new[] { "30000000101", "30000000103", "30000000102", "C-70001", "30000000104", "C-70002" }, RouteRows());
             await Run(app, "press 30000000103");
             Assert.Equal("30000000103", Route(app).ConfirmRouteViewModel.Tasks.Single(t => t.IsSelected).Model.Reference);
+            await Run(app, "press revertOptimizationButton");
+            Assert.Equal(new[] { "30000000101", "30000000102", "30000000103", "30000000104", "C-70001", "C-70002" }, RouteRows());
 
+            await Run(app, "press optimizeRouteButton");
             await ConfirmAsync(app);
             await Run(app, "gps 25.113 55.2");
 
