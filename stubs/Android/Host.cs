@@ -37,6 +37,9 @@ namespace Android.App
         static (IMenu Menu, Action<IMenuItem> Click)? _menu;
         static int _generation;
 
+        /// <summary>The intent extra naming the screen an activity class shown for several screens shows.</summary>
+        public const string ScreenExtra = "StandInScreen";
+
         public static string DataFolder { get; private set; } = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "android-stand-in");
 
         public static Activity Top
@@ -346,9 +349,9 @@ namespace Android.App
                     Destroy(old);
                 }
             }
-            else if (intent.Flags.HasFlag(ActivityFlags.ClearTop) && _stack.Any(a => a.GetType() == type))
+            else if (intent.Flags.HasFlag(ActivityFlags.ClearTop) && _stack.Any(a => IsScreen(a, type, intent)))
             {
-                var existing = _stack.Last(a => a.GetType() == type);
+                var existing = _stack.Last(a => IsScreen(a, type, intent));
                 foreach (var above in _stack.Skip(_stack.IndexOf(existing) + 1).Reverse().ToList())
                 {
                     above.IsFinishing = true;
@@ -365,7 +368,7 @@ namespace Android.App
                 _stack.Remove(existing);
                 Destroy(existing);
             }
-            else if (intent.Flags.HasFlag(ActivityFlags.SingleTop) && _stack.LastOrDefault()?.GetType() == type)
+            else if (intent.Flags.HasFlag(ActivityFlags.SingleTop) && _stack.LastOrDefault() is Activity top && IsScreen(top, type, intent))
             {
                 _stack.Last().PerformNewIntent(intent);
                 return;
@@ -402,6 +405,13 @@ namespace Android.App
                 Destroy(previous, previous.IsFinishing);
             }
         }
+
+        /// <summary>
+        /// Whether an activity is the screen an intent starts: the same class and, for a class shown for
+        /// several screens, the same <see cref="ScreenExtra"/> (as each screen's own class is on Android).
+        /// </summary>
+        static bool IsScreen(Activity activity, Type type, Intent intent) =>
+            activity.GetType() == type && activity.Intent?.GetStringExtra(ScreenExtra) == intent.GetStringExtra(ScreenExtra);
 
         /// <summary>Starts and resumes an activity that is (now) on top.</summary>
         static void Bring(Activity activity)

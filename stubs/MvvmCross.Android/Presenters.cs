@@ -22,7 +22,7 @@ namespace MvvmCross.Platforms.Android.Presenters
     /// <summary>
     /// Shows a view model in the app's activity for it: the MvxActivity&lt;T&gt; whose T is its type,
     /// else the MvxActivity named after it (FooViewModel: FooView or FooActivity), else a plain
-    /// MvxActivity. The instance the navigation built waits in a static table under an id that the
+    /// MvxActivity, whose intent names the view model type (StandInHost.ScreenExtra). The instance the navigation built waits in a static table under an id that the
     /// intent carries, and the activity takes it in OnCreate.
     /// </summary>
     public class MvxAndroidViewPresenter : IMvxAndroidViewPresenter
@@ -57,7 +57,10 @@ namespace MvvmCross.Platforms.Android.Presenters
 
         protected virtual Intent CreateIntentForRequest(MvxViewModelRequest request)
         {
-            var intent = new Intent(Application.Context, _viewTypes.GetOrAdd(request.ViewModelType, FindViewType));
+            var viewType = _viewTypes.GetOrAdd(request.ViewModelType, FindViewType);
+            var intent = new Intent(Application.Context, viewType);
+            if (viewType == typeof(MvxActivity))
+                intent.PutExtra(StandInHost.ScreenExtra, request.ViewModelType.FullName);
             if (request is MvxViewModelInstanceRequest instanceRequest)
             {
                 var id = Interlocked.Increment(ref _nextId).ToString();

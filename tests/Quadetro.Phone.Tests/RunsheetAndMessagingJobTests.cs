@@ -248,6 +248,12 @@ namespace Quadetro.Phone.Tests
             await app.Run("press Deliveries received");
             Assert.NotNull(app.Vm<DeliveriesViewModel>());
             Assert.False(History.Single(n => n.Type == NotificationType.DeliveriesPulled).IsNew);
+
+            // 30000000104 completed (not delivered) opens a second panorama; back from the list its popup opens lands on it.
+            await app.Run("call ShowTask 3", "do UpdateDelivery", "set Status Not delivered", "set ProblemCode 1", "set SubProblemCode 1", "set Comment Customer gave a new address", "call Complete");
+            await OpenNotificationsAsync(app);
+            await app.Run("press Collections received", "back");
+            Assert.NotNull(app.Vm<MainPanoramaViewModel>());
         }
 
         [Fact]
