@@ -159,7 +159,7 @@ namespace Android.App
             var fields = new List<KeyValuePair<string, string>>();
             var rows = new List<string>();
             ReadView(dialog.Content, fields, rows);
-            return new DialogInfo(dialog, alert?.Title ?? dialog.TitleText, alert?.Message, alert?.ButtonTexts ?? new List<string>(), items, alert?.SingleChoice == true ? alert.CheckedItem : -1, dialog.Content, fields, rows);
+            return new DialogInfo(dialog, alert?.Title ?? TextOf(alert?.CustomTitle) ?? dialog.TitleText, alert?.Message, alert?.ButtonTexts ?? new List<string>(), items, alert?.SingleChoice == true ? alert.CheckedItem : -1, dialog.Content, fields, rows);
         }
 
         /// <summary>Types the text into the field (by id name) of the top dialog, else of the top screen, as a keyboard would. False when there is none.</summary>

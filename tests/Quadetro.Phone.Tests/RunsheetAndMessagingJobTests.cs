@@ -106,7 +106,9 @@ namespace Quadetro.Phone.Tests
             await using var app = await AppHarness.SignedOnAsync();
             await OpenTripAsync(app, route: 1); // Jumeirah's slots hold none of the courier's tasks yet
             await app.Run("press scanTimeSlotTasksButton", "scan 30000000102");
-            await app.Run("do Complete", "pick Evening", "press OK", "type message Your parcel comes this evening", "press notifyBtn", "press OK");
+            await app.Run("do Complete", "pick Evening", "press OK", "type message Your parcel comes this evening");
+            Assert.Contains("Shift 30000000102\n\nto Evening | buttons: [OK]", await app.Run("press notifyBtn"));
+            await app.Run("press OK");
 
             Assert.Equal(202, app.State.FindByHawb("30000000102").Task.TimeSlotId);
             await app.Until(() => app.Vm<MainPanoramaViewModel>() != null, 10, false); // it waits half a second before going back
