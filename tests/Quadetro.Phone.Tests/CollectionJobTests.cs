@@ -157,9 +157,13 @@ namespace Quadetro.Phone.Tests
             Assert.Contains("Printer error", await app.Run("press Yes"));
 
             await Run(app, "press OK", "back", "pair zebra", "scan 30000000141");
-            Assert.Contains("printer zebra: ^XA^CF0,30^FO40,40^FDPalm Leaf Florist^FS^FO40,80^FDShop 2, Al Wahda Street Sharjah^FS^FO40,130^BY3^BCN,120,Y,N,N^FD30000000141^FS^XZ", await app.Run("press Yes"));
+            const string label = "printer zebra: ^XA^CF0,30^FO40,40^FDPalm Leaf Florist^FS^FO40,80^FDShop 2, Al Wahda Street Sharjah^FS^FO40,130^BY3^BCN,120,Y,N,N^FD30000000141^FS^XZ";
+            Assert.Contains(label, await app.Run("press Yes"));
             var printed = app.Vm<CollectionAddWaybillViewModel>().ScannedCollections.Single(c => c.Model.LabelPrinted);
             Assert.Equal("30000000141", printed.WaybillNumber);
+
+            // Edit on the printed row prints its label again.
+            Assert.Contains(label, await app.Run("do ScannedCollections[0].Edit"));
         }
 
         [Fact]
