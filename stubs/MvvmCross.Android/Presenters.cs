@@ -22,8 +22,9 @@ namespace MvvmCross.Platforms.Android.Presenters
     /// <summary>
     /// Shows a view model in the app's activity for it: the MvxActivity&lt;T&gt; whose T is its type,
     /// else the MvxActivity named after it (FooViewModel: FooView or FooActivity), else a plain
-    /// MvxActivity, whose intent names the view model type (StandInHost.ScreenExtra). The instance the navigation built waits in a static table under an id that the
-    /// intent carries, and the activity takes it in OnCreate.
+    /// MvxActivity, whose intent names the view model type (StandInHost.ScreenExtra). The instance
+    /// the navigation built waits in a static table under an id that the intent carries, and the
+    /// activity takes it in OnCreate.
     /// </summary>
     public class MvxAndroidViewPresenter : IMvxAndroidViewPresenter
     {
