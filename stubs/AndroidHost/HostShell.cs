@@ -94,7 +94,7 @@ namespace Quadetro.Phone.AndroidHost
                 switch (verb)
                 {
                     case "screen":
-                        part = rest == "" ? null : DescribePart(rest);
+                        part = rest == "" ? null : Run(() => DescribePart(rest));
                         break;
                     case "help":
                         return Help;
@@ -160,7 +160,7 @@ namespace Quadetro.Phone.AndroidHost
                 _errors.Enqueue(e);
             }
             await SettleAsync();
-            output.Append(part ?? Describe());
+            output.Append(part ?? Run(Describe));
             foreach (var toast in StandInHost.TakeToasts())
             {
                 output.AppendLine("toast: " + toast);
@@ -213,7 +213,7 @@ namespace Quadetro.Phone.AndroidHost
                 {
                     _errors.Enqueue(e);
                 }
-                var now = Describe();
+                var now = Run(Describe);
                 var asking = StandInHost.Dialogs.Count > 0 || StandInHost.MenuItems.Count > 0;
                 if (now != last)
                 {

@@ -1,6 +1,8 @@
 // Stand-in of MvvmCross's Android side (not served here): the Android setup and the platform services it registers.
+using System.Threading;
 using Android.App;
 using Android.Content;
+using MvvmCross.Base;
 using MvvmCross.Core;
 using MvvmCross.Platforms.Android.Presenters;
 using MvvmCross.Platforms.Android.Views;
@@ -32,11 +34,28 @@ namespace MvvmCross.Platforms.Android
 namespace MvvmCross.Platforms.Android.Core
 {
     /// <summary>
-    /// The file store lives in the application context's FilesDir; work for the main thread runs
-    /// inline (the core dispatcher with no Post).
+    /// The file store lives in the application context's FilesDir; work for the main thread goes to
+    /// the synchronization context the setup runs on (the UI thread's), inline when already there.
     /// </summary>
     public abstract class MvxAndroidSetup : MvxSetup
     {
+        protected override MvxMainThreadDispatcher CreateMainThreadDispatcher()
+        {
+            var ui = SynchronizationContext.Current;
+            if (ui == null)
+                return base.CreateMainThreadDispatcher();
+            return new MvxMainThreadDispatcher
+            {
+                Post = work =>
+                {
+                    if (SynchronizationContext.Current == ui)
+                        work();
+                    else
+                        ui.Post(_ => work(), null);
+                }
+            };
+        }
+
         protected override string GetDataFolder()
         {
             return Application.Context.FilesDir.AbsolutePath;

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Linq.Expressions;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using MvvmCross.Base;
 using MvvmCross.Navigation;
 
 namespace MvvmCross.ViewModels
@@ -19,10 +20,17 @@ namespace MvvmCross.ViewModels
             return RaisePropertyChanged(((MemberExpression)body).Member.Name);
         }
 
+        /// <summary>Raises the change on the main thread, through the registered dispatcher; with none, inline.</summary>
         public Task RaisePropertyChanged([CallerMemberName] string whichProperty = "")
         {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(whichProperty));
-            return Task.CompletedTask;
+            Func<Task> raise = () =>
+            {
+                PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(whichProperty));
+                return Task.CompletedTask;
+            };
+            if (Mvx.IoCProvider != null && Mvx.TryResolve(out IMvxMainThreadAsyncDispatcher dispatcher))
+                return dispatcher.ExecuteOnMainThreadAsync(raise);
+            return raise();
         }
 
         /// <summary>An empty property name tells listeners that every property changed.</summary>
