@@ -66,6 +66,7 @@ namespace Quadetro.Phone.Tests
         public async Task Optimizing_the_route_orders_it_by_distance_from_the_courier_before_and_after_it_is_confirmed()
         {
             await using var app = await OnTripAsync();
+            Assert.Contains("nothing to press: revertOptimizationButton", await Run(app, "press revertOptimizationButton")); // shown once optimized
             Assert.Contains("Route optimization complete", await Run(app, "gps 25.1587 55.2311", "press optimizeRouteButton"));
             Assert.Equal(new[] { "30000000101", "30000000103", "C-70001", "30000000102" }, Route(app).ConfirmRouteViewModel.OptimizedRoute.Take(4).Select(t => t.Model.Reference));
             // The list shows that order within its time slots (morning, afternoon, evening); Revert brings back the scan order.
