@@ -103,11 +103,17 @@ namespace Quadetro.Phone.Core.ViewModels
             try
             {
                 IEnumerable<AddressSearchItem> searchResults = null;
+                var cancellationToken = _previousSearchtimerCancellationTokenSource.Token;
 
                 // Empty text skips the search and clears the results to null.
                 if (!string.IsNullOrEmpty(AddressText))
                 {
                     searchResults = await _addressSearchEngineManager.DefaultSearchEngine.SearchAsync(AddressText);
+
+                    if (cancellationToken.IsCancellationRequested)
+                    {
+                        return;
+                    }
                 }
 
                 // Lazy projection: the item view models are rebuilt each time the bound list is
