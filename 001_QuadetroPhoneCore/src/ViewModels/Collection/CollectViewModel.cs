@@ -139,7 +139,7 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
                 // Each answer row keeps the KYC field name as title and its id as text; values
                 // start empty, so confirmation stays blocked until all are filled.
                 this.KycList = this.CourierTask?.CollectionDetails?.kycDetails?.ToList().Select(r => new KYCUI() { Title = r.FieldName, Id = r.Id.ToString() })?.ToList();
-                foreach (KYCUI k in this.KycList)
+                foreach (KYCUI k in this.KycList ?? Enumerable.Empty<KYCUI>())
                 {
                     // Every answer edit re-evaluates CanConfirm; any other property change is
                     // ignored.
