@@ -193,7 +193,7 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
                        _taskDataProvider,
                        _navigationService) { CashExpected = _cashExpected }).Where(c => !string.IsNullOrWhiteSpace(c.WaybillNumber));
 
-                if (collections != null)
+                if (collections != null && CourierTask?.CollectionDetails != null)
                 {
                     OriginalCollectionDTO = JsonSerializer.Serialize(CourierTask.CollectionDetails.ScannedCollections);
                 }
@@ -340,18 +340,23 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
                                 {
                                     async Task Function1()
                                     { 
-                                        _file = await _asyncWebService.GetPrinterLabel(waybillNumber);
-                                        _phoneServices.ClosePrinterSocket();
+                                        try
+                                        {
+                                            _file = await _asyncWebService.GetPrinterLabel(waybillNumber);
+                                        }
+                                        finally
+                                        {
+                                            _phoneServices.ClosePrinterSocket();
+                                        }
                                         IsBusy = true;
                                         await RaisePropertyChanged(() => IsBusy);
                                         _phoneServices.PrintFile(_file);
                                         IsBusy = false;
                                         await RaisePropertyChanged(() => IsBusy);
-                                        // Marks index 0 of the task's array, which is the new scan
-                                        // only when no unconfirmed entries come before it.
-                                        CourierTask.CollectionDetails.ScannedCollections[0].DummyWaybill.Add(TranslationService.Format("Printered_Label"));
-                                        CourierTask.CollectionDetails.ScannedCollections[0].HasDummyWaybill = true;
-                                        CourierTask.CollectionDetails.ScannedCollections[0].LabelPrinted = true;
+                                        // Marks the entry that was just scanned.
+                                        collection.Model.DummyWaybill.Add(TranslationService.Format("Printered_Label"));
+                                        collection.Model.HasDummyWaybill = true;
+                                        collection.Model.LabelPrinted = true;
                                     }
 
                                     // The label fetch, print and property updates run on the main
@@ -440,12 +445,21 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
                 {
                     if (_phoneServices.OpenPrinterSocket())
                     {
-                        var data = await _asyncWebService.GetPrinterLabel(collection.WaybillNumber);
+                        byte[] data;
+                        try
+                        {
+                            data = await _asyncWebService.GetPrinterLabel(collection.WaybillNumber);
+                        }
+                        catch
+                        {
+                            _phoneServices.ClosePrinterSocket();
+                            return;
+                        }
                         _phoneServices.ClosePrinterSocket();
                         _phoneServices.PrintFile(data);
 
-                        CourierTask.CollectionDetails.ScannedCollections[0].DummyWaybill.Add(TranslationService.Format("Printered_Label"));
-                        CourierTask.CollectionDetails.ScannedCollections[0].HasDummyWaybill = true;
+                        collection.Model.DummyWaybill.Add(TranslationService.Format("Printered_Label"));
+                        collection.Model.HasDummyWaybill = true;
                     }
                 }
                 else
