@@ -259,7 +259,7 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
         /// This checks only the task-level comment, so line comments shown by Comments do not set
         /// it.
         /// </summary>
-        public bool HasComments => !string.IsNullOrEmpty(CourierTask.CollectionDetails.Comments);
+        public bool HasComments => !string.IsNullOrEmpty(CourierTask.CollectionDetails?.Comments);
 
         public string Address
         {
