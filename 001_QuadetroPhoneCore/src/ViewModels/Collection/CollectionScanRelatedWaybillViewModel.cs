@@ -109,8 +109,7 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
         
         private void UpdateScanCount()
         {
-            // The count follows the rows, not ScannedWaybill, so the two counts can differ after
-            // DeleteClicked clears only the strings.
+            // The count follows the rows, not ScannedWaybill.
             ScanCount = ScannedCollections.Count;
         }
 
@@ -129,11 +128,12 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
         
         public void DeleteClicked()
         {
-            // This clears only the string list; the rows and ScanCount stay as they are. A later
-            // HandleWaybill that gets past the checks throws on ScannedWaybill.Add, and the empty
-            // catch swallows that.
-            ScannedWaybill = null;
+            // This clears both the string list and the rows, and the count follows the rows.
+            ScannedWaybill = new List<string>();
+            ScannedCollections.Clear();
+            UpdateScanCount();
             
+            RaisePropertyChanged(() => HasScannedShipments);
             RaisePropertyChanged(() => ScannedWaybill);
             RaisePropertyChanged(() => HasScannedWaybill);
             RaisePropertyChanged(() => ScanCountFomatted);
@@ -157,9 +157,8 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
                 }
                 else
                 {
-                    // This throws if any scanned collection has a null DummyWaybill or the task
-                    // has no details. The catch below then drops the scan without any message.
-                    if (CourierTask.CollectionDetails.ScannedCollections.FirstOrDefault(x=> x.DummyWaybill.Contains(waybillNumber)) != null || AddedWaybill == waybillNumber)
+                    // Collections without a substitute list, or a task without details, match nothing.
+                    if (CourierTask?.CollectionDetails?.ScannedCollections?.FirstOrDefault(x=> x.DummyWaybill != null && x.DummyWaybill.Contains(waybillNumber)) != null || AddedWaybill == waybillNumber)
                     {
                         _messageBoxService.ShowError(TranslationService.Format("Error"),
                             TranslationService.Format("DummyWaybill_ErrorScanning"));
@@ -231,7 +230,7 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
                 var tasks = _taskDataProvider.GetAllCollections()?.Where(x=> x.Status == CourierTaskStatus.Completed);
                 foreach (var courierTask in tasks)
                 {
-                    var dummy = courierTask.CollectionDetails.ScannedCollections?.FirstOrDefault(x=> x.DummyWaybill.Contains(dummyNo));
+                    var dummy = courierTask.CollectionDetails?.ScannedCollections?.FirstOrDefault(x=> x.DummyWaybill != null && x.DummyWaybill.Contains(dummyNo));
                     if (dummy != null)
                     {
                         return true;
@@ -248,9 +247,8 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
         public ICommand AcceptCommand  => new MvxCommand(Accept);
         
         /// <summary>
-        /// First throws when no scanned collection matches AddedWaybill, and that happens every
-        /// time the details had to be created just above. ScannedWaybill is stored by reference, so
-        /// it may be null after Delete.
+        /// The scans are written only when a scanned collection matches AddedWaybill. ScannedWaybill
+        /// is stored by reference.
         /// </summary>
         private void Accept()
         {
@@ -258,10 +256,12 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
             {
                 CourierTask.CollectionDetails = new CourierTaskCollectionDetails();
             }
-            CourierTask.CollectionDetails.ScannedCollections.First(x => x.Hawb.Equals(AddedWaybill)).HasDummyWaybill =
-                true;
-            CourierTask.CollectionDetails.ScannedCollections.First(x => x.Hawb.Equals(AddedWaybill)).DummyWaybill =
-                ScannedWaybill;
+            var collection = CourierTask.CollectionDetails.ScannedCollections?.FirstOrDefault(x => x.Hawb == AddedWaybill);
+            if (collection != null)
+            {
+                collection.HasDummyWaybill = true;
+                collection.DummyWaybill = ScannedWaybill;
+            }
             _navigationService.Close(this);
         }
 
