@@ -72,6 +72,24 @@ namespace MvvmCross.Platforms.Android.Views
                 ViewModel = viewModel;
         }
 
+        protected override void OnResume()
+        {
+            base.OnResume();
+            ViewModel?.ViewAppeared();
+        }
+
+        protected override void OnStop()
+        {
+            base.OnStop();
+            ViewModel?.ViewDisappeared();
+        }
+
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+            ViewModel?.ViewDestroy(IsFinishing);
+        }
+
         /// <summary>Inflates through the binding context.</summary>
         public override void SetContentView(int layoutResID)
         {

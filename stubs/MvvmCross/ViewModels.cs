@@ -54,6 +54,9 @@ namespace MvvmCross.ViewModels
     {
         void Prepare();
         Task Initialize();
+        void ViewAppeared();
+        void ViewDisappeared();
+        void ViewDestroy(bool viewFinishing = true);
     }
 
     public interface IMvxViewModel<TParameter> : IMvxViewModel
@@ -74,6 +77,18 @@ namespace MvvmCross.ViewModels
         public virtual Task Initialize()
         {
             return Task.CompletedTask;
+        }
+
+        public virtual void ViewAppeared()
+        {
+        }
+
+        public virtual void ViewDisappeared()
+        {
+        }
+
+        public virtual void ViewDestroy(bool viewFinishing = true)
+        {
         }
     }
 

@@ -12,6 +12,7 @@ using Quadetro.Phone.ServiceLayers.UserSession;
 using Quadetro.Phone.ServiceLayers.WebService;
 using Quadetro.Phone.ViewModels.DataTemplate;
 using MvvmCross.ViewModels;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using MvvmCross.Commands;
@@ -36,6 +37,7 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
         private bool _isSearching;
         private string _selectedScheduleFilter;
         private readonly IMvxNavigationService _navigationService;
+        private readonly ITaskAutoSync _taskAutoSync;
 
         public CourierTaskViewModel ScrollToTask { get; private set; }
 
@@ -67,14 +69,10 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
             // The order of this array is the order of the sort choices shown to the user.
             _taskOrders = new[] { TaskOrderStatus, TaskOrderReadyTime, TaskOrderLatestTime, TaskOrderConsingeeName };
 
-            // These lambdas stay subscribed to the injected auto-sync for as long as it lives,
-            // which keeps this view model alive as well.
-            taskAutoSync.AutoSyncStart += (sender, args) => this.IsBusy = true;
-            taskAutoSync.AutoSyncFinish += (sender, args) =>
-            {
-                IsBusy = false;
-                LoadTasks();
-            };
+            // These handlers stay subscribed to the injected auto-sync until the view is destroyed.
+            _taskAutoSync = taskAutoSync;
+            taskAutoSync.AutoSyncStart += OnAutoSyncStart;
+            taskAutoSync.AutoSyncFinish += OnAutoSyncFinish;
 
             Searching = new SearchViewModel(
                 taskDataProvider,
@@ -86,6 +84,27 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
             _selectedScheduleFilter = FilterSheduledAllTasks;
 
             Notifications = new NotificationsViewModel(asyncWebService, settingsProvider, userSession, messageBoxService, taskAutoSync, taskDataProvider, notificationService, locationTracker, userSessionManager, unhandledExceptionLogger, navigationService);
+        }
+
+        private void OnAutoSyncStart(object sender, EventArgs args)
+        {
+            this.IsBusy = true;
+        }
+
+        private void OnAutoSyncFinish(object sender, EventArgs args)
+        {
+            IsBusy = false;
+            LoadTasks();
+        }
+
+        public override void ViewDestroy(bool viewFinishing = true)
+        {
+            if (viewFinishing)
+            {
+                _taskAutoSync.AutoSyncStart -= OnAutoSyncStart;
+                _taskAutoSync.AutoSyncFinish -= OnAutoSyncFinish;
+            }
+            base.ViewDestroy(viewFinishing);
         }
 
         public override void Prepare(object parameters)
