@@ -120,6 +120,7 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
             {
                 _cashAmount = value;
                 RaisePropertyChanged("CashAmount");
+                RaisePropertyChanged(() => this.CanDone);
             }
         }
 
