@@ -723,6 +723,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
         /// </summary>
         private async void AcceptAsync()
         {
+            var paymentScreenShown = false;
             foreach (var courierTask in CourierTasks.Where(t => t.DeliveryDetails.Charges != null && t.DeliveryDetails.Charges.Length > 0))
             {
                 // Areeba is checked first so that no field on any task is changed when it is
@@ -798,7 +799,11 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                     DGPaymentViewModel._parameters.Amount = this.Amount;
                     courierTask.DeliveryDetails.PaymentType = "Card";
 
-                    this.ShowViewModelWithTasks<PaymentViewModel>(NavigationParameters.JsonSerializer.Serialize(DGPaymentViewModel._parameters));
+                    if (!paymentScreenShown)
+                    {
+                        this.ShowViewModelWithTasks<PaymentViewModel>(NavigationParameters.JsonSerializer.Serialize(DGPaymentViewModel._parameters));
+                        paymentScreenShown = true;
+                    }
                     await _navigationService.Close(this);
                 }
                 else if (SelectedPaymentMehod == GeideaPaymentViewModel)
@@ -807,7 +812,11 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                     GeideaPaymentViewModel._parameters.Amount = this.Amount;
                     courierTask.DeliveryDetails.PaymentType = "Card";
 
-                    this.ShowViewModelWithTasks<PaymentViewModel>(NavigationParameters.JsonSerializer.Serialize(GeideaPaymentViewModel._parameters));
+                    if (!paymentScreenShown)
+                    {
+                        this.ShowViewModelWithTasks<PaymentViewModel>(NavigationParameters.JsonSerializer.Serialize(GeideaPaymentViewModel._parameters));
+                        paymentScreenShown = true;
+                    }
                     await _navigationService.Close(this);
                 }
                 else if (SelectedPaymentMehod == AlrajihiSoftPOSViewmodel)
@@ -816,7 +825,11 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                     AlrajihiSoftPOSViewmodel._parameters.Amount = this.Amount;
                     courierTask.DeliveryDetails.PaymentType = "Card";
 
-                    this.ShowViewModelWithTasks<ViewModels.Payment.SoftPOSPaymentViewModel>(NavigationParameters.JsonSerializer.Serialize(AlrajihiSoftPOSViewmodel._parameters));
+                    if (!paymentScreenShown)
+                    {
+                        this.ShowViewModelWithTasks<ViewModels.Payment.SoftPOSPaymentViewModel>(NavigationParameters.JsonSerializer.Serialize(AlrajihiSoftPOSViewmodel._parameters));
+                        paymentScreenShown = true;
+                    }
                     await _navigationService.Close(this);
                 }
                 else if (SelectedPaymentMehod == GeideaGoAirPaymentViewModel)
@@ -824,7 +837,11 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                     courierTask.HasCollectedCharges = false;
                     GeideaGoAirPaymentViewModel._parameters.Amount = this.Amount;
                     courierTask.DeliveryDetails.PaymentType = "Card";
-                    this.ShowViewModelWithTasks<PaymentViewModel>(NavigationParameters.JsonSerializer.Serialize(GeideaGoAirPaymentViewModel._parameters));
+                    if (!paymentScreenShown)
+                    {
+                        this.ShowViewModelWithTasks<PaymentViewModel>(NavigationParameters.JsonSerializer.Serialize(GeideaGoAirPaymentViewModel._parameters));
+                        paymentScreenShown = true;
+                    }
                     await _navigationService.Close(this);
                 }
                 else if (SelectedPaymentMehod == CashViewModel)
@@ -1074,7 +1091,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                     {
                         foreach (var item in courierTasksWithCollections)
                         {
-                            parameter.Waybills = parameter.Waybills + item.DeliveryDetails.Hawb + System.Environment.NewLine;
+                            parameter.Waybills = parameter.Waybills + item.DeliveryDetails.Hawb + "\n";
                         }
                     }
                     else
@@ -1096,7 +1113,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                     {
                         foreach (var item in courierTasksWithCollections)
                         {
-                            parameter.Waybills = parameter.Waybills + item.DeliveryDetails.Hawb + System.Environment.NewLine;
+                            parameter.Waybills = parameter.Waybills + item.DeliveryDetails.Hawb + "\n";
                         }
                     }
                     else
@@ -1190,8 +1207,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
             if (SelectedPaymentMehod.Equals(GeideaPaymentViewModel))
             {
                 // Waybills holds several entries each followed by a separator, or a single entry
-                // with none. Splitting on '\n' for "A\nB\n" gives ["A","B",""]. With
-                // Environment.NewLine on Windows each entry except the last keeps a trailing '\r'.
+                // with none. Splitting on '\n' for "A\nB\n" gives ["A","B",""].
                 waybills = GeideaPaymentViewModel._parameters.Waybills.Split('\n').ToList(); ;
             }
             else if (SelectedPaymentMehod.Equals(GeideaGoAirPaymentViewModel))
