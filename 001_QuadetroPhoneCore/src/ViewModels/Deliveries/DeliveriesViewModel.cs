@@ -112,16 +112,12 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
 
             // Every sync completion, manual or automatic, reloads the list so it reflects server
             // changes.
-            _taskAutoSync.ManualSyncFinish += (sender, args) => LoadTasks();
+            _taskAutoSync.ManualSyncFinish += OnManualSyncFinish;
 
             // IsBusy is set here from sync events and also by SyncAsync; whichever finishes first
             // clears it.
-            _taskAutoSync.AutoSyncStart += (sender, args) => IsBusy = true;
-            _taskAutoSync.AutoSyncFinish += (sender, args) =>
-            {
-                IsBusy = false;
-                LoadTasks();
-            };
+            _taskAutoSync.AutoSyncStart += OnAutoSyncStart;
+            _taskAutoSync.AutoSyncFinish += OnAutoSyncFinish;
 
             NotificationService = notificationService;
             _navigationService = navigationService;
@@ -186,6 +182,33 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
         private void TaskAutoSyncIsSyncingChanged(object sender, EventArgs e)
         {
 
+        }
+
+        private void OnManualSyncFinish(object sender, EventArgs args)
+        {
+            LoadTasks();
+        }
+
+        private void OnAutoSyncStart(object sender, EventArgs args)
+        {
+            IsBusy = true;
+        }
+
+        private void OnAutoSyncFinish(object sender, EventArgs args)
+        {
+            IsBusy = false;
+            LoadTasks();
+        }
+
+        public override void ViewDestroy(bool viewFinishing = true)
+        {
+            if (viewFinishing)
+            {
+                _taskAutoSync.ManualSyncFinish -= OnManualSyncFinish;
+                _taskAutoSync.AutoSyncStart -= OnAutoSyncStart;
+                _taskAutoSync.AutoSyncFinish -= OnAutoSyncFinish;
+            }
+            base.ViewDestroy(viewFinishing);
         }
 
         /// <summary>
