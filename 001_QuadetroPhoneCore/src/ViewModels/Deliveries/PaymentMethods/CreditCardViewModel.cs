@@ -190,8 +190,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries.PaymentMethods
             {
                 bool hasError = false;
                 var payment = await _asyncWebService.ResolvePayment(_creditCardMethodId, QrCode);
-                // A null result returns early but still leaves the finally-style tail below unrun;
-                // IsBusy stays true in that case.
+                // A null result returns early; the finally block below still clears IsBusy.
                 if (payment == null)
                     return;
 
@@ -258,10 +257,12 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries.PaymentMethods
             {
                 HandleException(_logger, e, e.Message);
             }
-
-            IsBusy = false;
-            await RaisePropertyChanged(() => CanAccept);
-            DetailsChanged?.Invoke(this, null);
+            finally
+            {
+                IsBusy = false;
+                await RaisePropertyChanged(() => CanAccept);
+                DetailsChanged?.Invoke(this, null);
+            }
         }
 
         /// <summary>
