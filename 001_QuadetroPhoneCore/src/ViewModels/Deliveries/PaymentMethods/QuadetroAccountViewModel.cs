@@ -49,6 +49,8 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries.PaymentMethods
             get { return _accountNumber; }
             set
             {
+                if (_accountNumber != value)
+                    _customerName = null;
                 _accountNumber = value;
                 RaiseChanges();
             }
@@ -59,6 +61,8 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries.PaymentMethods
             get { return _origin; }
             set
             {
+                if (_origin != value)
+                    _customerName = null;
                 _origin = value;
                 RaiseChanges();
             }
