@@ -135,10 +135,10 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
         public string SignatureCaptureWaybill => String.Join(Environment.NewLine, _allWaybills.Take(MaxNumberSignatureWaybills));
         public int SignatureCaptureWaybillLines => _allWaybills.Length <= MaxNumberSignatureWaybills ? _allWaybills.Length : MaxNumberSignatureWaybills;
         /// <summary>
-        /// The count is passed only on the "&lt;= 1" branch. With six waybills the difference is 1
-        /// and that branch is taken.
+        /// The count is passed only on the "&gt; 1" branch. With six waybills the difference is 1
+        /// and that branch is not taken.
         /// </summary>
-        public string SignatureCaptureOtherWaybills => _allWaybills.Length - MaxNumberSignatureWaybills <= 1 ? TranslationService.Format("Deliveries_OtherHWBPlural", _allWaybills.Length - MaxNumberSignatureWaybills) : TranslationService.Format("Deliveries_OtherHWB");
+        public string SignatureCaptureOtherWaybills => _allWaybills.Length - MaxNumberSignatureWaybills > 1 ? TranslationService.Format("Deliveries_OtherHWBPlural", _allWaybills.Length - MaxNumberSignatureWaybills) : TranslationService.Format("Deliveries_OtherHWB");
         public bool SignatureCaptureOtherWaybillsVisible => _allWaybills.Length > MaxNumberSignatureWaybills;
         public ICommand CancelCommand => new MvxCommand(DoCancel);
 
