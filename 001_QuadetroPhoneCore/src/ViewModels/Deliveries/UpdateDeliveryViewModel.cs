@@ -167,12 +167,12 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
             }
         }
         /// <summary>
-        /// Because &amp;&amp; binds tighter than ||, a task matches when it is an "atl" product or
-        /// its delivery mode is "2". A task with null DeliveryDetails makes the mode check throw.
+        /// A task matches when it has delivery details and is an "atl" product or its delivery
+        /// mode is "2". A task with null DeliveryDetails does not match.
         /// </summary>
         public bool IsATLShipment => CourierTasks.TrueForAll(a => a.DeliveryDetails != null
-                && string.Compare(a.DeliveryDetails.ProductType, "atl", true) == 0
-                || string.Compare(a.DeliveryDetails.DeliveryModeId, "2") == 0);
+                && (string.Compare(a.DeliveryDetails.ProductType, "atl", true) == 0
+                || string.Compare(a.DeliveryDetails.DeliveryModeId, "2") == 0));
 
         public bool IsContactless
         {
@@ -420,11 +420,10 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                 if (!CanSelectProblemCode)
                     return null;
 
-                // ProblemCode is read without a null check. When undelivered status is allowed but
-                // no problem code is picked, this throws, and RequiresSubReason checks ProblemCode
-                // first for that reason.
+                // When undelivered status is allowed but no problem code is picked, the list is
+                // empty.
                 return _settingsProvider.GetQuadetroSettings().SubProblemCodes.Where(
-                        pc => pc.ProblemCodeId == ProblemCode.Id).ToList();
+                        pc => pc.ProblemCodeId == ProblemCode?.Id).ToList();
             }
         }
         public SubProblemCode SubProblemCode
@@ -446,8 +445,8 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                 if (!CanSelectProblemCode)
                     return null;
 
-                // Also reads ProblemCode without a null check.
-                return ProblemCode.Comments;
+                // Null until a problem code is picked.
+                return ProblemCode?.Comments;
             }
         }
         public Comment SelectedComment
@@ -783,12 +782,11 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                                 if (string.Equals(item.PropertyName, "OTP", StringComparison.OrdinalIgnoreCase))
                                 {
                                     // An OTP field passes when it equals the task's OTP
-                                    // (case-sensitive) or when the task has no OTP. The break then
-                                    // ends this task's checks, so fields after the OTP are never
-                                    // validated.
+                                    // (case-sensitive) or when the task has no OTP. Checking then
+                                    // moves on to the fields after the OTP.
                                     if (string.Equals(item.PropertyValue, task.DeliveryDetails.OTP) || string.IsNullOrEmpty(task.DeliveryDetails.OTP))
                                     {
-                                        break;
+                                        continue;
                                     }
                                     else
                                     {
@@ -799,8 +797,8 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                                 else
                                 {
                                     // Each ID number field is compared only when the task sets
-                                    // ValidateId. A match also ends the task's checks through the
-                                    // break.
+                                    // ValidateId. After a match checking moves on to the next
+                                    // field.
                                     if (task.DeliveryDetails.ValidateId)
                                     {
                                         if (string.Equals(item.PropertyName, "ID Number", StringComparison.OrdinalIgnoreCase) ||
@@ -808,7 +806,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                                         {
                                             if (string.Equals(item.PropertyValue, task.DeliveryDetails.IdNumber))
                                             {
-                                                break;
+                                                continue;
                                             }
                                             else
                                             {
@@ -1072,17 +1070,16 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                 {
                     if (task.DeliveryDetails.KycRequired)
                     {
-                        // First throws when no KYC list contains this task's Hawb. A null
-                        // KycListViewModels gives a null result, so KYCDetailsValues becomes null
-                        // and the loop below then throws.
-                        task.DeliveryDetails.KYCDetailsValues = KycListViewModels?.First(x => x.Contains(task.DeliveryDetails.Hawb)).KycFields.Select(kycf => new TaskKycDetail
+                        // When no KYC list contains this task's Hawb, or there are no KYC lists,
+                        // KYCDetailsValues becomes null and there is nothing to check.
+                        task.DeliveryDetails.KYCDetailsValues = KycListViewModels?.FirstOrDefault(x => x.Contains(task.DeliveryDetails.Hawb))?.KycFields.Select(kycf => new TaskKycDetail
                         {
                             PropertyName = kycf.Name,
                             PropertyValue = kycf.Value
                         }).ToArray();
                         // Only the OTP field is checked here. The break after a match stops
                         // checking this task's other fields.
-                        foreach (var item in task.DeliveryDetails.KYCDetailsValues)
+                        foreach (var item in task.DeliveryDetails.KYCDetailsValues ?? new TaskKycDetail[0])
                         {
                             if (string.Equals(item.PropertyName, "OTP", StringComparison.OrdinalIgnoreCase))
                             {
@@ -1305,7 +1302,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
             {
                 // Returns true as soon as one list has any fields; returns false when every list
                 // is empty.
-                foreach (var item in KycListViewModels)
+                foreach (var item in KycListViewModels ?? new KycListViewModel[0])
                 {
                     if (item.KycFields.Length > 0)
                     {
@@ -1335,7 +1332,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
             int numberOfTasksRequiringKYC = CourierTasks.Count(x => x.DeliveryDetails?.KycDetails != null && (x.DeliveryDetails?.KycRequired ?? false));
 
             // With no task needing KYC, _kycList stays null. KycListViewModels then calls SetupKyc
-            // again on every read, and callers that loop over it without a null check will throw.
+            // again on every read, and callers treat null as no lists.
             if (numberOfTasksRequiringKYC == 0)
                 return;
 
@@ -1390,20 +1387,19 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
         {
             get
             {
-                foreach (var kyc in KycListViewModels)
+                foreach (var kyc in KycListViewModels ?? new KycListViewModel[0])
                 {
                     foreach (var field in kyc.KycFields)
                     {
                         // Compares names by lowercasing them, so "OTP" and "otp" both match.
                         if (field.Name.ToLower() == "otp")
                         {
-                            // An OTP field counts as complete when any task lacks an OTP. In that
-                            // case the loop returns true at once and skips the remaining fields,
-                            // including ones not yet checked.
+                            // An OTP field counts as complete when any task lacks an OTP. The
+                            // remaining fields are still checked.
                             bool otp = CourierTasks.Any(s => s.DeliveryDetails.OTP == null || s.DeliveryDetails.OTP == "");
                             if (otp)
                             {
-                                return true;
+                                continue;
                             }
                         }
                         else
