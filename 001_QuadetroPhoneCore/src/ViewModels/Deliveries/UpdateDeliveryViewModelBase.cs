@@ -82,7 +82,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                 // points at the task that failed, and that task counts as unstored.
                 for (;
                      taskIndex < CourierTasks.Count;
-                     this._taskDataProvider.Close(CourierTasks[taskIndex++]))
+                     this._taskDataProvider.Close(CourierTasks[taskIndex]), taskIndex++)
                     ;
             }
             catch (Exception e)
