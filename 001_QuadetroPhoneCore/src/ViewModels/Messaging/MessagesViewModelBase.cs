@@ -104,7 +104,8 @@ namespace Quadetro.Phone.Core.ViewModels.Messaging
 
         private void NotificationService_NotificationAvailable(Notification notification)
         {
-            if (notification.Type == NotificationType.Message)
+            if (notification.Type == NotificationType.Message
+                || notification.Type == NotificationType.MarketingMessage)
                 LoadNewMessages();
         }
 
@@ -113,7 +114,7 @@ namespace Quadetro.Phone.Core.ViewModels.Messaging
         public ICommand ReplyCommand => new MvxCommand<MessageViewModel>(Reply);
 
         /// <summary>
-        /// Blocked while a send is in flight, because the finally block in SendMessage clears
+        /// Blocked while a send is in flight, because a successful send in SendMessage clears
         /// ReplyMessage and would drop the reply target chosen meanwhile.
         /// </summary>
         public void Reply(MessageViewModel message)
@@ -140,8 +141,8 @@ namespace Quadetro.Phone.Core.ViewModels.Messaging
             _notificationService.MarkAsRead(NotificationType.MarketingMessage);
         }
         /// <summary>
-        /// The text and reply target are cleared in finally as well, so a failed send also empties
-        /// the box; the error is only logged.
+        /// The text and reply target are cleared only after a successful send, so a failed send
+        /// keeps them for another try; the error is logged.
         /// </summary>
         public async void SendMessage()
         {
@@ -170,8 +171,6 @@ namespace Quadetro.Phone.Core.ViewModels.Messaging
             }
             finally
             {
-                MessageText = string.Empty;
-                ReplyMessage = null;
                 IsBusy = false;
                 RaisePropertyChanged(() => CanSendMessage);
             }
