@@ -357,6 +357,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             RaisePropertyChanged(() => CanStartSelectedTasks);
             RaisePropertyChanged(() => CanScanTasks);
             RaisePropertyChanged(() => CanOptimize);
+            _optimizeRouteCommand.RaiseCanExecuteChanged();
 
             // Raised last, after every binding has been notified.
             TasksLoaded?.Invoke(this, null);
@@ -713,6 +714,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             // After a successful move, the sync is run on the main thread.
             if (localSync == true)
             {
+                localSync = false;
                 IMvxMainThreadDispatcher mvxMainThreadDispatcher = Mvx.Resolve<IMvxMainThreadDispatcher>();
 
                 mvxMainThreadDispatcher.RequestMainThreadAction(() =>
@@ -748,6 +750,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             }
             if (localSync == true)
             {
+                localSync = false;
                 IMvxMainThreadDispatcher mvxMainThreadDispatcher = Mvx.Resolve<IMvxMainThreadDispatcher>();
 
                 mvxMainThreadDispatcher.RequestMainThreadAction(() =>
@@ -992,6 +995,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                             // The counter goes up only after a confirmed cancel, once per cancel
                             // action rather than once per task.
                             _userSession.CancelStartedTasksCount = (num + 1).ToString();
+                            RefreshStartedTasks();
                             var nextTask = _settingsProvider.LoadNextTasks();
                             // As at start-up, saved next tasks are started only when nothing is
                             // started and pending tasks exist.
@@ -1087,6 +1091,8 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                         return;
 
                     _isClosedWarningDialog = false;
+                    try
+                    {
                     // Closing checks are held off while the slot picker is open.
                     var result = await _messageBoxService.ShowTimeSlots(slots, taskList, true);
 
@@ -1120,7 +1126,15 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
 
                     _myRouteViewModel.RefreshRoute();
 
-                    _isClosedWarningDialog = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        _messageBoxService.ShowError(TranslationService.Format("Error"), ex.Message, ex);
+                    }
+                    finally
+                    {
+                        _isClosedWarningDialog = true;
+                    }
 
                 }
                 else
