@@ -77,6 +77,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             _translationService = translationService;
             _navigationService = navigationService;
             _locationTracker = locationTracker;
+            _redeliveryService = redeliveryService;
             _myRoute.RouteChanged += MyRoute_RouteChanged;
             _myRoute.TasksStarted += MyRoute_TasksStarted; ;
             _taskDataProvider.TaskClosed += TaskDataProvider_TaskClosed;
@@ -186,8 +187,12 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
 
         private void ConfirmedRouteViewModel_TasksLoaded(object sender, EventArgs e)
         {
-            ConfirmedRouteViewModel.TasksLoaded -= ConfirmedRouteViewModel_TasksLoaded;
-            MyRouteSearch.SetTasks(ConfirmedRouteViewModel.Tasks);
+            var viewModel = sender as ConfirmedRouteViewModel;
+            if (viewModel == null)
+                return;
+            viewModel.TasksLoaded -= ConfirmedRouteViewModel_TasksLoaded;
+            if (viewModel == ConfirmedRouteViewModel)
+                MyRouteSearch.SetTasks(viewModel.Tasks);
         }
 
         public ConfirmRouteViewModel ConfirmRouteViewModel { get; private set; }
