@@ -327,7 +327,10 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             }
             catch
             { }
-            ScannerBusy = false;
+            finally
+            {
+                ScannerBusy = false;
+            }
         }
 
         public List<RunsheetsViewModel.RunsheetTypeItemViewModel> RunsheetTypes
@@ -376,14 +379,14 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
 
         /// <summary>
         /// Only same-kind shipments can share the list. SMART and non-SMART items are never mixed.
-        /// A rejected item is still scrolled to. Every listed item must have DeliveryDetails here,
-        /// or the comparison throws.
+        /// A rejected item is still scrolled to. Listed items without DeliveryDetails are not
+        /// compared.
         /// </summary>
         private void AddScannedItem(ScannedDeliveryViewModel item)
         {
             if (ScannedItems.Count() > 0)
             {
-                if (ScannedItems.All(x=> x.Model.DeliveryDetails.IsSmartShipment == item.Model.DeliveryDetails.IsSmartShipment))
+                if (ScannedItems.All(x=> x.Model.DeliveryDetails == null || x.Model.DeliveryDetails.IsSmartShipment == item.Model.DeliveryDetails.IsSmartShipment))
                 {
                     ScannedItems.Add(item);
                     this.RaisePropertyChanged(() => HasScannedItems);
