@@ -301,7 +301,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                         // On ConfirmedRouteViewModel a selection first asks for confirmation;
                         // answering yes sets isValidTimeSlot to false, and the task is then
                         // deselected.
-                        if (_selected.Target.GetType().Equals(typeof(ConfirmedRouteViewModel)))
+                        if (_selected != null && _selected.Target.GetType().Equals(typeof(ConfirmedRouteViewModel)))
                         {
                             isValidTimeSlot = !await _messageBoxService.ShowYesNoAsync(_translationService.Format("Messages_Warning"), _translationService.Format("Messages_NextTask"));
                         }
