@@ -125,8 +125,9 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                             if (_deviceInfo.DeviceType != DeviceType.Results)
                                 await _navigationService.Close(this);
                         }
-                        // An unknown barcode never adds an item; the scanner flag is still reset
-                        // after the try block.
+                        // An unknown barcode never adds an item; the scanner flag is reset
+                        // before returning.
+                        ScannerBusy = false;
                         return;
                     }
 
