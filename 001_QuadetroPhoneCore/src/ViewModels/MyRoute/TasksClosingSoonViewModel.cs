@@ -38,9 +38,8 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             _messageBoxService = messageBoxServic;
             _navigationService = navigationService;
 
-            // If there is no confirmed route this is null, and the ObservableCollection
-            // constructor below throws on a null collection.
-            var closingSoonTasks = myRoute.ConfirmedRoute?.TasksClosingSoon.Select(t => new SelectableTaskViewModel(t, Selected, _translationService, _messageBoxService, navigationService));
+            // If there is no confirmed route the list of closing-soon tasks starts empty.
+            var closingSoonTasks = myRoute.ConfirmedRoute?.TasksClosingSoon.Select(t => new SelectableTaskViewModel(t, Selected, _translationService, _messageBoxService, navigationService)) ?? Enumerable.Empty<SelectableTaskViewModel>();
 
             Tasks = new ObservableCollection<SelectableTaskViewModel>(closingSoonTasks);
             // The filter lets a related task through only when no selected task already holds the
