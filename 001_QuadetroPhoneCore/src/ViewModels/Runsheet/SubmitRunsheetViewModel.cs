@@ -47,8 +47,10 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
             List<string> groups = settingsProvider.GetQuadetroSettings().ProductTypes
                 .Select(t => t.ProductGroup).Distinct().ToList();
 
-            Items = new ObservableCollection<RunsheetItemViewModel>(_model.Shipments
-                .Select(s => new RunsheetItemViewModel(s, _translationService, DeleteItem, groups)));
+            Items = _model == null
+                ? new ObservableCollection<RunsheetItemViewModel>()
+                : new ObservableCollection<RunsheetItemViewModel>(_model.Shipments
+                    .Select(s => new RunsheetItemViewModel(s, _translationService, DeleteItem, groups)));
             Items.CollectionChanged += (s, e) =>
             {
                 RaisePropertyChanged(() => CanSubmitRunsheet);
