@@ -83,13 +83,17 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
         public void RefreshTimeSlots()
         {
             // When no slots are loaded TimeSlots keeps its previous value; if it was never set,
-            // the loops below will throw on the null list.
+            // it becomes an empty list.
             if (_settingsProvider.LoadTimeSlots() != null)
             {
                 this.TimeSlots = _settingsProvider.LoadTimeSlots().TimeFrames;
                 // Sorts by start time, then by end time, both read as times of today. A slot with
                 // equal FromTime keeps apart by ToTime, so 08:00-10:00 comes before 08:00-12:00.
                 this.TimeSlots = this.TimeSlots.OrderBy(x => this.GetTimeSlotDateTime(x.FromTime)).ThenBy(y => this.GetTimeSlotDateTime(y.ToTime)).ToList();
+            }
+            else if (this.TimeSlots == null)
+            {
+                this.TimeSlots = new List<Timeline>();
             }
 
             // Iterates over a copy because tasks are removed from UnorderedTasks inside the loop;
@@ -231,9 +235,9 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
 
         public async void Complete()
         {
-            // Runs on the main thread because it shows dialogs and changes bound lists; the outer
-            // method returns before the work finishes, and errors inside are not observed.
-            Mvx.IoCProvider.Resolve<MvvmCross.Base.IMvxMainThreadAsyncDispatcher>().ExecuteOnMainThreadAsync(async () =>
+            // Runs on the main thread because it shows dialogs and changes bound lists; errors
+            // inside are shown to the user once the work finishes.
+            var completion = Mvx.IoCProvider.Resolve<MvvmCross.Base.IMvxMainThreadAsyncDispatcher>().ExecuteOnMainThreadAsync(async () =>
             {
                 List<WaybillWithTimeSlot> waybills = new List<WaybillWithTimeSlot>();
                 foreach (var task in ScannedItems)
@@ -262,12 +266,12 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
                         {
                             // Scanned waybills that are no longer in the unordered list are left
                             // out of the request, yet they still counted toward capacity above.
-                            if (UnorderedTasks.Any(x => x.Model.DeliveryDetails.Hawb == item.Model.ShipmentNumber))
+                            if (UnorderedTasks.Any(x => x.Model.DeliveryDetails?.Hawb == item.Model.ShipmentNumber))
                             {
                                 // The slot is set on the local task model before the server call,
                                 // so the local state changes even if the push fails.
-                                UnorderedTasks.First(x => x.Model.DeliveryDetails.Hawb == item.Model.ShipmentNumber).Model.TimeSlotId = TimeSlots[dialResult.selectedIndex].Id;
-                                tasksWithNewTimeSlot.TaskGuidList.Add(UnorderedTasks.First(x => x.Model.DeliveryDetails.Hawb == item.Model.ShipmentNumber).Model.Guid);
+                                UnorderedTasks.First(x => x.Model.DeliveryDetails?.Hawb == item.Model.ShipmentNumber).Model.TimeSlotId = TimeSlots[dialResult.selectedIndex].Id;
+                                tasksWithNewTimeSlot.TaskGuidList.Add(UnorderedTasks.First(x => x.Model.DeliveryDetails?.Hawb == item.Model.ShipmentNumber).Model.Guid);
                             }
                         }
                         tasksWithNewTimeSlot.TimeSlotId = TimeSlots[dialResult.selectedIndex].Id;
@@ -283,7 +287,15 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
                 {
                     _messageBoxService.ShowMessage(_translationService.Format("Messages_Warning"), _translationService.Format("Timeslot_NoTasksSelectedMessage"));
                 }
-            });
+            }, false);
+            try
+            {
+                await completion;
+            }
+            catch (Exception ex)
+            {
+                _messageBoxService.ShowError("ERROR", ex.Message);
+            }
         }
 
         /// <summary>
