@@ -278,12 +278,17 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
         }
 
         /// <summary>
-        /// Throws if the item's shipment number is in no group, because the index is -1. Only a
-        /// group counting fewer than two shipments is marked unscanned and its count lowered.
+        /// Throws if the item's shipment number is in no group, because the index is -1. A group
+        /// with no other scanned item is marked unscanned; only a group counting fewer than two
+        /// shipments has its count lowered.
         /// </summary>
         public void DeleteScannedItem(RunsheetItemViewModel item)
         {
             var i = _phoneGroups.FindIndex(s => s.RelatedWaybills.Any(y => y == item.Model.ShipmentNumber));
+            if (!ScannedItems.Any(s => s != item && _phoneGroups[i].RelatedWaybills.Contains(s.Model.ShipmentNumber)))
+            {
+                _phoneGroups[i].IsScanned = false;
+            }
             if (_phoneGroups[i].ShipmentCount < 2)
             {
                 _phoneGroups[i].IsScanned = false;
