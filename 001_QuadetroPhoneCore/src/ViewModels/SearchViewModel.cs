@@ -67,6 +67,7 @@ namespace Quadetro.Phone.Core.ViewModels
                 // Every assignment reruns the search synchronously against the current task
                 // source.
                 UpdateSearchResults();
+                RaisePropertyChanged(() => HasNoResults);
             }
         }
 
