@@ -487,17 +487,20 @@ namespace Quadetro.Phone.Core.ViewModels
             // EntityInformation. The session is started only after all three checks pass.
             if (_token == null)
             {
-                throw new Exception(TranslationService.Format("Messages_TokenNotGenerated"));
+                ErrorMessage = TranslationService.Format("Messages_TokenNotGenerated");
+                return;
             }
 
             if (_settingsProvider.GetQuadetroSettings() == null)
             {
-                throw new Exception(TranslationService.Format("Messages_SettingNotDownload"));
+                ErrorMessage = TranslationService.Format("Messages_SettingNotDownload");
+                return;
             }
 
             if (_settingsProvider.GetQuadetroSettings().EntityInformation == null)
             {
-                throw new Exception(TranslationService.Format("Messages_SettingNotDownloadCompletely"));
+                ErrorMessage = TranslationService.Format("Messages_SettingNotDownloadCompletely");
+                return;
             }
 
             _userSession.Start(
