@@ -197,8 +197,6 @@ namespace Quadetro.Phone.Core.ViewModels
 
             if (base.CanAddTask(task))
             {
-                // A null group, as set by ViewMode, matches neither GroupAll nor any group, so
-                // only appointment collections pass until a group is chosen.
                 if (SelectedGroupFilter == GroupAll)
                     return true;
 
@@ -244,7 +242,7 @@ namespace Quadetro.Phone.Core.ViewModels
                 // reset on every assignment. Only the delivery order is cleared. The collection
                 // order and schedule filter stay.
                 SetProperty(ref _viewMode, value);
-                SelectedGroupFilter = null;
+                SelectedGroupFilter = GroupAll;
                 SelectedTaskOrder = null;
                 RaisePropertyChanged(() => Tasks);
             }
