@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Quadetro.Phone.Core.NavigationParameters;
 using Quadetro.Phone.Core.ViewModelsCore;
 using Quadetro.Phone.Model;
@@ -95,8 +96,8 @@ namespace Quadetro.Phone.Core.ViewModels
                                      CourierTask?.Latitude > -90.0d &&
                                      CourierTask?.Longitude < 180.0d && 
                                      CourierTask?.Longitude > -180.0d ? true : false;
-        public string Longtitude => HasDeliveryCoordinate ? CourierTask.Longitude.ToString() : null;
-        public string Latitude => HasDeliveryCoordinate ? CourierTask.Latitude.ToString() : null;
+        public string Longtitude => HasDeliveryCoordinate ? Convert.ToString(CourierTask.Longitude, CultureInfo.InvariantCulture) : null;
+        public string Latitude => HasDeliveryCoordinate ? Convert.ToString(CourierTask.Latitude, CultureInfo.InvariantCulture) : null;
         /// <summary>
         /// Shows the view model with task.
         /// </summary>
