@@ -178,11 +178,11 @@ namespace Quadetro.Phone.Core.ViewModelsCore
         protected async void ShowViewModelAndDumpStack<TViewModel>() where TViewModel : IMvxViewModel
         {
             var deviceInfo = Mvx.IoCProvider.Resolve<IDeviceInfo>();
-            // Handhelds get a dumpStack flag in the bundle; other devices open sign-on without it.
+            // Handhelds get a dumpStack flag in the bundle; other devices open the view model without it.
             if (deviceInfo.DeviceType == DeviceType.Handheld)
-                await NavigationService.Navigate<SignOnViewModel>(new MvxBundle(new System.Collections.Generic.Dictionary<string, string> { { "dumpStack", "true" } }));
+                await NavigationService.Navigate<TViewModel>(new MvxBundle(new System.Collections.Generic.Dictionary<string, string> { { "dumpStack", "true" } }));
             else
-                await NavigationService.Navigate<SignOnViewModel>();
+                await NavigationService.Navigate<TViewModel>();
         }
         /// <summary>
         /// Call after signing in again, otherwise later unauthorized errors skip the sign-in
