@@ -38,7 +38,7 @@ namespace Quadetro.Phone.Droid.Bindings
 
         public override Type TargetType
         {
-            get { return typeof(Controls.MapView); }
+            get { return typeof(string); }
         }
 
         protected override void SetValueImpl(object target, object value)
@@ -50,7 +50,7 @@ namespace Quadetro.Phone.Droid.Bindings
 
         public override MvxBindingMode DefaultMode
         {
-            get { return MvxBindingMode.OneWay; }
+            get { return MvxBindingMode.TwoWay; }
         }
 
         /// <summary>
