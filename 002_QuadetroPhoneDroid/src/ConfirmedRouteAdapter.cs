@@ -115,32 +115,32 @@ namespace Quadetro.Phone.Droid
                         if (ViewModel.TimeSlots.IndexOf(timeSlot) != 0)
                         {
                             allTasks.Add(null);
-                            foreach (SelectableTaskViewModel scanItem in ViewModel.Tasks)
+                        }
+                        foreach (SelectableTaskViewModel scanItem in ViewModel.Tasks)
+                        {
+                            // Setting TimeSlotId below makes the id known to later slots. A
+                            // task with an unknown slot therefore lands only under the first
+                            // slot whose window contains it.
+                            if (scanItem.Model.TimeSlotId == timeSlot.Id)
                             {
-                                // Setting TimeSlotId below makes the id known to later slots. A
-                                // task with an unknown slot therefore lands only under the first
-                                // slot whose window contains it.
-                                if (scanItem.Model.TimeSlotId == timeSlot.Id)
+                                allTasks.Add(scanItem);
+                            }
+                            else if (!ViewModel.TimeSlots.Any(x => x.Id == scanItem.Model.TimeSlotId))
+                            {
+                                if (scanItem.Model.Type == CourierTaskType.Dropoff)
                                 {
-                                    allTasks.Add(scanItem);
-                                }
-                                else if (!ViewModel.TimeSlots.Any(x => x.Id == scanItem.Model.TimeSlotId))
-                                {
-                                    if (scanItem.Model.Type == CourierTaskType.Dropoff)
+                                    if (scanItem.Model.PrefTimeFrom >= GetTimeSlotDateTime(timeSlot.FromTime) && scanItem.Model.PrefTimeTo <= GetTimeSlotDateTime(timeSlot.ToTime))
                                     {
-                                        if (scanItem.Model.PrefTimeFrom >= GetTimeSlotDateTime(timeSlot.FromTime) && scanItem.Model.PrefTimeTo <= GetTimeSlotDateTime(timeSlot.ToTime))
-                                        {
-                                            scanItem.Model.TimeSlotId = timeSlot.Id;
-                                            allTasks.Add(scanItem);
-                                        }
+                                        scanItem.Model.TimeSlotId = timeSlot.Id;
+                                        allTasks.Add(scanItem);
                                     }
-                                    else if (scanItem.Model.Type == CourierTaskType.Pickup)
+                                }
+                                else if (scanItem.Model.Type == CourierTaskType.Pickup)
+                                {
+                                    if (scanItem.Model.DueDate >= GetTimeSlotDateTime(timeSlot.FromTime) && scanItem.Model.ActionBefore <= GetTimeSlotDateTime(timeSlot.ToTime))
                                     {
-                                        if (scanItem.Model.DueDate >= GetTimeSlotDateTime(timeSlot.FromTime) && scanItem.Model.ActionBefore <= GetTimeSlotDateTime(timeSlot.ToTime))
-                                        {
-                                            scanItem.Model.TimeSlotId = timeSlot.Id;
-                                            allTasks.Add(scanItem);
-                                        }
+                                        scanItem.Model.TimeSlotId = timeSlot.Id;
+                                        allTasks.Add(scanItem);
                                     }
                                 }
                             }
@@ -314,21 +314,20 @@ namespace Quadetro.Phone.Droid
         }
 
         /// <summary>
-        /// The handler detaches itself, so only the first TasksLoaded after subscribing causes a
-        /// refresh. allTasks is not rebuilt here; that happens lazily once binding finds it empty
-        /// or too short. The refresh is skipped if the context is not an MvxActivity.
+        /// Every TasksLoaded rebuilds allTasks and refreshes the list. The refresh is skipped if
+        /// the context is not an MvxActivity.
         /// </summary>
         void ViewModel_TasksLoaded(object sender, EventArgs e)
         {
-            if (ViewModel != null)
-            {
-                ViewModel.TasksLoaded -= ViewModel_TasksLoaded;
-            }
             if (_context is MvvmCross.Platforms.Android.Views.MvxActivity activity)
             {
                 // RecyclerView changes must be notified on the UI thread.
                 activity.RunOnUiThread(() =>
                 {
+                    if (ViewModel != null)
+                    {
+                        OrderTasks();
+                    }
                     NotifyDataSetChanged();
                 });
             }
