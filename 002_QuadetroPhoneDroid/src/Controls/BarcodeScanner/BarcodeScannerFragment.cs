@@ -251,6 +251,9 @@ namespace Quadetro.Phone.Droid.Controls.BarcodeScanner
         {
             await Task.Delay(AutoRestartScanDelay);
 
+            if (!IsScanning)
+                return;
+
             // Restarts only the existing timer; if scanning was turned off during the delay the
             // timer is null and this does nothing.
             _scanTimeoutTimer?.Start();
@@ -318,7 +321,7 @@ namespace Quadetro.Phone.Droid.Controls.BarcodeScanner
             catch (ObjectDisposedException)
             {
                 // android garbage clean up edge case
-                IsScanning = false;
+                _isScanning = false;
             }
 
             // Decoding is switched on or off after the UI change so the reader follows IsScanning.
