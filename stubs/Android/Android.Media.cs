@@ -143,7 +143,7 @@ namespace Android.Media
 
         public int Width { get; }
         public int Height { get; }
-        public Plane[] GetPlanes() => new[] { new Plane(_data) };
+        public Plane[] GetPlanes() => new[] { new Plane(_data) { RowStride = Width } };
 
         public void Close()
         {
@@ -157,6 +157,7 @@ namespace Android.Media
             }
 
             public Java.Nio.ByteBuffer Buffer { get; }
+            public int RowStride { get; internal set; }
         }
     }
 }

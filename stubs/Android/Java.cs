@@ -350,5 +350,18 @@ namespace Java.Nio
             _position += dst.Length;
             return this;
         }
+
+        public ByteBuffer Get(byte[] dst, int offset, int length)
+        {
+            Array.Copy(_data, _position, dst, offset, length);
+            _position += length;
+            return this;
+        }
+
+        public ByteBuffer Position(int newPosition)
+        {
+            _position = newPosition;
+            return this;
+        }
     }
 }

@@ -140,10 +140,15 @@ namespace Quadetro.Phone.Droid.Controls.BarcodeScanner
                 var planes = image.GetPlanes();
                 // Only the Y plane is copied; ZXing needs luminance alone.
                 var buffer = planes[0].Buffer;
-                var bytes = new byte[buffer.Remaining()];
+                var rowStride = planes[0].RowStride;
+                var bytes = new byte[width * height];
                 // Bytes are copied before the image is closed by the caller, since the task runs
-                // after that.
-                buffer.Get(bytes);
+                // after that. Rows are copied one by one so any row padding is skipped.
+                for (int row = 0; row < height; row++)
+                {
+                    buffer.Position(row * rowStride);
+                    buffer.Get(bytes, row * width, width);
+                }
                 CalculateOffSetCrop(width, height);
 
 
@@ -157,7 +162,7 @@ namespace Quadetro.Phone.Droid.Controls.BarcodeScanner
                         // A 270 degree sensor is mirrored, so the crop start is measured from the
                         // other edge.
                         if(SensorOrientation == 270)
-                            _barcodeReader.Decode(new PlanarYUVLuminanceSource(bytes, width, height, 0, 0, width, height, false).crop(height - (_offset.Value + _cropTop), 0, _cropHeight, height));
+                            _barcodeReader.Decode(new PlanarYUVLuminanceSource(bytes, width, height, 0, 0, width, height, false).crop(width - (_offset.Value + _cropTop + _cropHeight), 0, _cropHeight, height));
                         else
                             _barcodeReader.Decode(new PlanarYUVLuminanceSource(bytes, width, height, 0, 0, width, height, false).crop( _offset.Value +  _cropTop, 0, _cropHeight ,height));
 
