@@ -179,10 +179,11 @@ namespace Quadetro.Phone.Droid.Controls.BarcodeScanner
 
         private void OnScanTimeout()
         {
-            // The dialog is only shown while the activity is finishing.
-            if (Activity != null && Activity.IsFinishing)
+            // The dialog is only shown while the activity is not finishing.
+            if (Activity != null && !Activity.IsFinishing)
             {
                 IsScanning = false;
+                Activity.RunOnUiThread(() => {
                 var builder = new AlertDialog.Builder(Activity);
                 builder.SetTitle(_translationService.Format("Barcode_ScanFailed"));
                 builder.SetMessage(_translationService.Format("Barcode_FailedToScan"));
@@ -196,6 +197,7 @@ namespace Quadetro.Phone.Droid.Controls.BarcodeScanner
                     });
                 builder.SetCancelable(true);
                 builder.Show();
+                });
             }
         }
 
