@@ -551,16 +551,17 @@ namespace Quadetro.Phone.Droid.Controls
             {
                 if (!_waitingForAutofocus)
                 {
-                    Monitor.Enter(_waitingForAutofocus);
-                    _waitingForAutofocus = true;
+                    lock (_waitingForAutofocusLocker)
+                    {
+                        if (_waitingForAutofocus) return;
+                        _waitingForAutofocus = true;
+                    }
 
                     Task.Run(() =>
                     {
                         Thread.Sleep(AutofocusDelayMs);
                         _waitingForAutofocus = false;
                         camera.AutoFocus(this);
-
-                        Monitor.Exit(_waitingForAutofocusLocker);
                     });
                 }
             }
@@ -578,6 +579,7 @@ namespace Quadetro.Phone.Droid.Controls
             {
                 _camera?.StopPreview();
                 _camera?.Release();
+                _camera = null;
             }
 
             #endregion
