@@ -47,6 +47,7 @@ namespace Quadetro.Phone.Droid.Controls.CameraCapture
                         var afState = (Java.Lang.Integer)result.Get(CaptureResult.ControlAfState);
                         if (null == afState)
                         {
+                            _parent.State = CameraCaptureFragment.STATE_PICTURE_TAKEN;
                             _parent.CaptureStillPicture();
                         }
                         else if (((int)ControlAFState.FocusedLocked) == afState.IntValue() ||
