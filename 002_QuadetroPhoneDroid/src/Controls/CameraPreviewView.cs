@@ -108,8 +108,8 @@ namespace Quadetro.Phone.Droid.Controls
 
         public void TakePhoto()
         {
-            // Guards against double taps; TakingPhoto is never reset here, so only one photo can
-            // be taken per instance.
+            // Guards against double taps; TakingPhoto is reset only when starting the capture
+            // fails, so only one photo can be taken per instance.
             if (TakingPhoto || !IsCameraReady)
                 return;
 
@@ -126,7 +126,8 @@ namespace Quadetro.Phone.Droid.Controls
             }
             catch (Exception)
             {
-
+                TakingPhoto = false;
+                Mvx.Resolve<IMessageBoxService>().ShowError("Failed to load camera", "Camera resources cannot be accessed, please try to reset the device", null);
             }
         }
 
@@ -161,6 +162,11 @@ namespace Quadetro.Phone.Droid.Controls
 
                 // Height is width times preview width/height, e.g. 1080 wide at 640x480 gives
                 // 1440, assuming a portrait view of a landscape sensor.
+                if (_cameraPreviewSize == null)
+                {
+                    _childSurfaceView.Layout(l, t, r, b);
+                    return;
+                }
                 var ratio = (float)_cameraPreviewSize.Width / (float)_cameraPreviewSize.Height;
                 var actualHeight = (width * ratio);
                 _childSurfaceView.Layout(l, t, r, (int)actualHeight);
