@@ -875,6 +875,8 @@ namespace Android.Views
         {
         }
 
+        public bool IsValid => true;
+
         /// <summary>The image reader this surface feeds, if any.</summary>
         internal Android.Media.ImageReader Reader { get; set; }
     }
@@ -882,6 +884,7 @@ namespace Android.Views
     public interface ISurfaceHolder : IJavaObject
     {
         void AddCallback(ISurfaceHolderCallback callback);
+        Surface Surface { get; }
     }
 
     public interface ISurfaceHolderCallback : IJavaObject
@@ -903,6 +906,9 @@ namespace Android.Views
             public void AddCallback(ISurfaceHolderCallback callback)
             {
             }
+
+            /// <summary>No surface is ever made here.</summary>
+            public Surface Surface => null;
         }
     }
 

@@ -439,9 +439,21 @@ namespace Quadetro.Phone.Droid.Controls
                 }
                 catch (Java.Lang.RuntimeException)
                 {
-                    // On a runtime error the camera setup is repeated, but the preview is not
-                    // started again here.
+                    // On a runtime error the camera is reopened and the preview is started again.
+                    _camera?.Release();
+                    _camera = null;
                     _setupCamera();
+                    try
+                    {
+                        _camera.SetDisplayOrientation(info.Orientation);
+                        _camera.SetPreviewDisplay(_childSurfaceView.Holder);
+                        _camera.SetPreviewCallbackWithBuffer(this);
+                        _camera.StartPreview();
+                        _camera.AutoFocus(this);
+                    }
+                    catch (Java.Lang.RuntimeException)
+                    {
+                    }
                 }
             }
 
@@ -508,29 +520,39 @@ namespace Quadetro.Phone.Droid.Controls
                 if (_waitingForAutofocus)
                     return;
 
-                System.Threading.Monitor.Enter(_waitingForAutofocus);
-                _waitingForAutofocus = true;
+                lock (_waitingForAutofocusLocker)
+                {
+                    if (_waitingForAutofocus)
+                        return;
+                    _waitingForAutofocus = true;
+                }
 
                 // Refocuses every AutofocusDelayMs (2000 ms) so the image stays sharp while the
                 // courier moves.
                 Task.Run(() =>
                 {
                     System.Threading.Thread.Sleep(AutofocusDelayMs);
-                    _waitingForAutofocus = false;
+                    lock (_waitingForAutofocusLocker)
+                    {
+                        _waitingForAutofocus = false;
+                    }
                     camera.AutoFocus(this);
-                    System.Threading.Monitor.Exit(_waitingForAutofocusLocker);
                 });
             }
 
             public void StartPreview()
             {
-                _setupCamera();
+                if (_camera == null)
+                    _setupCamera();
+                if (_childSurfaceView.Holder.Surface != null && _childSurfaceView.Holder.Surface.IsValid)
+                    SurfaceCreated(_childSurfaceView.Holder);
             }
 
             public void StopPreview()
             {
                 _camera?.StopPreview();
                 _camera?.Release();
+                _camera = null;
             }
         }
     }
