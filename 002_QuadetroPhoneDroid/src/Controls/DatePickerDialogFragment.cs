@@ -23,8 +23,8 @@ namespace Quadetro.Phone.Droid.Controls
             // DatePickerDialog months start at 0, so the Month value is reduced by one.
             var dialog = new DatePickerDialog(_context, _callback, _date.Year, _date.Month - 1, _date.Day);
             // Minimum date is the current moment in milliseconds since the Unix epoch, so past
-            // dates cannot be picked; DateTime.Now is local time, not UTC.
-            dialog.DatePicker.MinDate = (long) (DateTime.Now - new DateTime(1970, 1, 1)).TotalMilliseconds;
+            // dates cannot be picked; DateTime.UtcNow is used because the epoch is in UTC.
+            dialog.DatePicker.MinDate = (long) (DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
             return dialog;
         }
     }
