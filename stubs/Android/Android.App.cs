@@ -537,6 +537,7 @@ namespace Android.App
     {
         public Activity Activity { get; internal set; }
         public View View { get; internal set; }
+        public string Tag { get; internal set; }
 
         public virtual View OnCreateView(LayoutInflater inflater, ViewGroup container, Bundle savedInstanceState) => null;
     }
@@ -550,7 +551,10 @@ namespace Android.App
             _activity = activity;
         }
 
+        internal List<Fragment> Added { get; } = new List<Fragment>();
+
         public FragmentTransaction BeginTransaction() => new FragmentTransaction(_activity);
+        public Fragment FindFragmentByTag(string tag) => Added.LastOrDefault(f => f.Tag == tag);
     }
 
     public class FragmentTransaction : Java.Lang.Object
@@ -565,6 +569,7 @@ namespace Android.App
 
         public FragmentTransaction Add(int containerViewId, Fragment fragment, string tag)
         {
+            fragment.Tag = tag;
             _added.Add((containerViewId, fragment));
             return this;
         }
@@ -575,6 +580,7 @@ namespace Android.App
             {
                 var container = _activity.FindViewById<ViewGroup>(containerId);
                 fragment.Activity = _activity;
+                _activity.FragmentManager.Added.Add(fragment);
                 fragment.View = fragment.OnCreateView(_activity.LayoutInflater, container, null);
                 if (fragment.View != null)
                 {

@@ -48,6 +48,7 @@ namespace Quadetro.Phone.Droid.Controls
             inflater.Inflate(Resource.Layout.map_view, this);
 
             var manager = activity.SupportFragmentManager;
+            _mapFragment = activity.FragmentManager.FindFragmentByTag("map_fragment") as MapFragment;
             if (_mapFragment == null) {
                 // The map fragment is added with the platform FragmentManager, because MapFragment
                 // is a platform fragment and not a support fragment.
