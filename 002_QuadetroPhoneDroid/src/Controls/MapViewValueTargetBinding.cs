@@ -29,7 +29,7 @@ namespace Quadetro.Phone.Droid.Controls
             this.FireValueChanged(value);
         }
 
-        public override Type TargetType => typeof(MapView);
+        public override Type TargetType => typeof(string);
 
         protected override void SetValueImpl(object target, object value)
         {
