@@ -194,6 +194,9 @@ namespace AndroidX.Fragment.App
         public Fragment FindFragmentByTag(string tag) => _added.LastOrDefault(f => f.Tag == tag);
         public void PopBackStack() => PopBackStackImmediate();
 
+        /// <summary>Transactions run at Commit here, so none is ever pending.</summary>
+        public bool ExecutePendingTransactions() => false;
+
         public bool PopBackStackImmediate()
         {
             if (_backStack.Count == 0)

@@ -134,7 +134,7 @@ namespace Quadetro.Phone.Droid.Controls
             {
                 var top = fm.GetBackStackEntryAt(n - 1);
 
-                if (!top.Name.Equals(BackStackItemName))
+                if (!BackStackItemName.Equals(top.Name))
                 {
                     _activity.SupportFragmentManager.BackStackChanged -= SupportFragmentManager_BackStackChanged;
 
@@ -258,7 +258,7 @@ namespace Quadetro.Phone.Droid.Controls
                     if (_isClosing) return;
                     _isClosing = true;
                     BackPressed?.Invoke(this, null);
-                    Activity.SupportFragmentManager.PopBackStackImmediate();
+                    Activity.SupportFragmentManager.ExecutePendingTransactions();
                 };
 
                 if (container != null)
