@@ -22,7 +22,7 @@ namespace Quadetro.Phone.Droid.Controls
     {
         /// <summary>
         /// Show commits asynchronously and IsAdded lags behind it, so this flag blocks a second
-        /// Show from a quick double tap. It is cleared when the dialog reports a selection.
+        /// Show from a quick double tap. It is cleared when the dialog reports a selection or is dismissed.
         /// </summary>
         private bool Added;
         private readonly Context _context;
@@ -35,6 +35,7 @@ namespace Quadetro.Phone.Droid.Controls
         {
             _context = context;
             _dialog = new SelectorDialogFragment();
+            _dialog.Dismissed += (sender, args) => Added = false;
             // The dialog reports a string. It is mapped back to the first source item with the
             // same ToString; if none matches, the selection is left unchanged.
             _dialog.ItemSelected += (sender, s) =>
@@ -144,6 +145,13 @@ namespace Quadetro.Phone.Droid.Controls
             public IList<string> ItemsList { get; set; }
             public string SelectorName { get; set; }
             public EventHandler<string> ItemSelected;
+            public EventHandler Dismissed;
+
+            public override void OnDismiss(IDialogInterface dialog)
+            {
+                base.OnDismiss(dialog);
+                Dismissed?.Invoke(this, EventArgs.Empty);
+            }
 
             public override global::Android.App.Dialog OnCreateDialog(Bundle savedInstanceState)
             {
