@@ -194,6 +194,24 @@ namespace AndroidX.Fragment.App
         public Fragment FindFragmentByTag(string tag) => _added.LastOrDefault(f => f.Tag == tag);
         public void PopBackStack() => PopBackStackImmediate();
 
+        public const int PopBackStackInclusive = 1;
+
+        /// <summary>Pops down to the entry of that name, and it too with PopBackStackInclusive; false if there is none.</summary>
+        public bool PopBackStackImmediate(string name, int flags)
+        {
+            var index = _backStack.FindLastIndex(r => r.Name == name);
+            if (index < 0)
+            {
+                return false;
+            }
+            var keep = (flags & PopBackStackInclusive) != 0 ? index : index + 1;
+            while (_backStack.Count > keep)
+            {
+                PopBackStackImmediate();
+            }
+            return true;
+        }
+
         /// <summary>Transactions run at Commit here, so none is ever pending.</summary>
         public bool ExecutePendingTransactions() => false;
 

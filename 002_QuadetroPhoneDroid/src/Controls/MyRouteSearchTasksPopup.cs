@@ -190,9 +190,9 @@ namespace Quadetro.Phone.Droid.Controls
                     try
                     {
                         BackPressed?.Invoke(this, null);
-                        // The BackPressed handler has already queued a pop, and this pops
-                        // synchronously as well.
-                        Activity.SupportFragmentManager.PopBackStackImmediate();
+                        // The BackPressed handler has already queued a pop; this pops the popup's
+                        // own entry synchronously only if it is still on the back stack.
+                        Activity.SupportFragmentManager.PopBackStackImmediate(BackStackItemName, FragmentManager.PopBackStackInclusive);
                         _isClosing = true;
                     }
                     catch { }
