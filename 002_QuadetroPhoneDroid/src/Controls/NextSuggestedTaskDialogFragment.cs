@@ -48,7 +48,7 @@ namespace Quadetro.Phone.Droid.Controls
                 var view = this.BindingInflate(Resource.Layout.fragment_add_suggested_task, null);
 
                 // Automatic related-task lookup is switched off while the dialog is open and
-                // switched back on in OnCancel, so every close path must go through Cancel.
+                // switched back on in OnCancel, or in OnDestroyView when the dialog goes away without a cancel.
                 _vm.ConfirmedRouteViewModel.DisableAutomaticRelatedTaskLookup = true;
                 // Related tasks are looked up once, for the suggested task only, so
                 // HandleAddButton can accept them.
@@ -96,6 +96,19 @@ namespace Quadetro.Phone.Droid.Controls
             _viewHolder?.MapView?.Dispose();
             base.OnCancel(dialog);
         } 
+
+        public override void OnDestroyView()
+        {
+            if (_vm != null)
+            {
+                _vm.PropertyChanged -= _vm_PropertyChanged;
+                if (_vm.ConfirmedRouteViewModel != null)
+                {
+                    _vm.ConfirmedRouteViewModel.DisableAutomaticRelatedTaskLookup = false;
+                }
+            }
+            base.OnDestroyView();
+        }
 
         private void _vm_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
