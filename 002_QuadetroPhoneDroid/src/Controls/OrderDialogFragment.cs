@@ -70,8 +70,9 @@ namespace Quadetro.Phone.Droid.Controls
         private void HandleOkButton(object sender, DialogClickEventArgs e)
         {
             // If nothing was checked and nothing picked, _selectedIndex is still -1 here and
-            // indexing throws.
-            _vm.SelectedTaskOrder = _taskList[_selectedIndex];
+            // the current order is kept.
+            if (_selectedIndex >= 0)
+                _vm.SelectedTaskOrder = _taskList[_selectedIndex];
             Dialog.Cancel();
             // The event is logged after the dialog is cancelled, so Activity must still be
             // attached at that point.
