@@ -36,6 +36,8 @@ namespace Quadetro.Phone.Droid.Controls
 
                 var image = BitmapFactory.DecodeByteArray(data, 0, data?.Length ?? 0);
                 var fullScreenImage = Bitmap.CreateScaledBitmap(image, TARGET_IMAGE_WIDTH, TARGET_IMAGE_HEIGHT, true);
+                if (image != fullScreenImage)
+                    image.Dispose();
 
                 var width = fullScreenImage.Width;
                 var height = fullScreenImage.Height;
@@ -44,6 +46,8 @@ namespace Quadetro.Phone.Droid.Controls
                 matrix.PostRotate(90);//quirk of android cameras
 
                 image = Bitmap.CreateBitmap(fullScreenImage, 0, 0, width, height, matrix, true);
+                if (image != fullScreenImage)
+                    fullScreenImage.Dispose();
                 using (var stream = new MemoryStream())
                 {
                     // Quality 100 keeps the most detail at the cost of size.
