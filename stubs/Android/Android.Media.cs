@@ -51,7 +51,15 @@ namespace Android.Media
     {
         public static MediaPlayer Create(Context context, Android.Net.Uri uri) => new MediaPlayer();
 
+        public event EventHandler Completion;
+
+        /// <summary>Nothing is played here, so playback completes at once.</summary>
         public void Start()
+        {
+            Completion?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Release()
         {
         }
     }

@@ -23,6 +23,7 @@ namespace Quadetro.Phone.Droid.Controls
             if (VolumeControlStream != 0)
             {
                 var mp = MediaPlayer.Create(context, Uri.Parse("file:///system/media/audio/ui/camera_click.ogg"));
+                if (mp != null) mp.Completion += (sender, e) => mp.Release();
                 mp?.Start();
             }
         }
