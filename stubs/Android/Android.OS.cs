@@ -39,7 +39,8 @@ namespace Android.OS
         public static string Model { get; set; } = "generic";
         public static string RadioVersion => "unknown";
         public static string Bootloader => "unknown";
-        public static string Serial => "unknown";
+        public const string Unknown = "unknown";
+        public static string Serial => Unknown;
 
         public static class VERSION
         {

@@ -104,8 +104,9 @@ namespace Quadetro.Phone.Droid.Platform
                 return deviceId;
             }
 
-            // When there is no IMEI, the build serial is used.
-            return Build.Serial;
+            // When there is no IMEI, the build serial is used if it is known.
+            string serial = Build.Serial;
+            return serial != Build.Unknown ? serial : null;
         }
 
         /// <summary>
