@@ -53,6 +53,11 @@ namespace Quadetro.Phone.Droid.Scanheads
                 }
                 catch (Exception e)
                 {
+                    if (_reader != null)
+                    {
+                        _reader.BarcodeDataReady -= BarcodeReader_BarcodeDataReady;
+                        _reader = null;
+                    }
                     throw new Exception("Error enabling scanner.\r\n\r\n" + e.Message);
                 }
             }
