@@ -26,9 +26,14 @@ namespace Quadetro.Phone.Droid.Scanheads
             {
                 if (_scanheadInstance == null)
                 {
-                    // Always creates the EDA51 type; the model table above is never consulted
-                    // here.
-                    _scanheadInstance = (IScanhead)Activator.CreateInstance(typeof(HoneywellEda51Scanhead));
+                    // Creates the Intermec type on CN51 models and the EDA51 type otherwise.
+                    string model = Mvx.IoCProvider.Resolve<IDeviceInfo>().Model;
+                    Type scanheadType = typeof(HoneywellEda51Scanhead);
+                    if (model != null && model.IndexOf(CN51Key, StringComparison.OrdinalIgnoreCase) > -1)
+                    {
+                        scanheadType = typeof(IntermecCn51Scanhead);
+                    }
+                    _scanheadInstance = (IScanhead)Activator.CreateInstance(scanheadType);
                 }
 
                 return _scanheadInstance;
