@@ -21,6 +21,7 @@ namespace Quadetro.Phone.Droid.Support
         private readonly DrawerLayout _drawerLayout;
         private readonly NavigationViewModelBase _viewModel;
         NavigationView _navigation;
+        bool _profileSetUp;
 
         public HamburgerMenuHelper(MvvmCross.Platforms.Android.Views.MvxActivity activity)
         {
@@ -50,9 +51,14 @@ namespace Quadetro.Phone.Droid.Support
             _navigation.NavigationItemSelected += Navigation_NavigationItemSelected;
 
             // Header views are only found once the header is attached, so the profile bindings are
-            // set up then; this runs again on each re-attach and adds another set of handlers.
+            // set up then, on the first attach only.
             _navigation.GetHeaderView(0).ViewAttachedToWindow += (sender, args) =>
             {
+                if (_profileSetUp)
+                {
+                    return;
+                }
+                _profileSetUp = true;
                 SetupProfileViewModel(_navigation);
             };
 
