@@ -59,6 +59,10 @@ namespace Quadetro.Phone.Droid.Support
             // Clearing first keeps a recycled map view from showing the marker of an earlier
             // address.
             map.Clear();
+            if (locationLatLng == null)
+            {
+                return;
+            }
             map.MoveCamera(CameraUpdateFactory.NewLatLngZoom(locationLatLng, ZoomLevel));
             map.AddMarker(new MarkerOptions().SetPosition(locationLatLng));
             map.MapType = 1;
