@@ -97,8 +97,8 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
            // with some views unwired and the fields after the failure point left null.
            try {
             root.FindViewById<TextView>(Resource.Id.subtext).TextFormatted = Android.Text.Html.FromHtml(GetString(Resource.String.MyRoute_InProgressTaskDescription));
-            // This subscription is made on every OnCreateView and is never removed in this class,
-            // so a recreated view adds another handler to the same MyRouteViewModel.
+            // This subscription is made on every OnCreateView and is removed in OnDestroyView,
+            // so a recreated view keeps a single handler on the MyRouteViewModel.
             _vm.MyRouteViewModel.PropertyChanged += MyRouteViewModelOnPropertyChanged;
             // Attach to currently selected confirmed route
             _currentConfirmedRouteViewModel = _vm.MyRouteViewModel.ConfirmedRouteViewModel;
@@ -245,6 +245,16 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
             }
 
             base.OnPause();
+        }
+
+        public override void OnDestroyView()
+        {
+            if (_vm?.MyRouteViewModel != null)
+            {
+                _vm.MyRouteViewModel.PropertyChanged -= MyRouteViewModelOnPropertyChanged;
+            }
+
+            base.OnDestroyView();
         }
 
         private void ColorAnimation_Update(object sender, ValueAnimator.AnimatorUpdateEventArgs e)
