@@ -43,8 +43,8 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
 
                 var location = viewModel.Location;
 
-                // When convertView is null, a new row is inflated through the base adapter.
-                var bindableView = convertView ?? base.GetBindableView(convertView, dataContext, parent, templateId);
+                // The base adapter binds the row to this item, reusing convertView or inflating a new row.
+                var bindableView = base.GetBindableView(convertView, dataContext, parent, templateId);
                 if (bindableView != null && !string.IsNullOrWhiteSpace(location))
                 {
 
@@ -56,7 +56,7 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
                         bindableView.Tag = mapHolder;
                         mapHolder.InitializeMapView();
                     }
-                    else if (((MvxListItemView)bindableView.Tag).DataContext == null)
+                    else if (!(bindableView.Tag is LiteMapViewHolder))
                     {
                         var mapView = bindableView.FindViewById<MapView>(2131296968);
                         mapHolder = new LiteMapViewHolder(mapView);
