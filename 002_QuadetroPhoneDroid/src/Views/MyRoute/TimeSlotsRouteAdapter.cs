@@ -84,7 +84,7 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
                     scanorderedCount = ViewModel?.ScanOrderRoute?.Count ?? 0;
                     allTasks.Add(null);    // adding a header for unordered tasks
                     if (ViewModel.UnorderedTasks != null)
-                        foreach (var item in ViewModel.UnorderedTasks)
+                        foreach (var item in ViewModel.UnorderedTasks.ToList())
                         {
                             if (item != null)
                             {
@@ -93,7 +93,10 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
                                 else if (!ViewModel.TimeSlots.Any(x => x.Id == (item.Model.TimeSlotId)))
                                     allTasks.Add(item);
                                 else
+                                {
                                     ViewModel?.ScanOrderRoute.Add(item);
+                                    ViewModel.UnorderedTasks.Remove(item);
+                                }
                             }
                         }
                     foreach (var task in ViewModel.ScanOrderRoute) //counting number of shipments each timeslot has
