@@ -439,6 +439,8 @@ namespace AndroidX.Fragment.App
             Manager?.BeginTransaction().Remove(this).Commit();
         }
 
+        public void DismissAllowingStateLoss() => Dismiss();
+
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireActivity());
 
         public virtual void OnCancel(IDialogInterface dialog)

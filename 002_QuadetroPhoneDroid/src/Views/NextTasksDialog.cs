@@ -25,7 +25,7 @@ namespace Quadetro.Phone.Droid.Views
             _vm = vm;
         }
         /// <summary>
-        /// Leaves _vm null, so OnCreateDialog throws on its first line if this instance is ever
+        /// Leaves _vm null, so OnCreateDialog dismisses this instance if it is ever
         /// shown.
         /// </summary>
         public NextTasksDialog()
@@ -34,6 +34,12 @@ namespace Quadetro.Phone.Droid.Views
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
+            if (_vm == null)
+            {
+                DismissAllowingStateLoss();
+                return base.OnCreateDialog(savedInstanceState);
+            }
+
             // Runs before the binding context is set, so the bound view starts from the cached
             // next-task state.
             _vm.NextTasksInCache();
