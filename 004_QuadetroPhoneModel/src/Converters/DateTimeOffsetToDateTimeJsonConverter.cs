@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace Quadetro.Phone.Model.Converters
@@ -27,7 +28,7 @@ namespace Quadetro.Phone.Model.Converters
                 var date = (DateTimeOffset)value;
                 // Writes local clock time, so 14:30 at +03:00 comes out as ...T14:30:00 with the
                 // offset dropped.
-                s = date.ToString("yyyy-MM-ddTHH:mm:ss");
+                s = date.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
                 var index = s.IndexOf("+");
 
                 if (index >= 0)
