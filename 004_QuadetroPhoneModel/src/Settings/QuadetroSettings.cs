@@ -77,7 +77,7 @@ namespace Quadetro.Phone.Model.Settings
                     {
                         if (surveyQuestion != null && surveyQuestion.Description?.ToLower().Contains("rate") == true)
                         {
-                            foreach (var answer in surveyQuestion.AnswersOption)
+                            foreach (var answer in surveyQuestion.AnswersOption ?? new SurveyAnswer[0])
                             {
                                 if (answer != null)
                                 {
@@ -112,7 +112,7 @@ namespace Quadetro.Phone.Model.Settings
                     {
                         if (surveyQuestion != null && surveyQuestion.Description?.ToLower().Contains("rate") == true)
                         {
-                            foreach (var answer in surveyQuestion.AnswersOption)
+                            foreach (var answer in surveyQuestion.AnswersOption ?? new SurveyAnswer[0])
                             {
                                 if (answer != null && answer.Name?.ToLower().Contains("not") == true)
                                 {
