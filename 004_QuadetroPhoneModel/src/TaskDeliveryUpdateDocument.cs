@@ -13,6 +13,6 @@ namespace Quadetro.Phone.Model
 
         public string ReceiptNo { get; set; }
 
-        public TaskKycDetail[] KYCDetails { get; set; }
+        public new TaskKycDetail[] KYCDetails { get => base.KYCDetails; set => base.KYCDetails = value; }
     }
 }
