@@ -27,6 +27,7 @@ namespace Quadetro.Phone.ServiceLayers.LocationTracking
         private TimeSpan _hearbeatTimeSpan;
         private readonly ILogger _logger = Logging.Logging.Get(typeof(Heartbeat));
         private readonly List<Model.Location> _locationCache = new List<Model.Location>();
+        private readonly SemaphoreSlim _pulseLock = new SemaphoreSlim(1, 1);
 
         internal Heartbeat(ILocationTracker locationTracker, IUserSession userSession, IAsyncWebService asyncWebSerivce)
         {
@@ -85,6 +86,9 @@ namespace Quadetro.Phone.ServiceLayers.LocationTracking
 
         internal async void Pulse()
         {
+            await _pulseLock.WaitAsync();
+            try
+            {
             Model.Location location = _locationTracker.LastLocation;
             if (location == null)
             {
@@ -142,7 +146,16 @@ namespace Quadetro.Phone.ServiceLayers.LocationTracking
                 _logger.Log("Not pulsing heartbeat, user does not have an active trip", LogLevel.Message);
                 return;
             }
-            PushLocations();
+            await PushLocations();
+            }
+            catch (Exception ex)
+            {
+                _logger.LogException("Error in heartbeat pulse", ex, false, LogLevel.Error);
+            }
+            finally
+            {
+                _pulseLock.Release();
+            }
         }
 
         private async Task PushLocations()
