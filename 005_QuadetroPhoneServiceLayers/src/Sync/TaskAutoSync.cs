@@ -79,12 +79,11 @@ namespace Quadetro.Phone.ServiceLayers.Sync
         }
 
         /// <summary>
-        /// IsSyncing is cleared first so this run is not skipped by the RunAutoSync guard, even
-        /// when an earlier sync still holds the flag.
+        /// When an earlier sync still holds IsSyncing, RunAutoSync skips this run so only one sync
+        /// body runs at a time.
         /// </summary>
         public async void ForceAutoSync()
         {
-            IsSyncing = false;
             await RunAutoSync();
         }
 
