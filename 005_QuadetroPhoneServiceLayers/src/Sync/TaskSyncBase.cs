@@ -249,16 +249,16 @@ namespace Quadetro.Phone.ServiceLayers.Sync
 
 
         /// <summary>
-        /// The trailing "&amp;" makes this true only when no survey answers are stored, even with
-        /// unsynced tasks present.
+        /// The trailing "|" also makes this true whenever survey answers are stored, even with
+        /// no unsynced tasks present.
         /// </summary>
         public bool HasUnsyncedTasks =>
             _taskDataProvider.GetAll().Any(t => t.Type == CourierTaskType.Message && !t.MessageDetails.IsRead
                                                 || t.Type != CourierTaskType.Message &&
                                                 (t.SyncStatus == CourierTaskSyncStatus.NotSynced ||
                                                 t.SyncStatus == CourierTaskSyncStatus.SyncFailed) &&
-                                                t.Status != CourierTaskStatus.Cancelled) &
-                                                _taskDataProvider.GetAllSurveyAnswers().Count == 0;
+                                                t.Status != CourierTaskStatus.Cancelled) |
+                                                _taskDataProvider.GetAllSurveyAnswers().Count > 0;
 
         /// <summary>
         /// Same survey-answer condition as HasUnsyncedTasks, but unread messages are not counted.
@@ -268,8 +268,8 @@ namespace Quadetro.Phone.ServiceLayers.Sync
                       t => t.Type != CourierTaskType.Message &&
                       (t.SyncStatus == CourierTaskSyncStatus.NotSynced ||
                       t.SyncStatus == CourierTaskSyncStatus.SyncFailed) &&
-                      t.Status != CourierTaskStatus.Cancelled) &
-                      _taskDataProvider.GetAllSurveyAnswers().Count == 0;
+                      t.Status != CourierTaskStatus.Cancelled) |
+                      _taskDataProvider.GetAllSurveyAnswers().Count > 0;
 
         public bool HasUnreadMessages => _taskDataProvider.GetAll().Any(t => t.Type == CourierTaskType.Message && !t.MessageDetails.IsRead);
 
