@@ -765,7 +765,6 @@ namespace Quadetro.Phone.ServiceLayers.TaskData
             courierTask.ActionDate = _settingsProvider.GetUtcTimeWithOffset();
 
             Store(courierTask);
-            TaskClosed?.Invoke(this, courierTask);
 
             if (isCustomerPiCode)
             {
