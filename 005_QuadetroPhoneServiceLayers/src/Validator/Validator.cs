@@ -50,6 +50,7 @@ namespace Quadetro.Phone.ServiceLayers.Validator
                 foreach (var scheme in _schemeList.Where(s => (s.UpdateEntities == "*" || s.UpdateEntities.ToUpper().Contains(updateEntity.ToUpper())) && (s.ProductGroups == "*" || s.ProductGroups.ToUpper().Contains(productGroup.ToUpper()))).ToList())
                 {
                     matchExpression = string.Empty;
+                    match = false;
                     // Properties with Priority 0 are never evaluated.
                     matchingSchemePropertyList = _schemePropertyList.Where(s => s.SchemeId == scheme.Id && s.Priority != 0).ToList();
 
@@ -157,9 +158,9 @@ namespace Quadetro.Phone.ServiceLayers.Validator
                         {
                             if (utilStack.Count > 0)
                             {
-                                // Only a strictly higher-ranked top is popped before the new
+                                // A top of equal or higher rank is popped before the new
                                 // operator is pushed.
-                                if ((tc != "(") & Priority(tc) > Priority(str_tree))
+                                if ((tc != "(") & Priority(tc) >= Priority(str_tree))
                                 {
                                     inner_call = true;
                                 }
@@ -179,7 +180,7 @@ namespace Quadetro.Phone.ServiceLayers.Validator
                                 if (utilStack.Count > 0)
                                 {
                                     if ((utilStack.Peek().ToString() != "(")
-                                        & Priority(utilStack.Peek().ToString()) > Priority(str_tree))
+                                        & Priority(utilStack.Peek().ToString()) >= Priority(str_tree))
                                     {
                                         inner_call = true;
                                     }
