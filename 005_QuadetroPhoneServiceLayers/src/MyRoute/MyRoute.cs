@@ -528,7 +528,15 @@ namespace Quadetro.Phone.ServiceLayers.MyRoute
                     }
                     tasksWithNewTimeSlot.TimeSlotId = FilteredTimeSlots[0].Id;
                     tasksWithNewTimeSlot.Comments = "Start Task";
-                    await _asyncWebService.PushTasksWithTimeSlot(tasksWithNewTimeSlot);
+                    try
+                    {
+                        await _asyncWebService.PushTasksWithTimeSlot(tasksWithNewTimeSlot);
+                    }
+                    catch (Exception ex)
+                    {
+                        // The tasks still start when the slot move does not reach the server.
+                        _logger.LogException("Error pushing new time slot", ex, false, LogLevel.Error);
+                    }
                 }
             }
             foreach (var courierTask in tasks)
@@ -639,7 +647,15 @@ namespace Quadetro.Phone.ServiceLayers.MyRoute
                     }
                     tasksWithNewTimeSlot.TimeSlotId = FilteredTimeSlots[0].Id;
                     tasksWithNewTimeSlot.Comments = "Start Task";
-                    await _asyncWebService.PushTasksWithTimeSlot(tasksWithNewTimeSlot);
+                    try
+                    {
+                        await _asyncWebService.PushTasksWithTimeSlot(tasksWithNewTimeSlot);
+                    }
+                    catch (Exception ex)
+                    {
+                        // The tasks still start when the slot move does not reach the server.
+                        _logger.LogException("Error pushing new time slot", ex, false, LogLevel.Error);
+                    }
 
                 }
             }

@@ -859,10 +859,10 @@ namespace Quadetro.Phone.ServiceLayers.WebService
 
         public async Task<RatingCollection> PullProfileRatings(DateTime fromDate, DateTime toDate)
         {
-            // Uses the current culture's calendar and separators. Only the "MM/dd/yyyy" order is
-            // fixed.
-            string fromDateString = fromDate.ToString("MM/dd/yyyy");
-            string toDateString = toDate.ToString("MM/dd/yyyy");
+            // Uses the invariant culture, so the calendar, the separators and the "MM/dd/yyyy"
+            // order are all fixed.
+            string fromDateString = fromDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+            string toDateString = toDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 
             string path = WebServiceSettings.ProfileRatings
                 .Replace("{dateFrom}", fromDateString)
@@ -1112,19 +1112,15 @@ namespace Quadetro.Phone.ServiceLayers.WebService
         }
 
         /// <summary>
-        /// Every failure is swallowed, so the caller never learns whether the time slots were
+        /// Every failure is passed on to the caller, so it learns whether the time slots were
         /// saved.
         /// </summary>
         public async Task PushTasksWithTimeSlot(WebService.Model.TasksWithNewTimeSlot request)
         {
-            try
-            {
-                var uri = GetFullUri(WebServiceSettings.PushTimeslots.Replace("{courierid}", System.Uri.EscapeDataString(_userSession.UserName)));
+            var uri = GetFullUri(WebServiceSettings.PushTimeslots.Replace("{courierid}", System.Uri.EscapeDataString(_userSession.UserName)));
 
-                var client = new AuthorizedRestWebClient<string, WebService.Model.TasksWithNewTimeSlot>(uri, request, _userSession, this.EnsureValidToken, this.RefreshTokenAsync, this.ServerDateValidation);
-                var response = await client.GetResponse();
-            }
-            catch { }
+            var client = new AuthorizedRestWebClient<string, WebService.Model.TasksWithNewTimeSlot>(uri, request, _userSession, this.EnsureValidToken, this.RefreshTokenAsync, this.ServerDateValidation);
+            var response = await client.GetResponse();
         }
 
         /// <summary>

@@ -439,7 +439,14 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                         }
                         taskWithNewTimeSlot.TimeSlotId = TimeSlots[dialogResult.selectedIndex].Id;
                         taskWithNewTimeSlot.Comments = dialogResult.message;
-                        await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                        try
+                        {
+                            await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                        }
+                        catch (Exception ex)
+                        {
+                            _messageBoxService.ShowError(_translationService.Format("Error"), ex.Message, ex);
+                        }
                     }
                     // Runs whether the dialog was confirmed or cancelled, so the route and time
                     // slots are refreshed either way.

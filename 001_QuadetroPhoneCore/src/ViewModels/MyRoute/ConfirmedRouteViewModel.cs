@@ -817,7 +817,14 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
 
                     taskWithNewTimeSlot.TimeSlotId = selectedTimeline.Id;
 
-                    await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                    try
+                    {
+                        await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                    }
+                    catch (Exception ex)
+                    {
+                        _messageBoxService.ShowError(TranslationService.Format("Error"), ex.Message, ex);
+                    }
 
                     // The route is refreshed after the push so the screen shows the new slot ids.
                     _myRouteViewModel.RefreshRoute();
@@ -859,7 +866,14 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
 
                     taskWithNewTimeSlot.TimeSlotId = selectedTimeline.Id;
 
-                    await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                    try
+                    {
+                        await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                    }
+                    catch (Exception ex)
+                    {
+                        _messageBoxService.ShowError(TranslationService.Format("Error"), ex.Message, ex);
+                    }
 
                     _myRouteViewModel.RefreshRoute();
 
