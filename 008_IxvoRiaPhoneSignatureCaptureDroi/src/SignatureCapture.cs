@@ -284,6 +284,7 @@ namespace IxvoRia.Phone.SignatureCapture.Droid
 
 			var stream = new System.IO.MemoryStream();
 			bitmap.Compress(Bitmap.CompressFormat.Png, 100, stream);
+			stream.Position = 0;
 			return stream;
 		}
 
