@@ -292,6 +292,7 @@ namespace IxvoRia.Phone.SignatureCapture.Shared
         public void Clear()
         {
             _bezierCanvas.ClearAll();
+            _allStrokesPoints = new List<List<SigPoint>>();
         }
 
         #endregion Public methods
