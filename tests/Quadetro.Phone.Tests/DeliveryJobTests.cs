@@ -118,6 +118,18 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task KYC_with_the_right_OTP_but_a_wrong_ID_number_is_refused()
+        {
+            await using var app = await OnTripAsync("courier2", "pass2");
+            var update = await UpdateDeliveryAsync(app, "30000000111");
+            NoError(await app.Run("do DisplayCollectCharges", "set SelectedPaymentMehod Cash", "do Accept", "set To Yara Khalil",
+                "set KycListViewModels[0].KycFields[0].Value 4821", "set KycListViewModels[0].KycFields[1].Value 784-1990-7654321-9"));
+
+            Assert.Contains("The ID card number for shipment 30000000111 is not valid.", await app.Run("do DisplayCaptureSignature"));
+            Assert.Same(update, HostShell.TopViewModel);
+        }
+
+        [Fact]
         public async Task Not_delivered_with_problem_code_sub_code_and_comment_pushes_the_reason()
         {
             await using var app = await OnTripAsync();
