@@ -100,7 +100,7 @@ namespace Quadetro.Phone.Droid.Controls
             {
                 var backStackEntryAt = fm.GetBackStackEntryAt(backStackEntryCount - 1);
                 var name = backStackEntryAt.Name;
-                if (!name.Equals(BackStackItemName))
+                if (!BackStackItemName.Equals(name))
                 {
                     _activity.SupportFragmentManager.BackStackChanged -= SupportFragmentManager_BackStackChanged;
                     // The 500 ms pause keeps OpenPopup ignoring calls until the slide-out
