@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace Quadetro.Phone.ServiceLayers
@@ -24,12 +25,12 @@ namespace Quadetro.Phone.ServiceLayers
         public DateTime LatestTime { get; set; }
 
         [JsonProperty(PropertyName = "PickupDate")]
-        public string PickupDateFormatted => PickupDate.ToString("yyyy-M-dd");
+        public string PickupDateFormatted => PickupDate.ToString("yyyy-M-dd", CultureInfo.InvariantCulture);
 
         [JsonProperty(PropertyName = "ReadyTime")]
-        public string ReadyTimeFormatted => string.Format(TimeFormatTemplate, PickupDateFormatted, ReadyTime.ToString("HH:mm:ss"));
+        public string ReadyTimeFormatted => string.Format(TimeFormatTemplate, PickupDateFormatted, ReadyTime.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
 
         [JsonProperty(PropertyName = "LatestTime")]
-        public string LatestTimeFormatted => string.Format(TimeFormatTemplate, PickupDateFormatted, LatestTime.ToString("HH:mm:ss"));
+        public string LatestTimeFormatted => string.Format(TimeFormatTemplate, PickupDateFormatted, LatestTime.ToString("HH:mm:ss", CultureInfo.InvariantCulture));
     }
 }
