@@ -870,7 +870,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                     {
                         AuthorizationNumber = this.OfflineCreditAuthCode,
                         ReferenceNumber = trackId,
-                        TxDate = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"),
+                        TxDate = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture),
                         TrackId = trackId,
                         PaymentType = "Offline",
                         ApprovalCode = this.OfflineCreditAuthCode,
