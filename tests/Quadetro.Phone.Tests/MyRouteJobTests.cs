@@ -86,6 +86,15 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task The_confirmed_route_list_follows_the_route_once_it_is_optimized()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            await Run(app, "gps 25.113 55.2", "press optimizeConfirmedRouteButton");
+            // Within the evening slot the rows take the optimized order.
+            Assert.Equal(new[] { "30000000101", "30000000103", "30000000102", "C-70002", "30000000104", "C-70001" }, RouteRows(Quadetro.Phone.Droid.Resource.Id.confirmedRouteRecyclerView));
+        }
+
+        [Fact]
         public async Task Courier_starts_a_task_which_is_kept_and_moved_to_the_current_slot()
         {
             await using var app = await ConfirmedRouteAsync();
@@ -293,10 +302,10 @@ namespace Quadetro.Phone.Tests
             }
         }
 
-        /// <summary>The waybills the unconfirmed route's list shows, row by row (its check boxes; the time-slot headers are left out).</summary>
-        private static string[] RouteRows()
+        /// <summary>The waybills the unconfirmed route's list (or the given one) shows, row by row (its check boxes; the time-slot headers are left out).</summary>
+        private static string[] RouteRows(int listId = Quadetro.Phone.Droid.Resource.Id.timeSlotsRouteRecycler)
         {
-            var list = StandInHost.Top.FindViewById<Android.Views.ViewGroup>(Quadetro.Phone.Droid.Resource.Id.timeSlotsRouteRecycler);
+            var list = StandInHost.Top.FindViewById<Android.Views.ViewGroup>(listId);
             return Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).OfType<Android.Widget.CheckBox>().Select(c => c.Text).ToArray();
         }
 
