@@ -459,7 +459,20 @@ namespace Quadetro.Phone.Droid.Controls
                 }
                 catch (RuntimeException)
                 {
+                    _camera?.Release();
+                    _camera = null;
                     _setupCamera();
+                    try
+                    {
+                        _camera.SetDisplayOrientation(info.Orientation);
+                        _camera.SetPreviewDisplay(_childSurfaceView.Holder);
+                        _camera.SetPreviewCallbackWithBuffer(this);
+                        _camera.StartPreview();
+                        _camera.AutoFocus(this);
+                    }
+                    catch (RuntimeException)
+                    {
+                    }
                 }
             }
 
@@ -572,7 +585,10 @@ namespace Quadetro.Phone.Droid.Controls
 
             public void StartPreview()
             {
-                _setupCamera();
+                if (_camera == null)
+                    _setupCamera();
+                if (_childSurfaceView.Holder.Surface != null && _childSurfaceView.Holder.Surface.IsValid)
+                    SurfaceCreated(_childSurfaceView.Holder);
             }
 
             public void StopPreview()
