@@ -136,7 +136,7 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
         {
             // Coordinates are passed as X then Y, i.e. longitude before latitude, which is the
             // reverse of the Location string.
-            Mvx.IoCProvider.Resolve<IPhoneServices>().StartNavigation(_address.XCoordinate.ToString(), _address.YCoordinate.ToString(), _task);
+            Mvx.IoCProvider.Resolve<IPhoneServices>().StartNavigation(_address.XCoordinate.Value.ToString(System.Globalization.CultureInfo.InvariantCulture), _address.YCoordinate.Value.ToString(System.Globalization.CultureInfo.InvariantCulture), _task);
         }
 
         /// <summary>
