@@ -151,8 +151,8 @@ namespace Quadetro.Phone.Core.ViewModels.Deliveries
                      spotModel.DispatchedLocationLongitude != 0 &&
                      spotModel.DispatchedLocationLatitude != 0)
                 {
-                    Mvx.IoCProvider.Resolve<IPhoneServices>().StartNavigation(spotModel.DispatchedLocationLongitude.ToString(),
-                                                                                    spotModel.DispatchedLocationLatitude.ToString(), null);
+                    Mvx.IoCProvider.Resolve<IPhoneServices>().StartNavigation(spotModel.DispatchedLocationLongitude.Value.ToString(System.Globalization.CultureInfo.InvariantCulture),
+                                                                                    spotModel.DispatchedLocationLatitude.Value.ToString(System.Globalization.CultureInfo.InvariantCulture), null);
                 }
             }
 
