@@ -146,6 +146,15 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task The_task_scanning_screen_takes_scans_again_after_an_unknown_waybill()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            await Run(app, "press scanTasksButton", "scan 30000000301", "press Create runsheet", "back", "scan 30000000101");
+
+            Assert.Equal("30000000101", app.Vm<TaskScanningViewModel>().ScannedItems.Single().Waybill);
+        }
+
+        [Fact]
         public async Task A_scanhead_and_a_keyboard_wedge_scanner_feed_the_task_scanning_screen()
         {
             Android.OS.Build.Model = "EDA51";
