@@ -202,6 +202,18 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Cancelling_the_started_task_starts_the_next_tasks_scanned_for_later()
+        {
+            await using var app = await NewStartFlowRouteAsync();
+            await ScanRequiredNextAsync(app, "30000000121", "30000000122");
+
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].Cancel", "press OK");
+            await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.StartedTasks.FirstOrDefault()?.Waybill == "30000000122");
+
+            Assert.Equal("30000000122", Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
+        }
+
+        [Fact]
         public async Task Courier_confirms_the_suggested_task_in_its_popup_and_it_starts_with_its_related_task_as_one_stop()
         {
             await using var app = await OnTripAsync("courier3", "pass3", 2);
