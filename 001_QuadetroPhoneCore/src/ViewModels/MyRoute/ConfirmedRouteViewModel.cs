@@ -556,7 +556,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             }
 
             // Longitude is passed before latitude, in the order this call takes them.
-            _phoneServices.StartNavigation(task.Model[0].Longitude.ToString(), task.Model[0].Latitude.ToString(), null);
+            _phoneServices.StartNavigation(Convert.ToString(task.Model[0].Longitude, System.Globalization.CultureInfo.InvariantCulture), Convert.ToString(task.Model[0].Latitude, System.Globalization.CultureInfo.InvariantCulture), null);
         }
 
         private async void ShowTasksClosingSoon()
