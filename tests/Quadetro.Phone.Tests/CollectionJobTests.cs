@@ -167,6 +167,17 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task CIR_pickup_label_printed_on_a_rescan_marks_the_rescanned_waybill()
+        {
+            await using var app = await OnTripAsync("courier4", "pass4");
+            await UpdateStartedCollectionAsync(app, "C-70041", "Collect");
+            await Run(app, "pair zebra", "do AddWaybillNumbers", "scan 30000000141", "press No", "scan 30000000142", "press No", "scan 30000000141", "press Yes");
+
+            var printed = app.Vm<CollectionAddWaybillViewModel>().ScannedCollections.Single(c => c.Model.LabelPrinted);
+            Assert.Equal("30000000141", printed.WaybillNumber);
+        }
+
+        [Fact]
         public async Task Cancelled_collection_is_pushed_with_the_uncollected_reason()
         {
             await using var app = await OnTripAsync();
