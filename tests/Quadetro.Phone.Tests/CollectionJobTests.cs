@@ -149,6 +149,16 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Related_waybills_scanned_after_delete_are_kept()
+        {
+            await using var app = await OnTripAsync();
+            await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done", "set SelectedGroup DOM", "do AddWaybillNumbers", "scan 30000000999", "do ScannedCollections[0].Edit");
+            await Run(app, "scan 30000000902", "do Delete", "scan 30000000903", "do Accept");
+
+            Assert.Equal(new[] { "30000000903" }, app.Vm<CollectionAddWaybillViewModel>().ScannedCollections.Single().DummyWaybill);
+        }
+
+        [Fact]
         public async Task CIR_pickup_label_is_printed_on_the_paired_printer()
         {
             await using var app = await OnTripAsync("courier4", "pass4");
