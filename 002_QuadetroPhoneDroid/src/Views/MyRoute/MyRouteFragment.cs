@@ -253,6 +253,8 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
             {
                 _vm.MyRouteViewModel.PropertyChanged -= MyRouteViewModelOnPropertyChanged;
             }
+            // The adapter stays subscribed to the route's reloads until it is disposed.
+            _confirmedRouteAdapter?.Dispose();
 
             base.OnDestroyView();
         }
