@@ -51,7 +51,15 @@ namespace Android.Media
     {
         public static MediaPlayer Create(Context context, Android.Net.Uri uri) => new MediaPlayer();
 
+        public event EventHandler Completion;
+
+        /// <summary>Nothing is played here, so playback completes at once.</summary>
         public void Start()
+        {
+            Completion?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Release()
         {
         }
     }
@@ -143,7 +151,7 @@ namespace Android.Media
 
         public int Width { get; }
         public int Height { get; }
-        public Plane[] GetPlanes() => new[] { new Plane(_data) };
+        public Plane[] GetPlanes() => new[] { new Plane(_data) { RowStride = Width } };
 
         public void Close()
         {
@@ -157,6 +165,7 @@ namespace Android.Media
             }
 
             public Java.Nio.ByteBuffer Buffer { get; }
+            public int RowStride { get; internal set; }
         }
     }
 }

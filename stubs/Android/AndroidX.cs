@@ -194,6 +194,27 @@ namespace AndroidX.Fragment.App
         public Fragment FindFragmentByTag(string tag) => _added.LastOrDefault(f => f.Tag == tag);
         public void PopBackStack() => PopBackStackImmediate();
 
+        public const int PopBackStackInclusive = 1;
+
+        /// <summary>Pops down to the entry of that name, and it too with PopBackStackInclusive; false if there is none.</summary>
+        public bool PopBackStackImmediate(string name, int flags)
+        {
+            var index = _backStack.FindLastIndex(r => r.Name == name);
+            if (index < 0)
+            {
+                return false;
+            }
+            var keep = (flags & PopBackStackInclusive) != 0 ? index : index + 1;
+            while (_backStack.Count > keep)
+            {
+                PopBackStackImmediate();
+            }
+            return true;
+        }
+
+        /// <summary>Transactions run at Commit here, so none is ever pending.</summary>
+        public bool ExecutePendingTransactions() => false;
+
         public bool PopBackStackImmediate()
         {
             if (_backStack.Count == 0)
@@ -417,6 +438,8 @@ namespace AndroidX.Fragment.App
             Dialog?.Dismiss();
             Manager?.BeginTransaction().Remove(this).Commit();
         }
+
+        public void DismissAllowingStateLoss() => Dismiss();
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(RequireActivity());
 

@@ -149,6 +149,16 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Related_waybills_scanned_after_delete_are_kept()
+        {
+            await using var app = await OnTripAsync();
+            await Run(app, "do NewCollection", "set CustomerName Acme Test", "set CustomerNumber 100001", "call Done", "set SelectedGroup DOM", "do AddWaybillNumbers", "scan 30000000999", "do ScannedCollections[0].Edit");
+            await Run(app, "scan 30000000902", "do Delete", "scan 30000000903", "do Accept");
+
+            Assert.Equal(new[] { "30000000903" }, app.Vm<CollectionAddWaybillViewModel>().ScannedCollections.Single().DummyWaybill);
+        }
+
+        [Fact]
         public async Task CIR_pickup_label_is_printed_on_the_paired_printer()
         {
             await using var app = await OnTripAsync("courier4", "pass4");
@@ -164,6 +174,17 @@ namespace Quadetro.Phone.Tests
 
             // Edit on the printed row prints its label again.
             Assert.Contains(label, await app.Run("do ScannedCollections[0].Edit"));
+        }
+
+        [Fact]
+        public async Task CIR_pickup_label_printed_on_a_rescan_marks_the_rescanned_waybill()
+        {
+            await using var app = await OnTripAsync("courier4", "pass4");
+            await UpdateStartedCollectionAsync(app, "C-70041", "Collect");
+            await Run(app, "pair zebra", "do AddWaybillNumbers", "scan 30000000141", "press No", "scan 30000000142", "press No", "scan 30000000141", "press Yes");
+
+            var printed = app.Vm<CollectionAddWaybillViewModel>().ScannedCollections.Single(c => c.Model.LabelPrinted);
+            Assert.Equal("30000000141", printed.WaybillNumber);
         }
 
         [Fact]

@@ -86,6 +86,15 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task The_confirmed_route_list_follows_the_route_once_it_is_optimized()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            await Run(app, "gps 25.113 55.2", "press optimizeConfirmedRouteButton");
+            // Within the evening slot the rows take the optimized order.
+            Assert.Equal(new[] { "30000000101", "30000000103", "30000000102", "C-70002", "30000000104", "C-70001" }, RouteRows(Quadetro.Phone.Droid.Resource.Id.confirmedRouteRecyclerView));
+        }
+
+        [Fact]
         public async Task Courier_starts_a_task_which_is_kept_and_moved_to_the_current_slot()
         {
             await using var app = await ConfirmedRouteAsync();
@@ -137,6 +146,15 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task The_task_scanning_screen_takes_scans_again_after_an_unknown_waybill()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            await Run(app, "press scanTasksButton", "scan 30000000301", "press Create runsheet", "back", "scan 30000000101");
+
+            Assert.Equal("30000000101", app.Vm<TaskScanningViewModel>().ScannedItems.Single().Waybill);
+        }
+
+        [Fact]
         public async Task A_scanhead_and_a_keyboard_wedge_scanner_feed_the_task_scanning_screen()
         {
             Android.OS.Build.Model = "EDA51";
@@ -181,6 +199,18 @@ namespace Quadetro.Phone.Tests
 
             Assert.Equal(new[] { "30000000122" }, Mvx.IoCProvider.Resolve<Quadetro.Phone.ServiceLayers.Settings.ISettingsProvider>().LoadNextTasks().Select(t => t.Reference));
             Assert.NotNull(app.Vm<MainPanoramaViewModel>());
+        }
+
+        [Fact]
+        public async Task Cancelling_the_started_task_starts_the_next_tasks_scanned_for_later()
+        {
+            await using var app = await NewStartFlowRouteAsync();
+            await ScanRequiredNextAsync(app, "30000000121", "30000000122");
+
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].Cancel", "press OK");
+            await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.StartedTasks.FirstOrDefault()?.Waybill == "30000000122");
+
+            Assert.Equal("30000000122", Route(app).ConfirmedRouteViewModel.StartedTasks.Single().Waybill);
         }
 
         [Fact]
@@ -293,10 +323,10 @@ namespace Quadetro.Phone.Tests
             }
         }
 
-        /// <summary>The waybills the unconfirmed route's list shows, row by row (its check boxes; the time-slot headers are left out).</summary>
-        private static string[] RouteRows()
+        /// <summary>The waybills the unconfirmed route's list (or the given one) shows, row by row (its check boxes; the time-slot headers are left out).</summary>
+        private static string[] RouteRows(int listId = Quadetro.Phone.Droid.Resource.Id.timeSlotsRouteRecycler)
         {
-            var list = StandInHost.Top.FindViewById<Android.Views.ViewGroup>(Quadetro.Phone.Droid.Resource.Id.timeSlotsRouteRecycler);
+            var list = StandInHost.Top.FindViewById<Android.Views.ViewGroup>(listId);
             return Enumerable.Range(0, list.ChildCount).Select(list.GetChildAt).OfType<Android.Widget.CheckBox>().Select(c => c.Text).ToArray();
         }
 

@@ -459,7 +459,20 @@ namespace Quadetro.Phone.Droid.Controls
                 }
                 catch (RuntimeException)
                 {
+                    _camera?.Release();
+                    _camera = null;
                     _setupCamera();
+                    try
+                    {
+                        _camera.SetDisplayOrientation(info.Orientation);
+                        _camera.SetPreviewDisplay(_childSurfaceView.Holder);
+                        _camera.SetPreviewCallbackWithBuffer(this);
+                        _camera.StartPreview();
+                        _camera.AutoFocus(this);
+                    }
+                    catch (RuntimeException)
+                    {
+                    }
                 }
             }
 
@@ -551,16 +564,17 @@ namespace Quadetro.Phone.Droid.Controls
             {
                 if (!_waitingForAutofocus)
                 {
-                    Monitor.Enter(_waitingForAutofocus);
-                    _waitingForAutofocus = true;
+                    lock (_waitingForAutofocusLocker)
+                    {
+                        if (_waitingForAutofocus) return;
+                        _waitingForAutofocus = true;
+                    }
 
                     Task.Run(() =>
                     {
                         Thread.Sleep(AutofocusDelayMs);
                         _waitingForAutofocus = false;
                         camera.AutoFocus(this);
-
-                        Monitor.Exit(_waitingForAutofocusLocker);
                     });
                 }
             }
@@ -571,13 +585,17 @@ namespace Quadetro.Phone.Droid.Controls
 
             public void StartPreview()
             {
-                _setupCamera();
+                if (_camera == null)
+                    _setupCamera();
+                if (_childSurfaceView.Holder.Surface != null && _childSurfaceView.Holder.Surface.IsValid)
+                    SurfaceCreated(_childSurfaceView.Holder);
             }
 
             public void StopPreview()
             {
                 _camera?.StopPreview();
                 _camera?.Release();
+                _camera = null;
             }
 
             #endregion

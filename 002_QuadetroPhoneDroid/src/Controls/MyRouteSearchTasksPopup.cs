@@ -100,7 +100,7 @@ namespace Quadetro.Phone.Droid.Controls
             {
                 var backStackEntryAt = fm.GetBackStackEntryAt(backStackEntryCount - 1);
                 var name = backStackEntryAt.Name;
-                if (!name.Equals(BackStackItemName))
+                if (!BackStackItemName.Equals(name))
                 {
                     _activity.SupportFragmentManager.BackStackChanged -= SupportFragmentManager_BackStackChanged;
                     // The 500 ms pause keeps OpenPopup ignoring calls until the slide-out
@@ -190,9 +190,9 @@ namespace Quadetro.Phone.Droid.Controls
                     try
                     {
                         BackPressed?.Invoke(this, null);
-                        // The BackPressed handler has already queued a pop, and this pops
-                        // synchronously as well.
-                        Activity.SupportFragmentManager.PopBackStackImmediate();
+                        // The BackPressed handler has already queued a pop; this pops the popup's
+                        // own entry synchronously only if it is still on the back stack.
+                        Activity.SupportFragmentManager.PopBackStackImmediate(BackStackItemName, FragmentManager.PopBackStackInclusive);
                         _isClosing = true;
                     }
                     catch { }

@@ -357,6 +357,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             RaisePropertyChanged(() => CanStartSelectedTasks);
             RaisePropertyChanged(() => CanScanTasks);
             RaisePropertyChanged(() => CanOptimize);
+            _optimizeRouteCommand.RaiseCanExecuteChanged();
 
             // Raised last, after every binding has been notified.
             TasksLoaded?.Invoke(this, null);
@@ -555,7 +556,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             }
 
             // Longitude is passed before latitude, in the order this call takes them.
-            _phoneServices.StartNavigation(task.Model[0].Longitude.ToString(), task.Model[0].Latitude.ToString(), null);
+            _phoneServices.StartNavigation(Convert.ToString(task.Model[0].Longitude, System.Globalization.CultureInfo.InvariantCulture), Convert.ToString(task.Model[0].Latitude, System.Globalization.CultureInfo.InvariantCulture), null);
         }
 
         private async void ShowTasksClosingSoon()
@@ -713,6 +714,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             // After a successful move, the sync is run on the main thread.
             if (localSync == true)
             {
+                localSync = false;
                 IMvxMainThreadDispatcher mvxMainThreadDispatcher = Mvx.Resolve<IMvxMainThreadDispatcher>();
 
                 mvxMainThreadDispatcher.RequestMainThreadAction(() =>
@@ -748,6 +750,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
             }
             if (localSync == true)
             {
+                localSync = false;
                 IMvxMainThreadDispatcher mvxMainThreadDispatcher = Mvx.Resolve<IMvxMainThreadDispatcher>();
 
                 mvxMainThreadDispatcher.RequestMainThreadAction(() =>
@@ -814,7 +817,14 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
 
                     taskWithNewTimeSlot.TimeSlotId = selectedTimeline.Id;
 
-                    await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                    try
+                    {
+                        await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                    }
+                    catch (Exception ex)
+                    {
+                        _messageBoxService.ShowError(TranslationService.Format("Error"), ex.Message, ex);
+                    }
 
                     // The route is refreshed after the push so the screen shows the new slot ids.
                     _myRouteViewModel.RefreshRoute();
@@ -856,7 +866,14 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
 
                     taskWithNewTimeSlot.TimeSlotId = selectedTimeline.Id;
 
-                    await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                    try
+                    {
+                        await _asyncWebService.PushTasksWithTimeSlot(taskWithNewTimeSlot);
+                    }
+                    catch (Exception ex)
+                    {
+                        _messageBoxService.ShowError(TranslationService.Format("Error"), ex.Message, ex);
+                    }
 
                     _myRouteViewModel.RefreshRoute();
 
@@ -992,6 +1009,7 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                             // The counter goes up only after a confirmed cancel, once per cancel
                             // action rather than once per task.
                             _userSession.CancelStartedTasksCount = (num + 1).ToString();
+                            RefreshStartedTasks();
                             var nextTask = _settingsProvider.LoadNextTasks();
                             // As at start-up, saved next tasks are started only when nothing is
                             // started and pending tasks exist.
@@ -1087,6 +1105,8 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                         return;
 
                     _isClosedWarningDialog = false;
+                    try
+                    {
                     // Closing checks are held off while the slot picker is open.
                     var result = await _messageBoxService.ShowTimeSlots(slots, taskList, true);
 
@@ -1120,7 +1140,15 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
 
                     _myRouteViewModel.RefreshRoute();
 
-                    _isClosedWarningDialog = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        _messageBoxService.ShowError(TranslationService.Format("Error"), ex.Message, ex);
+                    }
+                    finally
+                    {
+                        _isClosedWarningDialog = true;
+                    }
 
                 }
                 else
