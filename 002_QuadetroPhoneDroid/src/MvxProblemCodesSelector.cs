@@ -307,15 +307,15 @@ namespace Quadetro.Phone.Droid
                     case ProblemCodeIcons.F_DEFAILT:
                         return Resource.Drawable.f_AddressNotFound;
                     case ProblemCodeIcons.F_NOT_INSIDE_COMPOUND:
-                        return 2131165507;
+                        return Resource.Drawable.f_not_inside_compound;
                     case ProblemCodeIcons.F_SECURITY_CHECK:
                         return Resource.Drawable.f_DamageorMissingItems;
                     case ProblemCodeIcons.F_PIN_NOT_FOUND_IN_APP:
                         return Resource.Drawable.f_OutsideCheckedIn;
                     case ProblemCodeIcons.F_OTHER:
-                        return 2131165513;
+                        return Resource.Drawable.f_other;
                     default:
-                        return 2131165513;
+                        return Resource.Drawable.f_other;
                 }
             }
 

@@ -85,7 +85,7 @@ namespace Quadetro.Phone.Droid.Controls
             catch (Exception)
             {
                 // Use default values
-                _selectorFragment.SelectorTitle = _context.GetString(2131755270);
+                _selectorFragment.SelectorTitle = _context.GetString(Resource.String.full_screen_selector_title);
                 _selectorFragment.SearchEnabled = false;
             }
             
@@ -358,23 +358,23 @@ namespace Quadetro.Phone.Droid.Controls
                 switch (statusIcon)
                 {
                     case DeliveryUpdateStatusIcons.Success:
-                        return 2131165326;
+                        return Resource.Drawable.status_success;
                     case DeliveryUpdateStatusIcons.NoSuccess:
-                        return 2131165327;
+                        return Resource.Drawable.status_no_success;
                     case DeliveryUpdateStatusIcons.PickUp:
-                        return 2131165328;
+                        return Resource.Drawable.status_pick_up;
                     case DeliveryUpdateStatusIcons.Waiting:
-                        return 2131165329;
+                        return Resource.Drawable.status_waiting;
                     case DeliveryUpdateStatusIcons.CustomerCheckOut:
-                        return 2131165330;
+                        return Resource.Drawable.status_customer_check_out;
                     case DeliveryUpdateStatusIcons.CustomerIssue:
-                        return 2131165331;
+                        return Resource.Drawable.status_customer_issue;
                     case DeliveryUpdateStatusIcons.CustomerPayment:
-                        return 2131165332;
+                        return Resource.Drawable.status_customer_payment;
                     case DeliveryUpdateStatusIcons.PickedUp:
-                        return 2131165341;
+                        return Resource.Drawable.status_picked_up;
                     default:
-                        return 2131165326;
+                        return Resource.Drawable.status_success;
                 }
             }
         }

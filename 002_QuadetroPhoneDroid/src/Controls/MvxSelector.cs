@@ -63,7 +63,7 @@ namespace Quadetro.Phone.Droid.Controls
             catch (Exception)
             {
                 // Use default value
-                _selectorName = _context.GetString(2131755140);
+                _selectorName = _context.GetString(Resource.String.selector_title);
             }
 
 
@@ -167,7 +167,7 @@ namespace Quadetro.Phone.Droid.Controls
                     if (SelectedItem != null)
                         builder.SetSingleChoiceItems(
                             new ArrayAdapter<string>(Activity, Resource.Layout.item_dropdown_spinner,
-                                2131296955, ItemsList), ItemsList.IndexOf(SelectedItem), Handler);
+                                Resource.Id.dropdownText, ItemsList), ItemsList.IndexOf(SelectedItem), Handler);
 
                     builder.SetPositiveButton(GetString(Resource.String.Select), HandleOkButton);
                     builder.SetNegativeButton(GetString(Resource.String.Cancel), HandleCancelButton);

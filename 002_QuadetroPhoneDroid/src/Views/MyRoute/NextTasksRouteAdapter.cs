@@ -269,7 +269,7 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
             }
 
             var bindingContextForViewHolder = _bindingContextForViewHolder();
-            var childVIew = bindingContextForViewHolder.BindingInflate(2131492992, parent, false);
+            var childVIew = bindingContextForViewHolder.BindingInflate(Resource.Layout.item_scanned_delivery, parent, false);
             return new UnconfirmedRouteItemViewHolder(childVIew, bindingContextForViewHolder);
         }
         /// <summary>

@@ -58,7 +58,7 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
                     }
                     else if (!(bindableView.Tag is LiteMapViewHolder))
                     {
-                        var mapView = bindableView.FindViewById<MapView>(2131296968);
+                        var mapView = bindableView.FindViewById<MapView>(Resource.Id.map);
                         mapHolder = new LiteMapViewHolder(mapView);
                         bindableView.Tag = mapHolder;
                         mapHolder.InitializeMapView();
