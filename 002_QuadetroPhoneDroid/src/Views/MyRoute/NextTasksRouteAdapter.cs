@@ -249,7 +249,7 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
             catch
             {
                 // An index past the list end is reported as a header type.
-                return 0;
+                return ViewTypeTimeSlotHeader;
             }
         }
 

@@ -209,7 +209,7 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
             }
             catch
             {
-                return 0;
+                return ViewTypeTimeSlotHeader;
             }
         }
 
