@@ -73,7 +73,7 @@ namespace Quadetro.Phone.Droid
                     // Stream type
                     global::Android.Media.Stream.Music,
                     // Sampling rate
-                    (int)SampleRate,
+                    SampleRate,
                     // Channel config, we use Mono.
                     ChannelOut.Mono,
                     // Encoding - we use 16 bit - in c#, short is bit, so we have 16 bit.

@@ -832,8 +832,7 @@ namespace Quadetro.Phone.Core.ViewModels
         }
         public async Task<bool> DoAutoOpenTrip()
         {
-            bool status = await DoOpenTrip(AutoOpenTrip, ShowOpenTripDlg);
-            return status;
+            return await DoOpenTrip(AutoOpenTrip, ShowOpenTripDlg);
         }
         public bool canConfirm { get; set; }
         public bool IsHaveNextTasksInCache()

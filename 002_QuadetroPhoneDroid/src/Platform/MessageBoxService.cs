@@ -1349,11 +1349,9 @@ namespace Quadetro.Phone.Droid.Platform
         /// </summary>
         public static bool isApplicationInTheBackground()
         {
-            bool isInBackgorund;
             var tmpState = new ActivityManager.RunningAppProcessInfo();
             ActivityManager.GetMyMemoryState(tmpState);
-            isInBackgorund = tmpState.Importance != Android.App.Importance.Foreground;
-            return isInBackgorund;
+            return tmpState.Importance != Android.App.Importance.Foreground;
         }
 
         /// <summary>

@@ -28,8 +28,7 @@ namespace Quadetro.Phone.ServiceLayers.WebService
         /// </summary>
         internal async Task<string> ResizePhoto(string path)
         {
-            string photo = await _taskPhotoResizer.GenerateVgaPhotoAsBase64(path);
-            return photo;
+            return await _taskPhotoResizer.GenerateVgaPhotoAsBase64(path);
         }
 
         /// <summary>
