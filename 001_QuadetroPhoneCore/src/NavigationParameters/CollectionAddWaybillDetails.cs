@@ -11,14 +11,14 @@ namespace Quadetro.Phone.Core.NavigationParameters
         public CollectionAddWaybillDetails() { }
 
         /// <summary>
-        /// courtierTask must not be null; only its Guid is kept.
+        /// courierTask must not be null; only its Guid is kept.
         /// </summary>
-        public CollectionAddWaybillDetails(CourierTask courtierTask, string group, string type, string comment)
+        public CollectionAddWaybillDetails(CourierTask courierTask, string group, string type, string comment)
         {
             this.Group = group;
             this.Type = type;
             this.Comment = comment;
-            this.Task = courtierTask.Guid;
+            this.Task = courierTask.Guid;
         }
 
         public string Comment { get; set; }

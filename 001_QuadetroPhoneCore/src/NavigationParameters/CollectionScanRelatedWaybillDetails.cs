@@ -9,13 +9,13 @@ namespace Quadetro.Phone.Core.NavigationParameters
         public CollectionScanRelatedWaybillDetails() { }
 
         /// <summary>
-        /// courtierTask must not be null. The list is stored by reference, so later changes by the
+        /// courierTask must not be null. The list is stored by reference, so later changes by the
         /// caller show through.
         /// </summary>
-        public CollectionScanRelatedWaybillDetails(CourierTask courtierTask, string addedwaybil, List<string> dummyWaybill = null)
+        public CollectionScanRelatedWaybillDetails(CourierTask courierTask, string addedWaybill, List<string> dummyWaybill = null)
         {
-            this.AddedWaybill = addedwaybil;
-            this.Task = courtierTask.Guid;
+            this.AddedWaybill = addedWaybill;
+            this.Task = courierTask.Guid;
             DummyWaybill = dummyWaybill;
         }
 
