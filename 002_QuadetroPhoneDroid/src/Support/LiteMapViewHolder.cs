@@ -76,7 +76,6 @@ namespace Quadetro.Phone.Droid.Support
         {
             var coordParts = coordString.Split(',');
 
-            //05/07/2022 Issue 2557  FIX WAYBILL MAP COORDS
             if (coordParts.Length >= 4)
             {
                 // Four or more parts are read as coordinates whose decimal marks were commas, so
