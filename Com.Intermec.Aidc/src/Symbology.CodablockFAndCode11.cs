@@ -59,15 +59,15 @@ namespace Com.Intermec.Aidc {
 				protected Fid (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) {}
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.CodablockF.Fid']/field[@name='ACTIVATION']"
 				[Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 65;
+				public const sbyte Activation = 65;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.CodablockF.Fid']/field[@name='CODE_MARK']"
 				[Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 73;
+				public const sbyte CodeMark = 73;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.CodablockF.Fid']/field[@name='UDSI']"
 				[Register ("UDSI")]
-				public const sbyte Udsi = (sbyte) -63;
+				public const sbyte Udsi = -63;
 
 			}
 

@@ -61,31 +61,31 @@ namespace Com.Intermec.Aidc
 				/// Ids above 127 therefore read as negative, as Udsi does.
 				/// </summary>
 				[global::Android.Runtime.RegisterAttribute ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 64;
+				public const sbyte Activation = 64;
 
 				[global::Android.Runtime.RegisterAttribute ("CEHCK_DIGIT_TRANSMISSION")]
-				public const sbyte CehckDigitTransmission = (sbyte) 84;
+				public const sbyte CehckDigitTransmission = 84;
 
 				[global::Android.Runtime.RegisterAttribute ("CHECK_DIGIT_VERIFICATION")]
-				public const sbyte CheckDigitVerification = (sbyte) 76;
+				public const sbyte CheckDigitVerification = 76;
 
 				[global::Android.Runtime.RegisterAttribute ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 72;
+				public const sbyte CodeMark = 72;
 
 				[global::Android.Runtime.RegisterAttribute ("LENGTH_1")]
-				public const sbyte Length1 = (sbyte) 80;
+				public const sbyte Length1 = 80;
 
 				[global::Android.Runtime.RegisterAttribute ("LENGTH_2")]
-				public const sbyte Length2 = (sbyte) 81;
+				public const sbyte Length2 = 81;
 
 				[global::Android.Runtime.RegisterAttribute ("LENGTH_3")]
-				public const sbyte Length3 = (sbyte) 82;
+				public const sbyte Length3 = 82;
 
 				[global::Android.Runtime.RegisterAttribute ("LENGTH_MODE")]
-				public const sbyte LengthMode = (sbyte) 83;
+				public const sbyte LengthMode = 83;
 
 				[global::Android.Runtime.RegisterAttribute ("UDSI")]
-				public const sbyte Udsi = (sbyte) -64;
+				public const sbyte Udsi = -64;
 
 				/// <summary>
 				/// JNI handle of the Java class, resolved through this type's own _members.
@@ -136,13 +136,13 @@ namespace Com.Intermec.Aidc
 				/// Values are not listed in numeric order, so go by the number, not the position.
 				/// </summary>
 				[global::Android.Runtime.RegisterAttribute ("LENGTH_1_2_3_FIXED")]
-				public const int Length123Fixed = (int) 1;
+				public const int Length123Fixed = 1;
 
 				[global::Android.Runtime.RegisterAttribute ("LENGTH_1_MINIMUM")]
-				public const int Length1Minimum = (int) 0;
+				public const int Length1Minimum = 0;
 
 				[global::Android.Runtime.RegisterAttribute ("LENGTH_1_MINIMUM_LENGTH_2_MAXIMUM")]
-				public const int Length1MinimumLength2Maximum = (int) 2;
+				public const int Length1MinimumLength2Maximum = 2;
 
 				internal static IntPtr class_ref {
 					get {
@@ -208,10 +208,10 @@ namespace Com.Intermec.Aidc
 			public partial class VerifyCheckDigit : global::Java.Lang.Object
 			{
 				[global::Android.Runtime.RegisterAttribute ("ONE_DIGIT")]
-				public const int OneDigit = (int) 1;
+				public const int OneDigit = 1;
 
 				[global::Android.Runtime.RegisterAttribute ("TOW_DIGITS")]
-				public const int TowDigits = (int) 2;
+				public const int TowDigits = 2;
 
 				internal static IntPtr class_ref {
 					get {

@@ -766,37 +766,37 @@ namespace Com.Intermec.Aidc {
 				/// They are sbyte because Java's byte is signed.
 				/// </summary>
 				[Register ("ACCEPTED_START_CHARACTER")]
-				public const sbyte AcceptedStartCharacter = (sbyte) 89;
+				public const sbyte AcceptedStartCharacter = 89;
 
 				[Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 64;
+				public const sbyte Activation = 64;
 
 				[Register ("CHECK_DIGIT_TRANSMISSION")]
-				public const sbyte CheckDigitTransmission = (sbyte) 84;
+				public const sbyte CheckDigitTransmission = 84;
 
 				[Register ("CHECK_DIGIT_VERIFICATION")]
-				public const sbyte CheckDigitVerification = (sbyte) 76;
+				public const sbyte CheckDigitVerification = 76;
 
 				[Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 72;
+				public const sbyte CodeMark = 72;
 
 				[Register ("FULL_ASCII_CONVERSION")]
-				public const sbyte FullAsciiConversion = (sbyte) 90;
+				public const sbyte FullAsciiConversion = 90;
 
 				[Register ("LENGTH_1")]
-				public const sbyte Length1 = (sbyte) 80;
+				public const sbyte Length1 = 80;
 
 				[Register ("LENGTH_2")]
-				public const sbyte Length2 = (sbyte) 81;
+				public const sbyte Length2 = 81;
 
 				[Register ("LENGTH_3")]
-				public const sbyte Length3 = (sbyte) 82;
+				public const sbyte Length3 = 82;
 
 				[Register ("LENGTH_MODE")]
-				public const sbyte LengthMode = (sbyte) 83;
+				public const sbyte LengthMode = 83;
 
 				[Register ("READING_RANGE")]
-				public const sbyte ReadingRange = (sbyte) 71;
+				public const sbyte ReadingRange = 71;
 
 				/// <summary>
 				/// Register binds the Java field name, so the C# name can differ from it without
@@ -804,10 +804,10 @@ namespace Com.Intermec.Aidc {
 				/// pointing at nothing on the Java side.
 				/// </summary>
 				[Register ("TRIOPTIC_READING_TOLERANCE")]
-				public const sbyte TriopticReadingTolerance = (sbyte) 79;
+				public const sbyte TriopticReadingTolerance = 79;
 
 				[Register ("TRIOPTIC_START_STOP_TRANSMISSION")]
-				public const sbyte TriopticStartStopTransmission = (sbyte) 88;
+				public const sbyte TriopticStartStopTransmission = 88;
 
 				/// <summary>
 				/// -64 is the signed form of the byte 0xC0. Cast to byte it reads as 192, so code
@@ -815,10 +815,10 @@ namespace Com.Intermec.Aidc {
 				/// fails.
 				/// </summary>
 				[Register ("UDSI")]
-				public const sbyte Udsi = (sbyte) -64;
+				public const sbyte Udsi = -64;
 
 				[Register ("UNCONVENTIONAL")]
-				public const sbyte Unconventional = (sbyte) 67;
+				public const sbyte Unconventional = 67;
 			}
 		}
 	}

@@ -170,22 +170,22 @@ namespace Com.Intermec.Aidc {
 			public class Fid : global::Java.Lang.Object {
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$Fid']/field[@name='ACTIVATION']"
 				[Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 64;
+				public const sbyte Activation = 64;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$Fid']/field[@name='CODE_MARK']"
 				[Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 72;
+				public const sbyte CodeMark = 72;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$Fid']/field[@name='LENGTH_1']"
 				[Register ("LENGTH_1")]
-				public const sbyte Length1 = (sbyte) 80;
+				public const sbyte Length1 = 80;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$Fid']/field[@name='LENGTH_2']"
 				[Register ("LENGTH_2")]
-				public const sbyte Length2 = (sbyte) 81;
+				public const sbyte Length2 = 81;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$Fid']/field[@name='LENGTH_3']"
 				[Register ("LENGTH_3")]
-				public const sbyte Length3 = (sbyte) 82;
+				public const sbyte Length3 = 82;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$Fid']/field[@name='LENGTH_MODE']"
 				[Register ("LENGTH_MODE")]
-				public const sbyte LengthMode = (sbyte) 83;
+				public const sbyte LengthMode = 83;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$Fid']/field[@name='UDSI']"
 				[Register ("UDSI")]
 				public const sbyte Udsi = unchecked ((sbyte) -64);
@@ -245,13 +245,13 @@ namespace Com.Intermec.Aidc {
 			public class LengthMode : global::Java.Lang.Object {
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$LengthMode']/field[@name='LENGTH_1_2_3_FIXED']"
 				[Register ("LENGTH_1_2_3_FIXED")]
-				public const int Length123Fixed = (int) 1;
+				public const int Length123Fixed = 1;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$LengthMode']/field[@name='LENGTH_1_MINIMUM']"
 				[Register ("LENGTH_1_MINIMUM")]
-				public const int Length1Minimum = (int) 0;
+				public const int Length1Minimum = 0;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Code93$LengthMode']/field[@name='LENGTH_1_MINIMUM_LENGTH_2_MAXIMUM']"
 				[Register ("LENGTH_1_MINIMUM_LENGTH_2_MAXIMUM")]
-				public const int Length1MinimumLength2Maximum = (int) 2;
+				public const int Length1MinimumLength2Maximum = 2;
 
 				/// <summary>
 				/// The values 0, 1 and 2 are the arguments SetLengthMode expects. The member table
@@ -707,19 +707,19 @@ namespace Com.Intermec.Aidc {
 			public class Fid : global::Java.Lang.Object {
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Datamatrix$Fid']/field[@name='ACTIVATION']"
 				[Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 64;
+				public const sbyte Activation = 64;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Datamatrix$Fid']/field[@name='CODE_MARK']"
 				[Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 72;
+				public const sbyte CodeMark = 72;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Datamatrix$Fid']/field[@name='MIRRORED_LABELS']"
 				[Register ("MIRRORED_LABELS")]
-				public const sbyte MirroredLabels = (sbyte) 67;
+				public const sbyte MirroredLabels = 67;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Datamatrix$Fid']/field[@name='STRUCTURED_APPEND']"
 				[Register ("STRUCTURED_APPEND")]
-				public const sbyte StructuredAppend = (sbyte) 69;
+				public const sbyte StructuredAppend = 69;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Datamatrix$Fid']/field[@name='STRUCTURED_APPEND_HEADER_TRANSMISSION']"
 				[Register ("STRUCTURED_APPEND_HEADER_TRANSMISSION")]
-				public const sbyte StructuredAppendHeaderTransmission = (sbyte) 69;
+				public const sbyte StructuredAppendHeaderTransmission = 69;
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology$Datamatrix$Fid']/field[@name='UDSI']"
 				[Register ("UDSI")]
 				public const sbyte Udsi = unchecked ((sbyte) -64);

@@ -18,10 +18,10 @@ namespace Com.Intermec.Aidc
 				/// change freely.
 				/// </summary>
 				[global::Android.Runtime.Register ("ALWAYS_LINKED")]
-				public const int AlwaysLinked = (int) 1;
+				public const int AlwaysLinked = 1;
 
 				[global::Android.Runtime.Register ("AUTO_DISCRIMINATE")]
-				public const int AutoDiscriminate = (int) 2;
+				public const int AutoDiscriminate = 2;
 
 				/// <summary>
 				/// These are C# constants, so callers compile the number into their own code. A
@@ -29,7 +29,7 @@ namespace Com.Intermec.Aidc
 				/// stay equal to the Java library's.
 				/// </summary>
 				[global::Android.Runtime.Register ("NEVER_LINKED")]
-				public const int NeverLinked = (int) 0;
+				public const int NeverLinked = 0;
 				/// <summary>
 				/// class_ref and ThresholdClass both return the JNI handle of this class, which
 				/// _members resolves once and keeps.
@@ -129,29 +129,29 @@ namespace Com.Intermec.Aidc
 				public const sbyte CcCUdsi = (sbyte) (-63);
 
 				[global::Android.Runtime.Register ("CODE_MARK_CC_AB")]
-				public const sbyte CodeMarkCcAb = (sbyte) 72;
+				public const sbyte CodeMarkCcAb = 72;
 
 				[global::Android.Runtime.Register ("CODE_MARK_CC_C")]
-				public const sbyte CodeMarkCcC = (sbyte) 73;
+				public const sbyte CodeMarkCcC = 73;
 
 				[global::Android.Runtime.Register ("COMPOSITE_C_ACTIVATION")]
-				public const sbyte CompositeCActivation = (sbyte) 65;
+				public const sbyte CompositeCActivation = 65;
 
 				/// <summary>
 				/// The registered name must match the Java field's spelling letter for letter,
 				/// whatever the C# name says.
 				/// </summary>
 				[global::Android.Runtime.Register ("CONPOSITE_AB_ACTIVATION")]
-				public const sbyte ConpositeAbActivation = (sbyte) 64;
+				public const sbyte ConpositeAbActivation = 64;
 
 				[global::Android.Runtime.Register ("LINEAR_ONLY_TRANSMISSION_MODE")]
-				public const sbyte LinearOnlyTransmissionMode = (sbyte) 68;
+				public const sbyte LinearOnlyTransmissionMode = 68;
 
 				[global::Android.Runtime.Register ("UNCONVENTIONAL")]
-				public const sbyte Unconventional = (sbyte) 69;
+				public const sbyte Unconventional = 69;
 
 				[global::Android.Runtime.Register ("UPC_AND_COMPOSITE_MESSAGE_DECODING")]
-				public const sbyte UpcAndCompositeMessageDecoding = (sbyte) 94;
+				public const sbyte UpcAndCompositeMessageDecoding = 94;
 				internal static new IntPtr class_ref {
 					get {
 						return _members.JniPeerType.PeerReference.Handle;
@@ -484,7 +484,7 @@ namespace Com.Intermec.Aidc
 				/// clash.
 				/// </summary>
 				[global::Android.Runtime.Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 66;
+				public const sbyte Activation = 66;
 
 				/// <summary>
 				/// This constant shares its name with the enclosing class's CodeMark property. It
@@ -492,7 +492,7 @@ namespace Com.Intermec.Aidc
 				/// refer to the same thing.
 				/// </summary>
 				[global::Android.Runtime.Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 74;
+				public const sbyte CodeMark = 74;
 
 				/// <summary>
 				/// This value is negative for the same reason as the composite Fid identifiers:

@@ -22,13 +22,13 @@ namespace Com.Intermec.Aidc
 			public class Fid : global::Java.Lang.Object {
 				// Metadata.xml XPath constant reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Gs1DataBarLimited.Fid']/field[@name='ACTIVATION']"
 				[Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 65;
+				public const sbyte Activation = 65;
 				// Metadata.xml XPath constant reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Gs1DataBarLimited.Fid']/field[@name='CODE_MARK']"
 				[Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 73;
+				public const sbyte CodeMark = 73;
 				// Metadata.xml XPath constant reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Gs1DataBarLimited.Fid']/field[@name='UDSI']"
 				[Register ("UDSI")]
-				public const sbyte Udsi = (sbyte) -63;
+				public const sbyte Udsi = -63;
 				/// <summary>
 				/// The Fid values are C# consts, so callers compile the numbers in and must be
 				/// rebuilt if they change. sbyte matches Java's signed byte: Udsi -63 has the same

@@ -55,13 +55,13 @@ namespace Com.Intermec.Aidc
 			public class Fid : global::Java.Lang.Object {
 				// Metadata.xml XPath constant reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Gs1DataBarOmniDirectional.Fid']/field[@name='ACTIVATION']"
 				[Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 64;
+				public const sbyte Activation = 64;
 				// Metadata.xml XPath constant reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Gs1DataBarOmniDirectional.Fid']/field[@name='CODE_MARK']"
 				[Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 72;
+				public const sbyte CodeMark = 72;
 				// Metadata.xml XPath constant reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Gs1DataBarOmniDirectional.Fid']/field[@name='UDSI']"
 				[Register ("UDSI")]
-				public const sbyte Udsi = (sbyte) -64;
+				public const sbyte Udsi = -64;
 				/// <summary>
 				/// Fid constants here are Activation 64, CodeMark 72 and Udsi -64. As an unsigned
 				/// byte, -64 is 192.

@@ -68,19 +68,19 @@ namespace Com.Intermec.Aidc {
 			public partial class Fid : global::Java.Lang.Object {
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.JapanPost.Fid']/field[@name='ACTIVATION']"
 				[Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 64;
+				public const sbyte Activation = 64;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.JapanPost.Fid']/field[@name='CHECK_DIGIT_TRANSMISSION']"
 				[Register ("CHECK_DIGIT_TRANSMISSION")]
-				public const sbyte CheckDigitTransmission = (sbyte) 84;
+				public const sbyte CheckDigitTransmission = 84;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.JapanPost.Fid']/field[@name='CODE_MARK']"
 				[Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 72;
+				public const sbyte CodeMark = 72;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.JapanPost.Fid']/field[@name='UDSI']"
 				[Register ("UDSI")]
-				public const sbyte Udsi = (sbyte) -64;
+				public const sbyte Udsi = -64;
 
 				/// <summary>
 				/// The constants above are C# consts, so their values are copied into calling

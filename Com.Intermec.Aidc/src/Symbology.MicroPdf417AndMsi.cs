@@ -161,19 +161,19 @@ namespace Com.Intermec.Aidc {
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.MicroPdf417.Fid']/field[@name='CODE128_EMULATION']"
 				[Register ("CODE128_EMULATION")]
-				public const sbyte Code128Emulation = (sbyte) 69;
+				public const sbyte Code128Emulation = 69;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.MicroPdf417.Fid']/field[@name='MICRO_PDF417_ACTIVATION']"
 				[Register ("MICRO_PDF417_ACTIVATION")]
-				public const sbyte MicroPdf417Activation = (sbyte) 66;
+				public const sbyte MicroPdf417Activation = 66;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.MicroPdf417.Fid']/field[@name='MICRO_PDF417_CODE_MARK']"
 				[Register ("MICRO_PDF417_CODE_MARK")]
-				public const sbyte MicroPdf417CodeMark = (sbyte) 73;
+				public const sbyte MicroPdf417CodeMark = 73;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.MicroPdf417.Fid']/field[@name='MICRO_PDF417_UDSI']"
 				[Register ("MICRO_PDF417_UDSI")]
-				public const sbyte MicroPdf417Udsi = (sbyte) -63;
+				public const sbyte MicroPdf417Udsi = -63;
 
 
 				// This member is explicitly defined in a "no-families" class
@@ -807,39 +807,39 @@ namespace Com.Intermec.Aidc {
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Msi.Fid']/field[@name='ACTIVATION']"
 				[Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 64;
+				public const sbyte Activation = 64;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Msi.Fid']/field[@name='CHECK_DIGIT_TRANSMISSION']"
 				[Register ("CHECK_DIGIT_TRANSMISSION")]
-				public const sbyte CheckDigitTransmission = (sbyte) 84;
+				public const sbyte CheckDigitTransmission = 84;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Msi.Fid']/field[@name='CHECK_DIGIT_VERIFICATION']"
 				[Register ("CHECK_DIGIT_VERIFICATION")]
-				public const sbyte CheckDigitVerification = (sbyte) 76;
+				public const sbyte CheckDigitVerification = 76;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Msi.Fid']/field[@name='CODE_MARK']"
 				[Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 72;
+				public const sbyte CodeMark = 72;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Msi.Fid']/field[@name='LENGTH_1']"
 				[Register ("LENGTH_1")]
-				public const sbyte Length1 = (sbyte) 80;
+				public const sbyte Length1 = 80;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Msi.Fid']/field[@name='LENGTH_2']"
 				[Register ("LENGTH_2")]
-				public const sbyte Length2 = (sbyte) 81;
+				public const sbyte Length2 = 81;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Msi.Fid']/field[@name='LENGTH_3']"
 				[Register ("LENGTH_3")]
-				public const sbyte Length3 = (sbyte) 82;
+				public const sbyte Length3 = 82;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Msi.Fid']/field[@name='LENGTH_MODE']"
 				[Register ("LENGTH_MODE")]
-				public const sbyte LengthMode = (sbyte) 83;
+				public const sbyte LengthMode = 83;
 			
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.Msi.Fid']/field[@name='UDSI']"
 				[Register ("UDSI")]
-				public const sbyte Udsi = (sbyte) -64;
+				public const sbyte Udsi = -64;
 
 				// This member is explicitly defined in a "no-families" class
 

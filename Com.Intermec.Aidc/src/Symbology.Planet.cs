@@ -31,7 +31,7 @@ namespace Com.Intermec.Aidc {
                 /// comparing as an int.
                 /// </summary>
                 [Register ("UDSI")]
-                public const sbyte Udsi = (sbyte)-64; // -64
+                public const sbyte Udsi = -64; // -64
 
                 internal static IntPtr class_ref {
                     get { return _members.JniPeerType.PeerReference.Handle; }

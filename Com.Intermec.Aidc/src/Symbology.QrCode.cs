@@ -261,16 +261,16 @@ namespace Com.Intermec.Aidc {
 				/// Java byte constants are signed, hence sbyte. Values from Java must be compared
 				/// as sbyte.
 				/// </summary>
-				[global::Android.Runtime.Register ("ACTIVATION")] public const sbyte Activation = (sbyte)64;
-				[global::Android.Runtime.Register ("CODE_MARK")] public const sbyte CodeMark = (sbyte)72;
-				[global::Android.Runtime.Register ("INVERSE_VIDEO")] public const sbyte InverseVideo = (sbyte)66;
-				[global::Android.Runtime.Register ("STRUCTURED_APPEND")] public const sbyte StructuredAppend = (sbyte)69;
-				[global::Android.Runtime.Register ("STRUCTURED_APPEND_HEADER_TRANSMISSION")] public const sbyte StructuredAppendHeaderTransmission = (sbyte)70;
+				[global::Android.Runtime.Register ("ACTIVATION")] public const sbyte Activation = 64;
+				[global::Android.Runtime.Register ("CODE_MARK")] public const sbyte CodeMark = 72;
+				[global::Android.Runtime.Register ("INVERSE_VIDEO")] public const sbyte InverseVideo = 66;
+				[global::Android.Runtime.Register ("STRUCTURED_APPEND")] public const sbyte StructuredAppend = 69;
+				[global::Android.Runtime.Register ("STRUCTURED_APPEND_HEADER_TRANSMISSION")] public const sbyte StructuredAppendHeaderTransmission = 70;
 				/// <summary>
 				/// The only negative id. Read as an unsigned byte the same bits give 192, which
 				/// would no longer equal this constant.
 				/// </summary>
-				[global::Android.Runtime.Register ("UDSI")] public const sbyte Udsi = (sbyte)-64;
+				[global::Android.Runtime.Register ("UDSI")] public const sbyte Udsi = -64;
 			}
 
 			[global::Android.Runtime.Register ("com/intermec/aidc/Symbology$QrCode$ReverseVideoType", DoNotGenerateAcw=true)]
@@ -308,9 +308,9 @@ namespace Com.Intermec.Aidc {
 				/// Plain ints with no range check anywhere in this class. ReverseVideo accepts any
 				/// int.
 				/// </summary>
-				[global::Android.Runtime.Register ("AUTOMATIC")] public const int Automatic = (int)2;
-				[global::Android.Runtime.Register ("INVERSE")] public const int Inverse = (int)1;
-				[global::Android.Runtime.Register ("NORMAL")] public const int Normal = (int)0;
+				[global::Android.Runtime.Register ("AUTOMATIC")] public const int Automatic = 2;
+				[global::Android.Runtime.Register ("INVERSE")] public const int Inverse = 1;
+				[global::Android.Runtime.Register ("NORMAL")] public const int Normal = 0;
 
 				// Metadata.xml XPath constructor reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology.QrCode.ReverseVideoType']/constructor[@name='Symbology.QrCode.ReverseVideoType' and count(parameter)=1 and parameter[1][@type='com.intermec.aidc.Symbology.QrCode']]"
 				[Register (".ctor", "(Lcom/intermec/aidc/Symbology$QrCode;)V", "")]

@@ -17,35 +17,35 @@ namespace Com.Intermec.Aidc
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Fid']/field[@name='ACTIVATION']"
 				[Register ("ACTIVATION")]
-				public const sbyte Activation = (sbyte) 64;
+				public const sbyte Activation = 64;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Fid']/field[@name='CODE_MARK']"
 				[Register ("CODE_MARK")]
-				public const sbyte CodeMark = (sbyte) 72;
+				public const sbyte CodeMark = 72;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Fid']/field[@name='FORMAT']"
 				[Register ("FORMAT")]
-				public const sbyte Format = (sbyte) 88;
+				public const sbyte Format = 88;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Fid']/field[@name='LENGTH_1']"
 				[Register ("LENGTH_1")]
-				public const sbyte Length1 = (sbyte) 80;
+				public const sbyte Length1 = 80;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Fid']/field[@name='LENGTH_2']"
 				[Register ("LENGTH_2")]
-				public const sbyte Length2 = (sbyte) 81;
+				public const sbyte Length2 = 81;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Fid']/field[@name='LENGTH_3']"
 				[Register ("LENGTH_3")]
-				public const sbyte Length3 = (sbyte) 82;
+				public const sbyte Length3 = 82;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Fid']/field[@name='LENGTH_MODE']"
 				[Register ("LENGTH_MODE")]
-				public const sbyte LengthMode = (sbyte) 83;
+				public const sbyte LengthMode = 83;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Fid']/field[@name='UDSI']"
 				[Register ("UDSI")]
-				public const sbyte Udsi = (sbyte) -64;
+				public const sbyte Udsi = -64;
 
 				/// <summary>
 				/// The JNI name must match this class's Register attribute, with "$" marking a
@@ -585,11 +585,11 @@ namespace Com.Intermec.Aidc
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Format']/field[@name='ASCII']"
 				[Register ("ASCII")]
-				public const int Ascii = (int) 0;
+				public const int Ascii = 0;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Format']/field[@name='NUMERIC']"
 				[Register ("NUMERIC")]
-				public const int Numeric = (int) 1;
+				public const int Numeric = 1;
 
 				// Metadata.xml XPath constructor reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='Format']/constructor"
 				[Register (".ctor", "(Lcom/intermec/aidc/Symbology$Telepen;)V", "")]
@@ -667,15 +667,15 @@ namespace Com.Intermec.Aidc
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='LengthMode']/field[@name='LENGTH_1_2_3_FIXED']"
 				[Register ("LENGTH_1_2_3_FIXED")]
-				public const int Length123Fixed = (int) 1;
+				public const int Length123Fixed = 1;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='LengthMode']/field[@name='LENGTH_1_MINIMUM']"
 				[Register ("LENGTH_1_MINIMUM")]
-				public const int Length1Minimum = (int) 0;
+				public const int Length1Minimum = 0;
 
 				// Metadata.xml XPath field reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='LengthMode']/field[@name='LENGTH_1_MUNIMUM_LENGTH_2_MAXIMUM']"
 				[Register ("LENGTH_1_MUNIMUM_LENGTH_2_MAXIMUM")]
-				public const int Length1MunimumLength2Maximum = (int) 2;
+				public const int Length1MunimumLength2Maximum = 2;
 
 				// Metadata.xml XPath constructor reference: path="/api/package[@name='com.intermec.aidc']/class[@name='Symbology']/class[@name='Telepen']/class[@name='LengthMode']/constructor"
 				[Register (".ctor", "(Lcom/intermec/aidc/Symbology$Telepen;)V", "")]

@@ -29,7 +29,7 @@ namespace Com.Github.Brarilio.Expandablelayout
 
 		/// <java-name>VERSION_CODE</java-name>
 		[global::Android.Runtime.RegisterAttribute ("VERSION_CODE")]
-		public const int VersionCode = (int) 11;
+		public const int VersionCode = 11;
 
 		/// <java-name>VERSION_NAME</java-name>
 		[global::Android.Runtime.RegisterAttribute ("VERSION_NAME")]
