@@ -452,10 +452,12 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
                         }
                         catch
                         {
-                            _phoneServices.ClosePrinterSocket();
                             return;
                         }
-                        _phoneServices.ClosePrinterSocket();
+                        finally
+                        {
+                            _phoneServices.ClosePrinterSocket();
+                        }
                         _phoneServices.PrintFile(data);
 
                         collection.Model.DummyWaybill.Add(TranslationService.Format("Printered_Label"));
