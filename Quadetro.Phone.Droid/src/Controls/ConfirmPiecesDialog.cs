@@ -24,6 +24,13 @@ namespace Quadetro.Phone.Droid.Controls
         {
             _vm = vm;
         }
+        /// <summary>
+        /// For when Android recreates the fragment; _vm stays null, so OnCreateDialog dismisses
+        /// such an instance.
+        /// </summary>
+        public ConfirmPiecesDialog()
+        {
+        }
         public override void OnAttach(Context context)
         {
             base.OnAttach(context);
@@ -34,6 +41,12 @@ namespace Quadetro.Phone.Droid.Controls
 
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
+            if (_vm == null)
+            {
+                DismissAllowingStateLoss();
+                return base.OnCreateDialog(savedInstanceState);
+            }
+
             // Binding context must exist before BindingInflate, or the layout binds to nothing.
             this.EnsureBindingContextIsSet();
             var builder = new AlertDialog.Builder(Activity);
@@ -84,8 +97,11 @@ namespace Quadetro.Phone.Droid.Controls
         public override void OnDestroy()
         {
             // Both handlers are removed here, matching the subscriptions made in OnCreateDialog.
-            _vm.PropertyChanged -= _vm_PropertyChanged;
-            _dialog.ShowEvent -= Dialog_ShowEvent; 
+            if (_vm != null)
+            {
+                _vm.PropertyChanged -= _vm_PropertyChanged;
+                _dialog.ShowEvent -= Dialog_ShowEvent; 
+            }
             base.OnDestroy();
         }
 

@@ -18,8 +18,22 @@ namespace Quadetro.Phone.Droid.Controls
             _callback = callback;
         }
 
+        // Android recreates a shown fragment through this constructor when it recreates the
+        // activity (after a configuration change, or when the process was killed in the
+        // background). The picker that opened it, and its callback, are gone with the old
+        // activity, so OnCreateDialog dismisses the restored fragment.
+        public DatePickerDialogFragment()
+        {
+        }
+
         public override Dialog OnCreateDialog(Bundle savedInstanceState)
         {
+            if (_callback == null)
+            {
+                DismissAllowingStateLoss();
+                return base.OnCreateDialog(savedInstanceState);
+            }
+
             // DatePickerDialog months start at 0, so the Month value is reduced by one.
             var dialog = new DatePickerDialog(_context, _callback, _date.Year, _date.Month - 1, _date.Day);
             // Minimum date is the current moment in milliseconds since the Unix epoch, so past
