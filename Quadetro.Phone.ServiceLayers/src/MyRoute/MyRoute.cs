@@ -732,7 +732,7 @@ namespace Quadetro.Phone.ServiceLayers.MyRoute
         public bool AnyTaskCannotBeCompleted(params CourierTask[] tasks)
         {
             // The result is false whenever nothing has been started. Otherwise it is true as soon
-            // as any given task is missing from any started group.
+            // as any given task is in none of the started groups.
             if (_startedTasks.Count == 0 || _startedTasks.All(t => t.Count == 0))
             {
                 return false;
@@ -740,12 +740,9 @@ namespace Quadetro.Phone.ServiceLayers.MyRoute
 
             foreach (var task in tasks)
             {
-                foreach (var startedTask in _startedTasks)
+                if (!_startedTasks.Any(startedTask => startedTask.Contains(task)))
                 {
-                    if (!startedTask.Contains(task))
-                    {
-                        return true;
-                    }
+                    return true;
                 }
             }
 
