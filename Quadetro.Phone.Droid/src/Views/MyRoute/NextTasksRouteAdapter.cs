@@ -145,13 +145,13 @@ namespace Quadetro.Phone.Droid.Views.MyRoute
                             allTasks.Insert(1, item);
                     }
 
-                    // Runs inside the per-slot loop, so with several slots each task adds to its
-                    // slot's count more than once.
+                    // Runs inside the per-slot loop, so each slot counts only its own tasks and each
+                    // task adds to its slot's count once.
                     foreach (var task in ViewModel.ScannedItems)
                     {
                         if (task != null)
                         {
-                            if (task.Model.TimeSlotId != null && ViewModel.TimeSlots.FirstOrDefault(s => s.Id == task.Model.TimeSlotId) != null) ViewModel.TimeSlots.FirstOrDefault(s => s.Id == task.Model.TimeSlotId).NoShipments++;
+                            if (task.Model.TimeSlotId == timeslot.Id) timeslot.NoShipments++;
 
                         }
                     }
