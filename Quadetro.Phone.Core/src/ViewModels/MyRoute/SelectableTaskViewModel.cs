@@ -373,13 +373,6 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                                 }
                                 else
                                 {
-                                    // Deselecting an accept-related task also clears its
-                                    // IsAcceptRelated flag on the model, so later selections of it
-                                    // go through the conflict check above.
-                                    if (this.Model.IsAcceptRelated == true && value == false)
-                                    {
-                                        this.Model.IsAcceptRelated = value;
-                                    }
                                     SetProperty(ref _isSelected, value, nameof(IsSelected));
                                     _selected?.Invoke(this);
                                 }
@@ -405,6 +398,13 @@ namespace Quadetro.Phone.Core.ViewModels.MyRoute
                     }
                     else
                     {
+                        // Deselecting an accept-related task also clears its IsAcceptRelated flag
+                        // on the model, so later selections of it go through the conflict check
+                        // above.
+                        if (this.Model.IsAcceptRelated == true && value == false)
+                        {
+                            this.Model.IsAcceptRelated = value;
+                        }
                         SetProperty(ref _isSelected, value, nameof(IsSelected));
                         _selected?.Invoke(this);
                         RaisePropertyChanged(() => IsSelected);
