@@ -101,6 +101,21 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Runsheet_completed_again_after_going_back_from_the_timeline_keeps_each_scan_once()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            await CreateRunsheetAsync(app, "30000000301");
+            await app.Run("do Complete", "back");
+            await Task.Delay(1500); // the app drops a second opening of the timeline within 1.5 s
+            await app.Run("do Complete");
+
+            var timeline = app.Vm<RunsheetTimelineViewModel>();
+            Assert.Equal("30000000301", timeline._model.Shipments.Single().ShipmentNumber);
+            Assert.Equal(1, timeline.TimeSlots[0].ShipmentCount);
+        }
+
+        [Fact]
         public async Task Time_slot_runsheet_moves_scanned_route_tasks_to_the_chosen_slot_on_the_server()
         {
             await using var app = await AppHarness.SignedOnAsync();

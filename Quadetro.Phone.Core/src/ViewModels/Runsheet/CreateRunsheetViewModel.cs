@@ -344,10 +344,11 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
 
                 _model.PrintServer = SelectedPrinter?.Id.ToString();
 
-                var models = ScannedItems.Select(s => s.Model).ToList();
+                var models = ScannedItems.Select(s => s.Model).Where(m => !_model.Shipments.Contains(m)).ToList();
 
                 // The runsheet is saved here with the scanned rows appended after the carried
-                // shipments.
+                // shipments; rows already in it (loaded in the constructor, or added by an
+                // earlier Complete) are not appended again.
                 _model.Shipments.AddRange(models);
                 _taskDataProvider.AddRunsheet(_model);
 
