@@ -116,6 +116,19 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Runsheet_slot_takes_new_waybills_up_to_its_capacity()
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            await app.Run("do GoToRunsheets", "do RunsheetTypes[0].NewRunsheetCommand2");
+            await app.Run("do OpenTimeSlot " + (app.Vm<RunsheetTimelineViewModel>().TimeSlots.Count - 1)); // Evening takes 5
+            var output = await app.Run(Enumerable.Range(1, 6).Select(i => "scan 3900000000" + i).ToArray());
+
+            Assert.Contains("Maximum number of shipments is exceeded!", output);
+            Assert.Equal(5, app.Vm<CreateRunsheetViewModel>().ScannedItems.Count);
+        }
+
+        [Fact]
         public async Task Time_slot_runsheet_moves_scanned_route_tasks_to_the_chosen_slot_on_the_server()
         {
             await using var app = await AppHarness.SignedOnAsync();

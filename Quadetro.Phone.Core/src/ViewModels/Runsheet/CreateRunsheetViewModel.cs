@@ -129,10 +129,10 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
                 try
                 {
                     var existingshipmentrunsheet = ScannedItems.Where(z => z.Waybill == waybill).FirstOrDefault();
-                    // The limit is checked before the new row is added, so one row more than
-                    // maxNoShipment fits. A repeat of an existing waybill is always let through,
-                    // because it only adds a piece.
-                    if (ScannedItems.Count <= maxNoShipment || existingshipmentrunsheet != null)
+                    // The limit is checked before the new row is added, so at most maxNoShipment
+                    // rows fit. A repeat of an existing waybill is always let through, because it
+                    // only adds a piece.
+                    if (ScannedItems.Count < maxNoShipment || existingshipmentrunsheet != null)
                     {
 
 
@@ -151,10 +151,6 @@ namespace Quadetro.Phone.Core.ViewModels.Runsheet
                             item = new RunsheetItemViewModel(new Model.RunsheetItem() { ShipmentNumber = waybill }, _translationService, DeleteScannedItem, _groups);
 
                             await AddScannedItemAsync(item);
-                            // The remaining allowance drops after each new waybill even when
-                            // profiling rejected it. Combined with the growing row count, this
-                            // tightens the limit faster than one per row.
-                            maxNoShipment--;
                         }
                         else
                         {
