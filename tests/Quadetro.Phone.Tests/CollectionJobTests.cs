@@ -101,6 +101,17 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Collection_details_merge_lines_of_the_same_waybill_group_and_type()
+        {
+            // C-70011's lines are DOM/ONP with waybills 30000000211, 30000000212, 30000000212.
+            await using var app = await OnTripAsync("courier2", "pass2");
+            await ShowCollectionAsync(app, "C-70011");
+
+            var summary = app.Vm<CollectionDetailsViewModel>().CollectionSummary;
+            Assert.Equal(new[] { ("30000000211", 1m, 2), ("30000000212", 2m, 2) }, summary.Select(s => (s.Hawb, s.Count, s.Pieces)));
+        }
+
+        [Fact]
         public async Task New_collection_is_collected_and_reaches_the_server_on_sync()
         {
             await using var app = await OnTripAsync();

@@ -63,12 +63,12 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
                                                                   string.IsNullOrEmpty(collection.Hawb))
                         ? null
                         : summaries.FirstOrDefault(c =>
-                            c.ProductGroup == collection.ProductGroup && c.ProductType == collection.ProductType);
+                            c.ProductGroup == collection.ProductGroup && c.ProductType == collection.ProductType && (c.Hawb == null || c.Hawb == collection.Hawb));
 
                     // Lines that are FRT or have no Hawb never reach this branch, so each becomes
-                    // its own summary row. Otherwise only the first summary with the same group
-                    // and type is checked. For example, with A/H1, A/H2, A/H2 in order, the third
-                    // line is compared with A/H1 and gets a new row, giving three rows.
+                    // its own summary row. Otherwise the first summary with the same group and
+                    // type and the same Hawb, or none, is checked. For example, with A/H1, A/H2,
+                    // A/H2 in order, the third line joins the A/H2 row, giving two rows.
                     if (existingSummary != null)
                     {
                         //We need to distinguish between two summaries with the same groups and types but have different Hawbs
