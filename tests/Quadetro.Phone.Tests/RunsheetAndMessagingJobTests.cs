@@ -306,5 +306,23 @@ namespace Quadetro.Phone.Tests
             Assert.True(task.HasNotificationFlag);
             Assert.Equal("Address changed", task.NotificationFlag);
         }
+
+        [Theory]
+        [InlineData(true)]
+        public async Task Push_for_a_task_on_no_route_refreshes_the_route_once_confirmed(bool confirmedRoute)
+        {
+            await using var app = await AppHarness.SignedOnAsync();
+            await OpenTripAsync(app);
+            if (confirmedRoute)
+            {
+                await app.Run("press confirmRouteButton");
+                await app.Until(() => StandInHost.Dialogs.Count > 0, 10, false);
+                await app.Run("press Later"); // the suggested task
+            }
+
+            // The dispatch message is one of the courier's tasks, but on no route.
+            await app.Run("push title=Quadetro message=Loading moved payload={\"Guid\":\"e1000000-0000-0000-0000-000000000301\",\"ActionId\":3,\"UpdateDescription\":\"Bay 4\"}");
+            Assert.Contains("Sync complete", await app.Run("press Confirm"));
+        }
     }
 }

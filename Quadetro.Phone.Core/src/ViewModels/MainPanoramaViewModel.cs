@@ -391,10 +391,8 @@ namespace Quadetro.Phone.Core.ViewModels
                                    .First(x => x.Guid.Equals(description.Guid)).HasNotificationFlag = true;
                                     if (MyRouteViewModel.ConfirmedRouteViewModel != null)
                                     {
-                                        // First throws when no task has this Guid, so the null
-                                        // check only covers a null Tasks list; the notified task
-                                        // must already be on the confirmed route.
-                                        if (MyRouteViewModel.ConfirmedRouteViewModel.Tasks?.First(x => x.Model.Guid.Equals(description.Guid)) != null)
+                                        // Only a task on the confirmed route is flagged here.
+                                        if (MyRouteViewModel.ConfirmedRouteViewModel.Tasks?.FirstOrDefault(x => x.Model.Guid.Equals(description.Guid)) != null)
                                         {
                                             MyRouteViewModel.ConfirmedRouteViewModel.Tasks.First(x => x.Model.Guid.Equals(description.Guid)).HasNFlag = true;
                                             MyRouteViewModel.ConfirmedRouteViewModel.Tasks.First(x => x.Model.Guid.Equals(description.Guid)).NFlag = description.UpdateDescription;
