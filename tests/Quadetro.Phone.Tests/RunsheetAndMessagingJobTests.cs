@@ -308,6 +308,7 @@ namespace Quadetro.Phone.Tests
         }
 
         [Theory]
+        [InlineData(false)]
         [InlineData(true)]
         public async Task Push_for_a_task_on_no_route_refreshes_the_route_once_confirmed(bool confirmedRoute)
         {

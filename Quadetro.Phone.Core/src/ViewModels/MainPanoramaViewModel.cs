@@ -420,7 +420,7 @@ namespace Quadetro.Phone.Core.ViewModels
                                     {
                                         // With no confirmed route, ConfirmRouteViewModel is used
                                         // instead, and it is dereferenced without a null check.
-                                        if (MyRouteViewModel.ConfirmRouteViewModel.Tasks?.First(x => x.Model.Guid.Equals(description.Guid)) != null)
+                                        if (MyRouteViewModel.ConfirmRouteViewModel.Tasks?.FirstOrDefault(x => x.Model.Guid.Equals(description.Guid)) != null)
                                         {
                                             MyRouteViewModel.ConfirmRouteViewModel.Tasks.First(x => x.Model.Guid.Equals(description.Guid)).HasNFlag = true;
                                             MyRouteViewModel.ConfirmRouteViewModel.Tasks.First(x => x.Model.Guid.Equals(description.Guid)).NFlag = description.UpdateDescription;
