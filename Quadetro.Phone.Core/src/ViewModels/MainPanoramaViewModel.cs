@@ -892,19 +892,29 @@ namespace Quadetro.Phone.Core.ViewModels
             if (_settingsProvider.GetQuadetroSettings().EntityInformation.SpotroCheck && _userSession.HasTripId)
             {
                 IsBusy = true;
-                SpotLocation spotModel = await _asyncWebService.GetSpotShipments(_userSession.TripId);
-                if (spotModel != null && spotModel.SpotRecycleTripShipment != null)
+                try
                 {
-                    if (spotModel.SpotRecycleTripShipment.Count > 0)
+                    SpotLocation spotModel = await _asyncWebService.GetSpotShipments(_userSession.TripId);
+                    if (spotModel != null && spotModel.SpotRecycleTripShipment != null)
                     {
-                        // Not awaited, so the message can appear after IsBusy has already been
-                        // reset.
-                        MvvmCross.Mvx.IoCProvider.Resolve<MvvmCross.Base.IMvxMainThreadAsyncDispatcher>()
-                  .ExecuteOnMainThreadAsync(async () => { _messageBoxService.ShowMessage(_translationService.Format("Message"), _translationService.Format("Spot_Message", spotModel.DispatchedLocationName)); }, true);
+                        if (spotModel.SpotRecycleTripShipment.Count > 0)
+                        {
+                            // Not awaited, so the message can appear after IsBusy has already been
+                            // reset.
+                            MvvmCross.Mvx.IoCProvider.Resolve<MvvmCross.Base.IMvxMainThreadAsyncDispatcher>()
+                      .ExecuteOnMainThreadAsync(async () => { _messageBoxService.ShowMessage(_translationService.Format("Message"), _translationService.Format("Spot_Message", spotModel.DispatchedLocationName)); }, true);
+                        }
+                        _settingsProvider.GetQuadetroSettings().EntityInformation.SpotroCheck = false;
                     }
-                    _settingsProvider.GetQuadetroSettings().EntityInformation.SpotroCheck = false;
                 }
-                IsBusy = false;
+                catch (Exception ex)
+                {
+                    HandleException(_logger, ex, TranslationService.Format("Messages_CantConnectServer"), TranslationService.Format("Messages_Warning"));
+                }
+                finally
+                {
+                    IsBusy = false;
+                }
             }
         }
     }
