@@ -489,13 +489,14 @@ namespace Quadetro.Phone.Core.ViewModels
                 }
 
                 RaisePropertyChanged(() => HasUnorderedTasks);
-                // Not reset when an exception is thrown, so IsBusy stays true after a failure
-                // until another path clears it.
-                IsBusy = false;
             }
             catch (Exception ex)
             {
                 HandleException(_logger, ex, TranslationService.Format("Messages_CantConnectServer"), TranslationService.Format("Messages_Warning"));                
+            }
+            finally
+            {
+                IsBusy = false;
             }
         }
 
