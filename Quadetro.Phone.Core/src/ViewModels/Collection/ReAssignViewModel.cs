@@ -37,6 +37,7 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
         private Route _selectedRoute;
         private Courier _selectedCourier;
         private readonly ITaskAutoSync _taskAutoSync;
+        private readonly Quadetro.Phone.ServiceLayers.Logging.ILogger _logger = Quadetro.Phone.ServiceLayers.Logging.Logging.Get(typeof(ReAssignViewModel));
         #endregion Private Fields
 
         public ReAssignViewModel(ITaskDataProvider taskDataProvider, IMessageBoxService messageBoxService, ISettingsProvider settingsProvider,
@@ -51,18 +52,25 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
             _navigationService = navigationService;
 
             this.Routes = this._settingsProvider.GetQuadetroSettings().Routes.OrderBy(r => r.Name).ToList();
-            // Fire-and-forget: Couriers stays null until the web call completes, and an exception
-            // there is not observed by the constructor.
+            // Fire-and-forget: Couriers stays null until the web call completes, and stays null
+            // when it fails.
             loadCouriersAsync();
             _taskAutoSync = taskAutoSync;
         }
 
         public async void loadCouriersAsync() {
-            var entityId = this._settingsProvider.GetQuadetroSettings().EntityInformation.EntityId.ToString();
-            AllCouriers = await _asyncWebService.PullCouriers(entityId);
-            // AllCouriers keeps the full list so courier search can filter it again from scratch
-            // on each keystroke.
-            Couriers = AllCouriers.OrderBy(s => s.Name).ToList();
+            try
+            {
+                var entityId = this._settingsProvider.GetQuadetroSettings().EntityInformation.EntityId.ToString();
+                AllCouriers = await _asyncWebService.PullCouriers(entityId);
+                // AllCouriers keeps the full list so courier search can filter it again from scratch
+                // on each keystroke.
+                Couriers = AllCouriers.OrderBy(s => s.Name).ToList();
+            }
+            catch (Exception ex)
+            {
+                HandleException(_logger, ex, TranslationService.Format("Messages_CantConnectServer"), TranslationService.Format("Messages_Warning"));
+            }
         }
 
         public void RouteSearchTextChanged(string args)
@@ -74,8 +82,8 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
 
         public void CourierSearchTextChanged(string args)
         {
-            // Throws if called before loadCouriersAsync has filled AllCouriers.
-            this.Couriers = AllCouriers.Where(r => r.Name.Contains(args, StringComparison.CurrentCultureIgnoreCase)).OrderBy(r => r.Name).ToList();
+            // Leaves Couriers null until loadCouriersAsync has filled AllCouriers.
+            this.Couriers = AllCouriers?.Where(r => r.Name.Contains(args, StringComparison.CurrentCultureIgnoreCase)).OrderBy(r => r.Name).ToList();
         }
 
         public List<Route> Routes { get => _routes; set { _routes = value; RaisePropertyChanged("Routes"); } }
