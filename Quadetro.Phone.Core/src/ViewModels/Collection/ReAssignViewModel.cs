@@ -151,7 +151,17 @@ namespace Quadetro.Phone.Core.ViewModels.Collection
                 routeCode = this.SelectedRoute.Name.Split('|')[1]
             };
 
-            await this._asyncWebService.PushReassign(reassignDetails);
+            try
+            {
+                await this._asyncWebService.PushReassign(reassignDetails);
+            }
+            catch (Exception ex)
+            {
+                HandleException(_logger, ex, TranslationService.Format("Messages_CantConnectServer"), TranslationService.Format("Messages_Warning"));
+                IsBusy = false;
+                this.CanConfirm = true;
+                return;
+            }
 
             // The local task is closed and leaves the phone only after the server call returns.
             this._taskDataProvider.CloseReassign(this.CourierTask);
