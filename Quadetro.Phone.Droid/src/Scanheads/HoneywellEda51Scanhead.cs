@@ -17,7 +17,8 @@ namespace Quadetro.Phone.Droid.Scanheads
         public event EventHandler<string> BarcodeScanned;
 
         /// <summary>
-        /// Being async void, a failure in CloseAsync is rethrown with no caller to catch it.
+        /// Being async void, it has no caller to catch a failure in CloseAsync, so the failure is
+        /// ignored and the reader dropped, as a failed open drops it.
         /// </summary>
         public async void DisableScanhead()
         {
@@ -31,9 +32,9 @@ namespace Quadetro.Phone.Droid.Scanheads
                     await _reader.CloseAsync();
                     _reader = null;
                 }
-                catch (Exception e)
+                catch
                 {
-                    throw new Exception("Error disabling scanner.\r\n\r\n" + e.Message);
+                    _reader = null;
                 }
             }
         }
@@ -51,14 +52,15 @@ namespace Quadetro.Phone.Droid.Scanheads
                     _reader.BarcodeDataReady += BarcodeReader_BarcodeDataReady;
                     await _reader.OpenAsync();
                 }
-                catch (Exception e)
+                catch
                 {
+                    // No caller can catch a failure of this async void method; the reader is
+                    // dropped so the next call tries again.
                     if (_reader != null)
                     {
                         _reader.BarcodeDataReady -= BarcodeReader_BarcodeDataReady;
                         _reader = null;
                     }
-                    throw new Exception("Error enabling scanner.\r\n\r\n" + e.Message);
                 }
             }
         }
