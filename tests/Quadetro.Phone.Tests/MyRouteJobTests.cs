@@ -63,6 +63,19 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Picking_a_full_slot_in_the_slot_dialog_ends_the_change_and_the_route_refreshes()
+        {
+            await using var app = await OnTripAsync();
+            var afternoon = Route(app).ConfirmRouteViewModel.ScanOrderRoute.Select((t, i) => (t.Model.TimeSlotId, Line: "set MyRouteViewModel.ConfirmRouteViewModel.ScanOrderRoute[" + i + "].IsSelected True")).Where(t => t.TimeSlotId == 102).ToList();
+            await ShiftToEveningAsync(app, "OK", afternoon[0].Line, "press changeTimeSlotButton"); // the evening slot now holds its 5
+            await Run(app, "press OK", afternoon[1].Line, "press changeTimeSlotButton");
+            var slots = StandInHost.Describe(StandInHost.Dialogs.Last()).Items;
+            Assert.Contains("Evening is full", await Run(app, "pick " + (slots.Count - 1), "press OK"));
+            await Run(app, "press OK");
+            await app.Until(() => !Route(app).ConfirmRouteViewModel.ScanOrderRoute.Any(t => t.IsSelected), 5);
+        }
+
+        [Fact]
         public async Task Optimizing_the_route_orders_it_by_distance_from_the_courier_before_and_after_it_is_confirmed()
         {
             await using var app = await OnTripAsync();

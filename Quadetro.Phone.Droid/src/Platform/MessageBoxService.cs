@@ -1037,8 +1037,8 @@ namespace Quadetro.Phone.Droid.Platform
         }
         /// <summary>
         /// The waybill list must be non-empty. Both the comma trim below and waybills[0] depend on
-        /// it. The task completes with isOk false on Cancel, and with isOk true only after the
-        /// follow-up message dialog is confirmed.
+        /// it. The task completes with isOk false on Cancel and on a full slot, and with isOk true
+        /// only after the follow-up message dialog is confirmed.
         /// </summary>
         public async Task<DialogResult> ShowTimeSlots(List<Timeline> timeSlots, List<WaybillWithTimeSlot> waybills, bool isConfirmed)
         {
@@ -1132,12 +1132,13 @@ namespace Quadetro.Phone.Droid.Platform
                         // _selectedIndex points into filteredTimeSlots. It is mapped back by Id so
                         // the caller gets an index into the full timeSlots list.
                         var selectedIndx = timeSlots.FindIndex(x => x.Id == filteredTimeSlots[_selectedIndex].Id);
-                        // A slot already at or over its maximum shows an error and returns without
-                        // completing the task.
+                        // A slot already at or over its maximum shows an error and completes the
+                        // task with isOk false.
                         if (filteredTimeSlots[_selectedIndex].NoShipments >= filteredTimeSlots[_selectedIndex].MaxNoShipments)
                         {
 
                             ShowError("ERROR", filteredTimeSlots[_selectedIndex].Name + topActivity.GetString(Resource.String.full1) + filteredTimeSlots[_selectedIndex].MaxNoShipments + topActivity.GetString(Resource.String.Shipments) + ".");
+                            tsc.TrySetResult(result);
                             return;
                         }
                         // A second dialog collects the customer message. Only its confirm path
