@@ -76,6 +76,17 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Declining_the_customer_message_after_picking_a_slot_ends_the_change_and_the_route_refreshes()
+        {
+            await using var app = await OnTripAsync();
+            var index = Route(app).ConfirmRouteViewModel.ScanOrderRoute.FindIndex(t => t.Model.TimeSlotId == 102);
+            await Run(app, "set MyRouteViewModel.ConfirmRouteViewModel.ScanOrderRoute[" + index + "].IsSelected True", "press changeTimeSlotButton");
+            var slots = StandInHost.Describe(StandInHost.Dialogs.Last()).Items;
+            await Run(app, "pick " + (slots.Count - 1), "press OK", "press noBtn");
+            await app.Until(() => !Route(app).ConfirmRouteViewModel.ScanOrderRoute.Any(t => t.IsSelected), 5);
+        }
+
+        [Fact]
         public async Task Optimizing_the_route_orders_it_by_distance_from_the_courier_before_and_after_it_is_confirmed()
         {
             await using var app = await OnTripAsync();

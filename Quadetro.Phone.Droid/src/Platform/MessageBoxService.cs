@@ -1037,8 +1037,8 @@ namespace Quadetro.Phone.Droid.Platform
         }
         /// <summary>
         /// The waybill list must be non-empty. Both the comma trim below and waybills[0] depend on
-        /// it. The task completes with isOk false on Cancel and on a full slot, and with isOk true
-        /// only after the follow-up message dialog is confirmed.
+        /// it. The task completes with isOk false on Cancel, on a full slot and on the follow-up
+        /// message dialog's other button, and with isOk true only when that dialog is confirmed.
         /// </summary>
         public async Task<DialogResult> ShowTimeSlots(List<Timeline> timeSlots, List<WaybillWithTimeSlot> waybills, bool isConfirmed)
         {
@@ -1141,16 +1141,17 @@ namespace Quadetro.Phone.Droid.Platform
                             tsc.TrySetResult(result);
                             return;
                         }
-                        // A second dialog collects the customer message. Only its confirm path
-                        // completes this task, and it carries the typed message.
+                        // A second dialog collects the customer message. Its confirm path
+                        // completes this task with the typed message, its other button with isOk
+                        // false.
                         DialogResult dialogResult = await ShowShiftDeliveryMessage(str, timeSlots[selectedIndx].Name);
                         if (dialogResult.isOk)
                         {
                             result.message = dialogResult.message;
                             result.isOk = true;
                             result.selectedIndex = selectedIndx;
-                            tsc.TrySetResult(result);
                         }
+                        tsc.TrySetResult(result);
                     });
 
                     builder.SetNegativeButton(topActivity.GetString(Resource.String.cancel), (sender, args) =>
