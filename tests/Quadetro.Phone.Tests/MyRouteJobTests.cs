@@ -147,6 +147,20 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task The_slot_dialog_opens_on_its_first_slot_after_the_last_cancel_reason_was_picked()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            await SelectAsync(app, "30000000103");
+            await Run(app, "press startSelectedTasksButton");
+            await UntilAsync(app, () => Route(app).ConfirmedRouteViewModel.HasStartedTasks);
+            // The fourth reason: a row past any slot list R01 offers.
+            await Run(app, "do MyRouteViewModel.ConfirmedRouteViewModel.StartedTasks[0].Cancel", "pick 3", "press OK");
+
+            await SelectAsync(app, "30000000101");
+            Assert.Contains("notifyBtn", await Run(app, "press changeConfirmedTimeSlotButton", "press Confirm"));
+        }
+
+        [Fact]
         public async Task Courier_scans_the_tasks_waybills_with_the_camera_and_starts_them()
         {
             await using var app = await ConfirmedRouteAsync();

@@ -27,8 +27,8 @@ namespace Quadetro.Phone.Droid.Platform
     {
         /// <summary>
         /// Shared selection for every single-choice picker in this instance. Handler writes it, and
-        /// only ShowCancelReasonsQuestion resets it to 0. The other pickers open on, and may
-        /// return, whatever index was last chosen.
+        /// ShowCancelReasonsQuestion and ShowTimeSlots reset it to 0. The other pickers open on,
+        /// and may return, whatever index was last chosen.
         /// </summary>
         public int _selectedIndex = 0;
         /// <summary>
@@ -1045,6 +1045,8 @@ namespace Quadetro.Phone.Droid.Platform
             var topActivity = Mvx.IoCProvider.Resolve<MvvmCross.Platforms.Android.IMvxAndroidCurrentTopActivity>().Activity;
             var tsc = new TaskCompletionSource<DialogResult>();
             var result = new DialogResult();
+            // Reset so this picker always opens on the first slot it offers.
+            _selectedIndex = 0;
             try
             {
                 if (isValidState(topActivity))
