@@ -27,8 +27,8 @@ namespace Quadetro.Phone.Droid.Platform
     {
         /// <summary>
         /// Shared selection for every single-choice picker in this instance. Handler writes it, and
-        /// ShowCancelReasonsQuestion and ShowTimeSlots reset it to 0. The other pickers open on,
-        /// and may return, whatever index was last chosen.
+        /// ShowCancelReasonsQuestion and the two time-slot pickers reset it to 0. The other pickers
+        /// open on, and may return, whatever index was last chosen.
         /// </summary>
         public int _selectedIndex = 0;
         /// <summary>
@@ -915,6 +915,8 @@ namespace Quadetro.Phone.Droid.Platform
         public Task<Timeline> Show15MinuteWarning(List<Timeline> timeSlots, Timeline timeline, bool isTimout)
         {
             var tsc = new TaskCompletionSource<Timeline>();
+            // Reset so this picker always opens on the first slot.
+            _selectedIndex = 0;
 
             try
             {
@@ -963,8 +965,8 @@ namespace Quadetro.Phone.Droid.Platform
 
                     builder.SetPositiveButton(topActivity.GetString(Resource.String.shipment_shifted_confirm_button), async (sender, args) =>
                     {
-                        // Reads the shared _selectedIndex at click time, so the row last tapped in
-                        // any picker with this Handler applies if none was tapped here.
+                        // Reads the shared _selectedIndex at click time, so the first slot applies
+                        // if none was tapped here.
                         tsc.TrySetResult(timeSlots[_selectedIndex]);
                     });
 
