@@ -102,6 +102,17 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Back_on_the_unsynced_tasks_question_keeps_the_trip_open_and_the_panorama_no_longer_busy()
+        {
+            await using var app = await OnTripAsync();
+            Assert.Contains("Some tasks have not been synced yet.", await app.Run("press closeTripButton", "press OK"));
+            await app.Run("back");
+
+            Assert.False(app.Vm<MainPanoramaViewModel>().IsBusy);
+            Assert.Null(Assert.Single(app.State.Trips).Closed);
+        }
+
+        [Fact]
         public async Task Signing_out_closes_the_trip_and_the_next_sign_on_starts_fresh()
         {
             await using var app = await OnTripAsync();

@@ -65,7 +65,7 @@ namespace Quadetro.Phone.Droid.Platform
 
         /// <summary>
         /// Logging happens before the state check, so errors are recorded even while the app is in
-        /// the background. The task completes only through the button.
+        /// the background. The task completes through the button, or back or an outside tap.
         /// </summary>
         public Task ShowErrorAsync(string title, string errorMessage, string btnText = null, Exception exception = null)
         {
@@ -99,7 +99,8 @@ namespace Quadetro.Phone.Droid.Platform
                         tsc.TrySetResult(false);
                     });
 
-                    builder.Show();
+                    var alert = builder.Show();
+                    alert.CancelEvent += (sender, args) => tsc.TrySetResult(false);
                 }
                 catch { }
 
@@ -109,8 +110,8 @@ namespace Quadetro.Phone.Droid.Platform
         }
 
         /// <summary>
-        /// OK completes with false and Cancel with true. When no dialog can be shown the result is
-        /// false.
+        /// OK completes with false and Cancel with true; back or an outside tap answers as Cancel.
+        /// When no dialog can be shown the result is false.
         /// </summary>
         public Task<bool> ShowOkCancelAsync(string title, string errorMessage)
         {
@@ -138,7 +139,8 @@ namespace Quadetro.Phone.Droid.Platform
                         tsc.TrySetResult(true);
                     });
 
-                    builder.Show();
+                    var alert = builder.Show();
+                    alert.CancelEvent += (sender, args) => tsc.TrySetResult(true);
                 }
                 catch { }
 
@@ -494,7 +496,8 @@ namespace Quadetro.Phone.Droid.Platform
                         tsc.TrySetResult(MessageBoxButtons.Ok);
                     });
 
-                    builder.Show();
+                    var alert = builder.Show();
+                    alert.CancelEvent += (sender, args) => tsc.TrySetResult(MessageBoxButtons.Ok);
                 }
                 catch
                 {
@@ -652,8 +655,8 @@ namespace Quadetro.Phone.Droid.Platform
                 {
                     var builder = new AlertDialog.Builder(activity);
 
-                    // Back and outside taps are ignored unless isCancellable is true. The OK
-                    // button then remains the only way to complete the task.
+                    // Back and outside taps are ignored unless isCancellable is true, and then
+                    // complete the task as the OK button does.
                     if (!isCancellable)
                     {
                         builder.SetCancelable(false);
@@ -669,7 +672,8 @@ namespace Quadetro.Phone.Droid.Platform
                         tsc.TrySetResult(false);
                     });
 
-                    builder.Show();
+                    var alert = builder.Show();
+                    alert.CancelEvent += (sender, args) => tsc.TrySetResult(false);
                 }
                 catch
                 {
