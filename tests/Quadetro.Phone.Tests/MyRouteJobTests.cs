@@ -193,6 +193,15 @@ namespace Quadetro.Phone.Tests
         }
 
         [Fact]
+        public async Task Back_on_the_unknown_waybill_question_answers_as_its_cancel_and_closes_the_task_scanning_screen()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            await Run(app, "press scanTasksButton", "scan 30000000301", "back");
+
+            Assert.Null(app.Vm<TaskScanningViewModel>());
+        }
+
+        [Fact]
         public async Task A_scanhead_and_a_keyboard_wedge_scanner_feed_the_task_scanning_screen()
         {
             Android.OS.Build.Model = "EDA51";

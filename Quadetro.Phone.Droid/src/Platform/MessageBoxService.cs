@@ -210,7 +210,8 @@ namespace Quadetro.Phone.Droid.Platform
 
         /// <summary>
         /// Button1 sits on the negative side and yields Ok, and button2 on the positive side yields
-        /// Cancel. Both labels are lower-cased, so null labels throw into the empty catch.
+        /// Cancel, as do back and an outside tap. Both labels are lower-cased, so null labels throw
+        /// into the empty catch.
         /// </summary>
         public async Task<MessageBoxButtons> ShowQuestion(string title, string message, string button1, string button2)
         {
@@ -235,7 +236,7 @@ namespace Quadetro.Phone.Droid.Platform
 
                     builder.SetNegativeButton(button1.ToLower(), (sender, args) =>
                     {
-                        ((Dialog)sender).Cancel();
+                        ((Dialog)sender).Dismiss();
                         tsc.TrySetResult(MessageBoxButtons.Ok);
                     });
 
@@ -248,6 +249,7 @@ namespace Quadetro.Phone.Droid.Platform
 
                     var alert = builder.Show();
                     alert.SetCanceledOnTouchOutside(true);
+                    alert.CancelEvent += (sender, args) => tsc.TrySetResult(MessageBoxButtons.Cancel);
                 }
                 catch { }
 
@@ -291,7 +293,7 @@ namespace Quadetro.Phone.Droid.Platform
 
                     builder.SetNegativeButton(button1.ToLower(), (sender, args) =>
                     {
-                        ((Dialog)sender).Cancel();
+                        ((Dialog)sender).Dismiss();
                         tsc.TrySetResult(MessageBoxButtons.Ok);
                     });
 
@@ -304,6 +306,7 @@ namespace Quadetro.Phone.Droid.Platform
 
                     var alert = builder.Show();
                     alert.SetCanceledOnTouchOutside(true);
+                    alert.CancelEvent += (sender, args) => tsc.TrySetResult(MessageBoxButtons.Cancel);
                 }
                 catch { }
 
@@ -816,7 +819,8 @@ namespace Quadetro.Phone.Droid.Platform
         }
 
         /// <summary>
-        /// Opens on the current shared _selectedIndex. No reset happens here.
+        /// Opens on the current shared _selectedIndex. No reset happens here. Back or an outside
+        /// tap completes with isOk false, as button1 does.
         /// </summary>
         public async Task<DialogResult> ShowGeneralQuestion(string title, string message, List<string> options, string button1, string button2)
         {
@@ -848,6 +852,7 @@ namespace Quadetro.Phone.Droid.Platform
 
                     var dialog = builder.Create();
                     dialog.Show();
+                    dialog.CancelEvent += (sender, args) => tsc.TrySetResult(result);
                 }
             }
             catch
