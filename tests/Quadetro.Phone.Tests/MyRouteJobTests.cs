@@ -346,6 +346,15 @@ namespace Quadetro.Phone.Tests
             Assert.All(Mvx.IoCProvider.Resolve<IMyRoute>().StartedTasks, g => Assert.Single(g));
         }
 
+        [Fact]
+        public async Task Back_leaves_the_different_consignees_question_open_for_the_courier_to_answer()
+        {
+            await using var app = await ConfirmedRouteAsync();
+            await ScanAndCompleteAsync(app, "Different stops", "back");
+
+            Assert.Equal(2, Mvx.IoCProvider.Resolve<IMyRoute>().StartedTasks.Count());
+        }
+
         private async Task<string> Run(AppHarness app, params string[] lines)
         {
             var output = "";
@@ -421,12 +430,12 @@ namespace Quadetro.Phone.Tests
             await Run(app, "scan " + waybill, "press Yes", "press completeButton");
         }
 
-        /// <summary>Scans 30000000101 and 30000000103 (two consignees) on the task scanning screen, completes and answers the consignees question.</summary>
-        private async Task ScanAndCompleteAsync(AppHarness app, string answer)
+        /// <summary>Scans 30000000101 and 30000000103 (two consignees) on the task scanning screen, completes and answers the consignees question (after the lines given).</summary>
+        private async Task ScanAndCompleteAsync(AppHarness app, string answer, params string[] before)
         {
             await Run(app, "press scanTasksButton", "scan 30000000101", "scan 30000000103", "press completeButton");
             await UntilAsync(app, () => StandInHost.Dialogs.Any());
-            Assert.Contains("Different consignees", await Run(app, "screen"));
+            Assert.Contains("Different consignees", await Run(app, before.Append("screen").ToArray()));
             await Run(app, "press " + answer);
         }
 

@@ -321,7 +321,8 @@ namespace Quadetro.Phone.Droid.Platform
 
         /// <summary>
         /// Buttons come from TwoButtonsDialogLayout: button1 gives Ok, button2 gives Cancel, and
-        /// neutralButton gives Neutral. isCancellable is not read.
+        /// neutralButton gives Neutral. Only when isCancellable is true do back and an outside tap
+        /// close it, giving None.
         /// </summary>
         public async Task<MessageBoxButtons> ShowQuestion(string title, string message, string button1, string button2, string neutralButton, bool isCancellable = false)
         {
@@ -347,6 +348,8 @@ namespace Quadetro.Phone.Droid.Platform
                 {
                     dialog = builder.Create();
                     dialog.SetCanceledOnTouchOutside(true);
+                    dialog.SetCancelable(isCancellable);
+                    dialog.CancelEvent += (s, e) => tsc.TrySetResult(MessageBoxButtons.None);
                     var yesBtn = myView.FindViewById<Button>(Resource.Id.popupDefaultButton1Id);
                     var noBtn = myView.FindViewById<Button>(Resource.Id.popupDefaultButton2Id);
                     var cancelBtn = myView.FindViewById<Button>(Resource.Id.popupDefaultButton3Id);
@@ -386,7 +389,8 @@ namespace Quadetro.Phone.Droid.Platform
 
         /// <summary>
         /// Mapping on the four-button layout: button1 gives Ok, button2 gives Cancel, button3 gives
-        /// Neutral, and neutralButton gives CustomButton1.
+        /// Neutral, and neutralButton gives CustomButton1. Only when isCancellable is true do back
+        /// and an outside tap close it, giving None.
         /// </summary>
         public async Task<MessageBoxButtons> ShowQuestion(string title, string message, string button1, string button2, string button3, string neutralButton, bool isCancellable = false)
         {
@@ -413,6 +417,8 @@ namespace Quadetro.Phone.Droid.Platform
 
                     dialog = builder.Create();
                     dialog.SetCanceledOnTouchOutside(true);
+                    dialog.SetCancelable(isCancellable);
+                    dialog.CancelEvent += (s, e) => tsc.TrySetResult(MessageBoxButtons.None);
                     var yesBtn = myView.FindViewById<Button>(Resource.Id.popupDefaultButton1Id);
                     var noBtn = myView.FindViewById<Button>(Resource.Id.popupDefaultButton2Id);
                     var customBtn = myView.FindViewById<Button>(Resource.Id.popupDefaultButton3Id);
