@@ -65,7 +65,8 @@ namespace Quadetro.Phone.Droid.Platform
 
         /// <summary>
         /// Logging happens before the state check, so errors are recorded even while the app is in
-        /// the background. The task completes through the button, or back or an outside tap.
+        /// the background. The task completes through the button, or back or an outside tap, and
+        /// at once when no dialog can be shown.
         /// </summary>
         public Task ShowErrorAsync(string title, string errorMessage, string btnText = null, Exception exception = null)
         {
@@ -104,6 +105,10 @@ namespace Quadetro.Phone.Droid.Platform
                 }
                 catch { }
 
+            }
+            else
+            {
+                tsc.TrySetResult(false);
             }
 
             return tsc.Task;
@@ -512,6 +517,10 @@ namespace Quadetro.Phone.Droid.Platform
                 {
                 }
             }
+            else
+            {
+                tsc.TrySetResult(MessageBoxButtons.Ok);
+            }
 
             return await tsc.Task;
         }
@@ -688,6 +697,10 @@ namespace Quadetro.Phone.Droid.Platform
                 {
                 }
             }
+            else
+            {
+                tsc.TrySetResult(false);
+            }
 
             return tsc.Task;
         }
@@ -826,7 +839,8 @@ namespace Quadetro.Phone.Droid.Platform
 
         /// <summary>
         /// Opens on the current shared _selectedIndex. No reset happens here. Back or an outside
-        /// tap completes with isOk false, as button1 does.
+        /// tap completes with isOk false, as button1 does, and so does a state where no dialog can
+        /// be shown.
         /// </summary>
         public async Task<DialogResult> ShowGeneralQuestion(string title, string message, List<string> options, string button1, string button2)
         {
@@ -859,6 +873,10 @@ namespace Quadetro.Phone.Droid.Platform
                     var dialog = builder.Create();
                     dialog.Show();
                     dialog.CancelEvent += (sender, args) => tsc.TrySetResult(result);
+                }
+                else
+                {
+                    tsc.TrySetResult(result);
                 }
             }
             catch
